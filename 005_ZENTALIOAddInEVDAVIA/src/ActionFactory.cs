@@ -1,0 +1,55 @@
+using System;
+
+using ZENTALIO.Core;
+using ZENTALIO.Core.Action;
+using ZENTALIO.Core.Action.Utils;
+using ZENTALIO.Core.Action.Reporting;
+using ZENTALIO.Core.Refbook.CTY;
+using ZENTALIO.Core.Refbook.RussiaRegion;
+using ZENTALIO.Core.Diagnostics;
+using ZENTALIO.Core.Refbook.CallsignAliases;
+
+namespace ZENTALIO.AddIn.EVDAVIA
+{
+    /// <summary>
+    /// Plug-in entry point: tells the host which referee and report classes to use and how to parse
+    /// and total the log.
+    /// </summary>
+    public class ActionFactory : DefaultActionFactory
+    {
+        /// <summary>
+        /// Укажите здесь ваш класс Referee.
+        /// </summary>
+        protected override Type GetRefereeType()
+        {
+            return typeof(Referee);
+        }
+
+        /// <summary>
+        /// "Natural Exchange"
+        /// </summary>
+        protected override void PrepareParser(ICabrilloParser parser)
+        {
+            // Exchange fields are read in natural order rather than by fixed column positions.
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.NATURAL;
+        }
+        
+        /// <summary>
+        /// Total-SCORE is multiplication
+        /// </summary>
+        public override void PrepareTotal(IActionBoxTotal total)
+        {
+            // The final score is the product of the summed points and the summed multipliers, not
+            // their sum.
+            total.Kind = TotalKindEnum.MULT;
+        }
+
+        /// <summary>
+        /// Укажите здесь ваш класс ReportScores, производный от DefaultReportScores
+        /// </summary>
+        protected override Type GetReportScoresType()
+        {
+            return typeof (ReportScores);
+        }
+    }
+}

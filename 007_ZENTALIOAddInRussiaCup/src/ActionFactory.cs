@@ -1,0 +1,31 @@
+using System;
+using ZENTALIO.Core.Action;
+using ZENTALIO.Core.Refbook.Country;
+using ZENTALIO.Core.Refbook.Country.Cty;
+
+namespace ZENTALIO.AddIn.RussiaCup
+{
+    public class ActionFactory : DefaultActionFactory
+    {
+        protected override Type GetRefereeType()
+        {
+            return typeof(Referee);
+        }
+
+        /// <summary>
+        /// Exchanges are parsed as three fields; the second received field is read as the locator.
+        /// </summary>
+        protected override void PrepareParser(ICabrilloParser parser)
+        {
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.THREE_FIELD_CABRILLO;
+        }
+        
+        /// <summary>
+        /// Totals use the regular kind, which sums the QSO points and the extra field points.
+        /// </summary>
+        public override void PrepareTotal(IActionBoxTotal total)
+        {
+            total.Kind = TotalKindEnum.REGULAR;
+        }
+    }
+}

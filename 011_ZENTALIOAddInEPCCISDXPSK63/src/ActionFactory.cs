@@ -1,0 +1,31 @@
+using ZENTALIO.Core.Action;
+#pragma warning disable 1591
+
+namespace ZENTALIO.AddIn.EPCCISDXPSK63
+{
+  /// <summary>
+  /// ActionFactory
+  /// </summary>
+  public class ActionFactory : DefaultActionFactory
+  {
+    #region IActionFactory
+    protected override System.Type GetRefereeType()
+    {
+      return typeof(Referee);
+    }
+
+    protected override void PrepareParser(ICabrilloParser parser)
+    {
+      // Exchange is parsed in the power format, so RcvdExch holds the received power value used as
+      // a multiplier name.
+      parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.WithPwr;
+    }
+
+    public override void PrepareTotal(IActionBoxTotal total)
+    {
+      total.Kind = TotalKindEnum.Power;
+    }
+
+    #endregion
+  }
+}

@@ -1,0 +1,27 @@
+using System;
+using ZENTALIO.Core.Action;
+namespace ZENTALIO.AddIn.Nauryz
+{
+    public class ActionFactory : DefaultActionFactory
+    {
+        #region IActionFactory Members
+
+        protected override Type GetRefereeType()
+        {
+            return typeof(Referee);
+        }
+
+        protected override void PrepareParser(ICabrilloParser parser)
+        {
+            // Received exchanges are checked partially rather than in full.
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.CheckPartial;
+        }
+
+        public override void PrepareTotal(IActionBoxTotal total)
+        {
+            total.Kind = TotalKindEnum.CheckPartial;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using ZENTALIO.Core.Action;
+using ZENTALIO.Core.Action.SWL;
+using ZENTALIO.Core.Action.Utils;
+namespace ZENTALIO.AddIn.Nauryz
+{
+    public class SWLActionFactory : DefaultSWLActionFactory
+    {
+        #region IActionFactory Members
+
+        protected override Type GetRefereeType()
+        {
+            return typeof(SWLReferee);
+        }
+
+        public override void PrepareTotal(IActionBoxTotal total)
+        {
+            // Listener totals use the same partial-check kind as participant totals.
+            total.Kind = TotalKindEnum.CheckPartial;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using ZENTALIO.Core.Action;
+
+namespace ZENTALIO.AddIn.R0LFieldDay {
+    public class ActionFactory : DefaultActionFactory {
+        protected override Type GetRefereeType() {
+            return typeof(Referee);
+        }
+
+        protected override Type GetParserType() {
+            return typeof(CabrilloUHFParser);
+        }
+
+        protected override void PrepareParser(ICabrilloParser parser) {
+            // The exchange field is parsed as a grid locator, which tryGetLocator reads from
+            // SentExch.
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.LOCATION;
+        }
+
+        public override void PrepareTotal(IActionBoxTotal total) {
+            total.Kind = TotalKindEnum.LABEL;
+        }
+
+    }
+}

@@ -1,0 +1,42 @@
+namespace ZENTALIO.AddIn.ZalteTix
+{
+    /// <summary>
+    /// Fabryka akcji
+    /// </summary>
+    public class ActionFactory : ZENTALIO.Core.Action.DefaultActionFactory
+    {
+        /// <summary>
+        /// Pobiera typ sedziego
+        /// </summary>
+        /// <returns></returns>
+        protected override System.Type GetRefereeType()
+        {
+            // The scoring rules for this contest live in Referee, which the base factory builds
+            // from this type.
+            return typeof(Referee);
+        }
+
+        /// <summary>
+        /// Przygotowuje parser
+        /// </summary>
+        /// <param name="parser">obiekt parsera</param>
+        protected override void PrepareParser(ZENTALIO.Core.Action.ICabrilloParser parser)
+        {
+            // Reads the received exchange as a simple location rather than a numbered or
+            // structured exchange.
+            parser.CabrilloOptions.ExchFormat = ZENTALIO.Core.Action.CabrilloExchFormatEnum.SimpleQTH;
+        }
+        
+        /// <summary>
+        /// Przygotowuje kalkulator sumy
+        /// </summary>
+        /// <param name="total">kalkulator sumy</param>
+        public override void PrepareTotal(ZENTALIO.Core.Action.IActionBoxTotal total)
+        {
+            // Each accepted contact's points are totalled as location points, with no multipliers
+            // added.
+            total.Kind = ZENTALIO.Core.Action.TotalKindEnum.LocaitonPoints;
+            return;
+        }
+    }
+}

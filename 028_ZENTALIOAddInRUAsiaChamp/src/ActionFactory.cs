@@ -1,0 +1,29 @@
+using System;
+using ZENTALIO.Core.Action;
+
+namespace ZENTALIO.AddIn.RUAsiaChamp
+{
+  public class ActionFactory : DefaultActionFactory
+  {
+    /// <summary>
+    /// Makes the base factory create the championship referee for participant logs.
+    /// </summary>
+    protected override Type GetRefereeType()
+    {
+      return typeof(Referee);
+    }
+
+
+    public override void PrepareTotal(IActionBoxTotal total)
+    {
+      total.Kind = TotalKindEnum.Total;
+    }
+
+
+    protected override void PrepareParser(ICabrilloParser parser)
+    {
+      // The exchange is parsed as a single zone-like token that Coordinate then splits.
+      parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.ZoneOnly;
+    }
+  }
+}

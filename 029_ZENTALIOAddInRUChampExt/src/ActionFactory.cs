@@ -1,0 +1,43 @@
+using System;
+using ZENTALIO.Core.Action;
+
+namespace ZENTALIO.AddIn.RUChampExt
+{
+    /// <summary>
+    /// Фабрика задач Cabrillo расширения для всероссийского  конкурса RU UHF/SHF-Relay
+    /// </summary>
+    public class ActionFactory : DefaultActionFactory 
+    {
+        /// <summary>
+        /// Получить тип класса судебного заседания
+        /// </summary>
+        /// <returns>тип класса судебного заседания</returns>
+        protected override Type GetRefereeType()
+        {
+            // The base factory builds its referee from this type, so the scoring rules below
+            // replace the default ones.
+            return typeof(Referee);
+        }
+
+        /// <summary>
+        /// Подготовить парсер перед анализом
+        /// </summary>
+        /// <param name="parser">парсер</param>
+        protected override void PrepareParser(ICabrilloParser parser)
+        {
+            // The exchange is read as fixed sent part, an addon, then the received part; the
+            // received part is what Referee reads as RcvdExch.
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.FixedSentAddonReceived;
+        }
+
+        /// <summary>
+        /// Подготовить итоговый бокс
+        /// </summary>
+        /// <param name="total">итоговый бокс</param>
+        public override void PrepareTotal(IActionBoxTotal total)
+        {
+            // Totals are grouped by name, band and mode.
+            total.Kind = TotalKindEnum.NameBandMode;
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using ZENTALIO.Core.Action;
+using ZENTALIO.Core.Action.SWL;
+
+namespace ZENTALIO.AddIn.URDAContest
+{
+    /// <summary>
+    /// Wires the contest referee into the log checker and sets how logs are parsed and totalled.
+    /// </summary>
+    public class ActionFactory : DefaultActionFactory
+    {
+        protected override Type GetRefereeType()
+        {
+            return typeof(Referee);
+        }
+
+        protected override void PrepareParser(ICabrilloParser parser)
+        {
+            // Exchanges are parsed as alphanumeric because district codes start with two letters.
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.ALPHANUM;
+        }
+
+        public override void PrepareTotal(IActionBoxTotal total)
+        {
+            total.Kind = TotalKindEnum.MULTIPLIER;
+        }
+    }
+
+    /// <summary>
+    /// Listener-log counterpart, using the listener referee and the same multiplier-based total.
+    /// </summary>
+    public class SWLActionFactory : DefaultSWLActionFactory
+    {
+        protected override Type GetRefereeType()
+        {
+            return typeof(SWLReferee);
+        }
+
+        public override void PrepareTotal(IActionBoxTotal total)
+        {
+            total.Kind = TotalKindEnum.MULTIPLIER;
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using ZENTALIO.Core.Action;
+
+namespace ZENTALIO.AddIn.WolfHunting13
+{
+	/// <summary>
+	/// Sets up the contest: the exchange parser, the Referee scoring rules, the club and region
+	/// groups and totals without operator breakdown.
+	/// </summary>
+	public class ActionFactory : DefaultActionFactory
+	{
+		/// <summary>
+		/// Reads the exchange column as one code, so the W prefix survives until normalization.
+		/// </summary>
+		protected override void PrepareParser(ICabrilloParser parser)
+		{
+			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Exchange;
+		}
+
+		protected override Type GetParserType()
+		{
+			return typeof(Parser);
+		}
+
+		protected override Type GetRefereeType()
+		{
+			return typeof(Referee);
+		}
+
+		public override void PrepareTotal(IActionBoxTotal total)
+		{
+			total.Kind = TotalKindEnum.Operatorless;
+		}
+
+		protected override Type GetCustomGroupConditionType()
+		{
+			return typeof(CustomGroupCondition);
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using ZENTALIO.Core.Project;
+
+namespace ZENTALIO.Commands
+{
+    public class CommandRemoveTournamentItem : CustomTournamentItemCommand
+    {
+        public CommandRemoveTournamentItem(ITournamentItem item)
+            : base(item, CommandKind.RemoveTournamentItem)
+        {
+        }
+    }
+}

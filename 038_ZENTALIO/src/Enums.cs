@@ -1,0 +1,5 @@
+namespace ZENTALIO
+{
+    using ZENTALIO.EventLog;
+
+}

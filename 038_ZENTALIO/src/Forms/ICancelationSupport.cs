@@ -1,0 +1,10 @@
+namespace ZENTALIO.Forms
+{
+    /// <summary>
+    /// Implemented by forms that can abort a running operation.
+    /// </summary>
+    public interface ICancelationSupport
+    {
+        void Cancel();
+    }
+}

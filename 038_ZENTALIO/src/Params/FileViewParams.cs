@@ -1,0 +1,24 @@
+namespace ZENTALIO.Params
+{
+    using Common.Xml;
+    using Common.Xml.Dom;
+    using Common.Registry;
+
+    using ZENTALIO.Libraries;
+
+    /// <summary>
+    /// Editor params for file views: line numbers and current-line highlight are on by default.
+    /// </summary>
+    internal class FileViewParams : SynEditorParams
+    {
+        protected override bool GetDefaultShowLineNumbers()
+        {
+            return true;
+        }
+
+        protected override bool GetDefaultHighlightCurrentLine()
+        {
+            return true;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+namespace ZENTALIO.Params
+{
+    using Common.Xml;
+    using Common.Xml.Dom;
+    using Common.Registry;
+
+    using ZENTALIO.Libraries;
+
+    /// <summary>
+    /// Text view params that only turn on current-line highlight by default.
+    /// </summary>
+    internal class TextViewParams : SynEditorParams
+    {
+        protected override bool GetDefaultHighlightCurrentLine()
+        {
+            return true;
+        }
+    }
+}

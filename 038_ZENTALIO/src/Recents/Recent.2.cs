@@ -1,0 +1,6 @@
+namespace ZENTALIO.Recents
+{
+    using ZENTALIO.Commands;
+    using ZENTALIO.Core.Base;
+
+}

@@ -1,0 +1,27 @@
+namespace ZENTALIO.Repository
+{
+    using Common.Xml.Dom;
+    using ZENTALIO.Core.Project;
+
+    /// <summary>
+    /// Descriptor of assemblies
+    /// </summary>
+    public class AssembliesDescriptor : IAssembliesDescriptor
+    {
+        private IRepositoryItems items;
+
+        public AssembliesDescriptor()
+        {            
+            items = new RepositoryItems();
+        }
+
+        #region IAssembliesDescriptor
+
+        public IRepositoryItems Items
+        {
+            get { return items; }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,64 @@
+using ZENTALIO.Core.Project;
+
+namespace ZENTALIO.Repository
+{
+	/// <summary>
+	/// Descriptor of a module assembly listed in the repository, with the role it plays in a
+	/// project.
+	/// </summary>
+	public interface IAssemblyItem : IRepositoryItem
+	{
+		ModuleRoleEnum Role { get; set; }
+		string AssemblyName { get; set; }
+		string Description { get; set; }
+		string Url { get; set; }
+		bool IsSelectable { get; set; }
+	}
+
+	public class AssemblyItem : RepositoryItem, IAssemblyItem
+	{
+		private ModuleRoleEnum role;
+		private string assemblyName = string.Empty;
+		private string description = string.Empty;
+		private string url = string.Empty;
+		/// <summary>
+		/// New items are selectable unless a loader clears the flag; strings start empty, never
+		/// null.
+		/// </summary>
+		private bool isSelectable = true;
+
+		#region IAssemblyItem interface
+
+		public ModuleRoleEnum Role
+		{
+			get { return role; }
+			set { role = value; }
+		}
+
+		public string AssemblyName
+		{
+			get { return assemblyName; }
+			set { assemblyName = value; }
+		}
+
+		public string Description
+		{
+			get { return description; }
+			set { description = value; }
+		}
+
+		public string Url
+		{
+			get { return url; }
+			set { url = value; }
+		}
+
+		public bool IsSelectable
+		{
+			get { return isSelectable; }
+			set { isSelectable = value; }
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,5 @@
+namespace ZENTALIO.TournamentTree
+{
+    using ZENTALIO.Core.Project;
+
+}

@@ -1,0 +1,51 @@
+using System;
+using ZENTALIO.Core.Project;
+
+namespace ZENTALIO.TournamentTree
+{
+	public class ModuleFileCodeNode : CustomNode
+	{
+		public ModuleFileCodeNode(ModuleFileCode value, ObserverControl observer) : base(value, observer)
+		{
+		}
+
+		protected override Type GetPropertiesType()
+		{
+			return typeof(ModuleFileCodeProperties);
+		}
+
+		/// <summary>
+		/// Hides the base Target with a typed cast, so a wrong target type throws when it is read.
+		/// </summary>
+		private ModuleFileCode Target { get { return (ModuleFileCode)base.Target; } }
+
+		protected override bool GetCanOpen()
+		{
+			return true;
+		}
+
+		protected override void Update()
+		{
+			base.Update();
+
+			if (Target != null)
+			{
+				Text = Target.Name;
+				// Image indices point into the tree's image list: 6 for VBScript, 7 for
+				// JavaScript, 10 for any other language.
+				switch (Target.Language)
+				{
+					case ModuleLanguageEnum.MLE_VbScript: 
+						SetImageIndex(6);
+						break;
+					case ModuleLanguageEnum.MLE_JavaScript:
+						SetImageIndex(7);
+						break;
+					default:
+						SetImageIndex(10);
+						break;
+				}
+			}
+		}
+	}
+}

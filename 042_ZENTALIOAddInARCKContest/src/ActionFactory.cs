@@ -1,0 +1,45 @@
+using System;
+
+using ZENTALIO.Core.Diagnostics;
+using ZENTALIO.Core.Action;
+using ZENTALIO.Core.Action.SWL;
+using ZENTALIO.Core.Action.Utils;
+
+namespace ZENTALIO.AddIn.ARCKContest
+{
+    public class ActionFactory : DefaultActionFactory
+    {
+        protected override Type GetRefereeType()
+        {
+            return typeof(Referee);
+        }
+
+        protected override Type GetParserType()
+        {
+            return typeof(Parser);
+        }
+
+        protected override void PrepareParser(ICabrilloParser parser)
+        {
+            // Exchanges are read in the standard Cabrillo layout before Parser normalizes them.
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Standard;
+        }
+
+        public override void PrepareTotal(IActionBoxTotal total)
+        {
+            // Totals are kept per band.
+            total.Kind = TotalKindEnum.ByBand;
+        }
+    }
+
+    /// <summary>
+    /// Only the referee is replaced for listener logs.
+    /// </summary>
+    class SWLActionFactory : DefaultSWLActionFactory
+    {
+        protected override Type GetRefereeType()
+        {
+            return typeof(SWLReferee);
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using ZENTALIO.Core.Action;
+
+namespace ZENTALIO.AddIn.ArcticCupDigital 
+{
+	public class ActionFactory : DefaultActionFactory
+	{
+    protected override Type GetParserType()
+		{
+			return typeof(Parser);
+		}
+
+    protected override Type GetRefereeType()
+    {
+      return typeof(Referee);
+    }
+
+    /// <summary>
+    /// Totals use the performance-without-multiplier kind, even though Evaluate still sets Mult on
+    /// each QSO.
+    /// </summary>
+    public override void PrepareTotal(IActionBoxTotal total)
+    {
+      total.Kind = TotalKindEnum.PerformanceWithoutMult;
+    }
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+using ZENTALIO.Core.Action.SWL;
+using ZENTALIO.Core.Action;
+
+namespace ZENTALIO.AddIn.ArcticCupDigital 
+{
+  public class SWLActionFactory : DefaultSWLActionFactory
+	{
+    protected override Type GetRefereeType()
+    {
+      return typeof(SWLReferee);
+    }
+
+    /// <summary>
+    /// Listener logs are totalled the same way as the operator logs.
+    /// </summary>
+    public override void PrepareTotal(IActionBoxTotal total)
+    {
+      total.Kind = TotalKindEnum.PerformanceWithoutMult;
+    }
+	}
+}

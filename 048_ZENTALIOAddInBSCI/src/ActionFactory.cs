@@ -1,0 +1,34 @@
+using System;
+using ZENTALIO.Core.Action;
+
+namespace ZENTALIO.AddIn.BSCI
+{
+    /// <summary>
+    /// Plugs this contest's parser, referee and grouping into the default action pipeline.
+    /// </summary>
+    public class ActionFactory : DefaultActionFactory
+    {
+        protected override Type GetParserType()
+        {
+            return typeof(Parser);
+        }
+
+        protected override Type GetRefereeType()
+        {
+            return typeof(Referee);
+        }
+
+
+        public override void PrepareTotal(IActionBoxTotal total)
+        {
+            // Does not call the base, so setting the kind is the only preparation applied.
+            total.Kind = TotalKindEnum.Homebrew;
+        }
+
+
+        protected override Type GetCustomGroupConditionType()
+        {
+            return typeof(CustomGroupCondition);
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using ZENTALIO.Core.Action;
+using ZENTALIO.Core.Action.SWL;
+
+namespace ZENTALIO.AddIn.ChampSchool
+{
+	public class SWLActionFactory : DefaultSWLActionFactory
+	{
+		#region Protected methods
+
+		protected override Type GetRefereeType()
+		{
+			return typeof(SWLReferee);
+		}
+
+		#endregion
+
+		/// <summary>
+		/// Listener totals use the report layout, like the main factory.
+		/// </summary>
+		public override void PrepareTotal(IActionBoxTotal total)
+		{
+			total.Kind = TotalKindEnum.Report;
+		}
+
+
+	}
+}

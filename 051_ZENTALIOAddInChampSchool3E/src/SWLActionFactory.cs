@@ -1,0 +1,20 @@
+namespace ZENTALIO.AddIn.ChampSchool3E
+{
+    using System;
+    using ZENTALIO.Core.Action;
+    using ZENTALIO.Core.Action.SWL;
+
+    public class SWLActionFactory : DefaultSWLActionFactory
+    {
+        protected override Type GetRefereeType()
+        {
+            return typeof(SWLReferee);
+        }
+
+        public override void PrepareTotal(IActionBoxTotal total)
+        {
+            // Listener results are summed per team rather than per individual.
+            total.Kind = TotalKindEnum.TEAM;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using ZENTALIO.Core.Action;
+using ZENTALIO.Core.Action.SWL;
+
+namespace ZENTALIO.AddIn.SELMEZO
+{
+	public class SWLActionFactory : DefaultSWLActionFactory
+	{
+		protected override Type GetRefereeType() { return typeof(SWLReferee); }
+		public override void PrepareTotal(IActionBoxTotal total) 
+		{
+			// Listener totals follow the single-or-three scoring that Evaluate assigns.
+			total.Kind = TotalKindEnum.SingleThree;
+		}
+	}
+}

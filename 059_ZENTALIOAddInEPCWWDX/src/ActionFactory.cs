@@ -1,0 +1,33 @@
+/**
+ * ActionFactory for EPC WWDX
+ **/
+
+using System;
+
+using ZENTALIO.Core.Action;
+
+namespace ZENTALIO.AddIn.EPCWWDX
+{
+    /// <summary>
+    /// Contest-specific factory: plugs in this referee, serial exchange parsing and per-country
+    /// totals.
+    /// </summary>
+    public class ActionFactory : DefaultActionFactory
+    {
+        protected override Type GetRefereeType()
+        {
+            return typeof(Referee);
+        }
+
+        protected override void PrepareParser(ICabrilloParser parser)
+        {
+            // Exchange is read as a serial number, so logs are parsed with the serial format.
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Serial;
+        }
+
+        public override void PrepareTotal(IActionBoxTotal total)
+        {
+            total.Kind = TotalKindEnum.Country; // множители за страны
+        }
+    }
+}

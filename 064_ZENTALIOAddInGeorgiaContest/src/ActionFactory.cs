@@ -1,0 +1,36 @@
+using System;
+using ZENTALIO.Core.Action;
+using ZENTALIO.Core.Action.Steps;
+
+namespace ZENTALIO.AddIn.GeorgiaContest
+{
+	/// <summary>
+	/// Represent factory for actions.
+	/// </summary>
+	public class ActionFactory : DefaultActionFactory
+	{
+		/// <summary>
+		/// <see cref="DefaultActionFactory.GetRefereeType"/>
+		/// </summary>
+		protected override Type GetRefereeType()
+		{
+			return typeof(Referee);
+		}
+		/// <summary>
+		/// <see cref="DefaultActionFactory.PrepareTotal"/>
+		/// </summary>
+		public override void PrepareTotal(IActionBoxTotal total)
+		{
+			// Multipliers found by the referee are kept in the total.
+			total.Kind = TotalKindEnum.KeepMults;
+		}
+		/// <summary>
+		/// <see cref="DefaultActionFactory.GetCustomGroupConditionType"/>
+		/// </summary>
+		protected override Type GetCustomGroupConditionType()
+		{
+			// Adds the report grouping that collects home stations under their own caption.
+			return typeof(CustomGroupCondition);
+		}
+	}
+}

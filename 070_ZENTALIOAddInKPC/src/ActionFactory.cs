@@ -1,0 +1,33 @@
+using System;
+using ZENTALIO.Core.Action;
+using ZENTALIO.Core;
+using ZENTALIO.Core.Refbook.CTY;
+using ZENTALIO.Core.Refbook.RussiaRegion;
+using ZENTALIO.Core.Diagnostics;
+
+namespace ZENTALIO.AddIn.KPC
+{
+    /// <summary>
+    /// Binds this contest's referee, Cabrillo exchange format and total kind to the shared action
+    /// pipeline.
+    /// </summary>
+    public class ActionFactory : DefaultActionFactory
+    {
+        protected override Type GetRefereeType()
+        {
+            return typeof(Referee);
+        }
+
+        protected override void PrepareParser(ICabrilloParser parser)
+        {
+            // Makes the parser read exchanges in this contest's layout, which Membership later
+            // compares against "KP".
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.KPC;
+        }
+
+        public override void PrepareTotal(IActionBoxTotal total)
+        {
+            total.Kind = TotalKindEnum.KPC;
+        }
+    }
+}

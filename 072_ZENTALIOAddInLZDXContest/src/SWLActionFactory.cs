@@ -1,0 +1,21 @@
+using ZENTALIO.Core.Action.SWL;
+using ZENTALIO.Core.Action;
+
+namespace ZENTALIO.AddIn.LZDXContest
+{
+    public class SWLActionFactory : DefaultSWLActionFactory
+    {
+        protected override System.Type GetRefereeType()
+        {
+            return typeof(ZENTALIO.AddIn.LZDXContest.SWLReferee);
+        }
+
+        /// <summary>
+        /// SWL logs use the distinct total kind, unlike the aggregated kind set for entrant logs.
+        /// </summary>
+        public override void PrepareTotal(IActionBoxTotal total)
+        {
+            total.Kind = TotalKindEnum.Distinct;
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using ZENTALIO.Core.Action;
+using ZENTALIO.Core.Diagnostics;
+
+namespace ZENTALIO.AddIn.TormeTra
+{
+	/// <summary>
+	/// Class representing the action factory for the TormeTra action
+	/// </summary>
+	public class ActionFactory  : DefaultActionFactory 
+	{
+		/// <summary>
+		/// Return the TormeTra action referee type
+		/// </summary>
+		/// <returns>Action referee type</returns>
+		protected override System.Type GetRefereeType() 
+		{
+			return typeof(Referee);
+		}
+
+		/// <summary>
+		/// Prepare the total functionality
+		/// </summary>
+		/// <param name="total">Action box total</param>
+		public override void PrepareTotal(IActionBoxTotal total) 
+		{
+			// Marks the total as a score, matching the Score set per contact by the referee.
+			total.Kind = TotalKindEnum.Score;
+		}
+	}
+}

@@ -1,0 +1,37 @@
+using System;
+using ZENTALIO.Core.Action;
+using ZENTALIO.Core.Entity;
+
+namespace ZENTALIO.AddIn.PartisanRadio11
+{
+    /// <summary>
+    /// }\~english PartisanRadio 1.1 Action Factory }\~russian Фабрика действий для "ПАРТИЗАНСКИЕ РАДИОРАССКАЗЫ"
+    /// </summary>
+    public class ActionFactory : DefaultActionFactory
+    {
+        /// <summary>
+        /// Возвращает тип судьи
+        /// </summary>
+        protected override Type GetRefereeType() { return typeof(Referee); }
+
+        /// <summary>
+        /// Создает менеджер наборов
+        /// </summary>
+        public override void PrepareTotal(IActionBoxTotal total)
+        {
+            // Contacts are totalled as two-way QSOs here; the listener factory sets its own kind
+            // instead.
+            total.Kind = TotalKindEnum.QSO;
+        }
+
+        /// <summary>
+        /// Возвращает тип объекта пользовательских условий
+        /// </summary>
+        protected override Type GetCustomGroupConditionType()
+        {
+            // Results are grouped by this condition, which puts members in one region into a
+            // separate standing.
+            return typeof(CustomGroupCondition);
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+
+using ZENTALIO.Core.Action;
+using ZENTALIO.Core.Action.SWL;
+
+namespace ZENTALIO.AddIn.FenvaNor {
+
+	public class SWLActionFactory : DefaultSWLActionFactory {
+
+		protected override Type GetRefereeType() {
+			return typeof(SWLReferee);
+		}
+
+		/// <summary>
+		/// Same total kind as the main factory, so both kinds of log report alike.
+		/// </summary>
+		public override void PrepareTotal( IActionBoxTotal total) {
+			total.Kind = TotalKindEnum.TOTAL_CODED_NUM;
+		}
+	}
+}

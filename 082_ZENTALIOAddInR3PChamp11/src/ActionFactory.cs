@@ -1,0 +1,29 @@
+using System;
+
+using ZENTALIO.Core.Action;
+
+namespace ZENTALIO.AddIn.R3PChamp11
+{
+    /// <summary>
+    /// Contest entry point: supplies this contest's referee, team totals and the separate regional
+    /// group.
+    /// </summary>
+    public class ActionFactory : DefaultActionFactory
+    {
+        protected override Type GetRefereeType()
+        {
+            return typeof(Referee);
+        }
+
+        public override void PrepareTotal(IActionBoxTotal total)
+        {
+            // Totals are summed per team rather than per operator.
+            total.Kind = TotalKindEnum.Team;
+        }
+
+        protected override Type GetCustomGroupConditionType()
+        {
+            return typeof(CustomGroupCondition);
+        }
+    }
+}

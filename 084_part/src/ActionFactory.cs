@@ -1,0 +1,18 @@
+using System;
+using ZENTALIO.Core;
+using ZENTALIO.Core.Action;
+
+namespace ZENTALIO.AddIn.R4FOpenTest
+{
+	public class ActionFactory : DefaultActionFactory
+	{
+		protected override Type GetRefereeType() => typeof(Referee);
+		protected override Type GetCustomGroupConditionType() => typeof(CustomGroupCondition);
+
+		public override void PrepareTotal(IActionBoxTotal total)
+		{
+			// Mix selects the platform's combined total kind for this contest.
+			total.Kind = TotalKindEnum.Mix;
+		}
+	}
+}

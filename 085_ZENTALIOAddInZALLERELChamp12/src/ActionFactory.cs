@@ -1,0 +1,51 @@
+using System;
+using ZENTALIO.Core.Action;
+
+namespace ZENTALIO.AddIn.ZALLERELChamp12
+{
+    /// <summary>
+    /// Implementation of IActionFactory
+    /// </summary>
+    public class ActionFactory : DefaultActionFactory
+    {
+        /// <summary>
+        /// Prepare Cabrillo parser.
+        /// </summary>
+        /// <param name="parser">Cabrillo parser.</param>
+        protected override void PrepareParser(ICabrilloParser parser)
+        {
+            // Tells the parser to read exchanges in this contest's own Cabrillo layout; other
+            // exchange formats would not match these logs.
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.ZALLERELChamp;
+        }
+
+        /// <summary>
+        /// Return referee type.
+        /// </summary>
+        /// <returns>Type of referee.</returns>
+        protected override System.Type GetRefereeType()
+        {
+            return typeof(Referee);
+        }
+
+        /// <summary>
+        /// Prepare total section in final report.
+        /// </summary>
+        /// <param name="total">Report total.</param>
+        public override void PrepareTotal(IActionBoxTotal total)
+        {
+            // Multipliers are folded into the score in the final total.
+            total.Kind = TotalKindEnum.WithMultInScore;
+        }
+
+        /// <summary>
+        /// Extended group condition.
+        /// </summary>
+        /// <returns>Goup condition type.</returns>
+        protected override Type GetCustomGroupConditionType()
+        {
+            // Adds the separate regional ranking group on top of the default report groups.
+            return typeof(CustomGroupCondition);
+        }
+    }
+}

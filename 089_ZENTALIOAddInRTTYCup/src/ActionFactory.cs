@@ -1,0 +1,29 @@
+namespace ZENTALIO.AddIn.RTTYCup
+{
+	using System;
+	using ZENTALIO.Core.Action;
+	using ZENTALIO.Core.Action.Display;
+	using ZENTALIO.Core.Action.Hooks;
+	using ZENTALIO.Core.Action.Utils;
+	using ZENTALIO.Core.Utils;
+	using ZENTALIO.Core.Action.Utils.Hierarchial;
+
+	/// <summary>
+	/// Provides RTTYCup specific ActionFactory implementation
+	/// </summary>
+	public class ActionFactory : DefaultActionFactory
+	{					
+		protected override Type GetRefereeType()
+		{
+			// Contacts are judged by this add-in's Referee for round, band, locator, band-change
+			// and distance scoring.
+			return typeof (Referee);
+		}
+
+		public override void PrepareTotal(IActionBoxTotal total)
+		{
+			// Totals are summed on singularity change, the same kind the listener factory uses.
+			total.Kind = TotalKindEnum.SingularityChange;
+		}
+	}
+}

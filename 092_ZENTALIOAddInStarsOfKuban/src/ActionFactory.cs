@@ -1,0 +1,28 @@
+using ZENTALIO.Core.Action;
+
+namespace ZENTALIO.AddIn.StarsOfKuban
+{
+    public class ActionFactory : DefaultActionFactory
+    {
+        #region DefaultActionFactory
+
+        protected override void PrepareParser(ICabrilloParser parser)
+        {
+            // Logs for this contest are parsed with the EU4 exchange layout.
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.EU4;
+        }
+
+        protected override System.Type GetRefereeType()
+        {
+            // Scoring uses this add-in's Referee.
+            return typeof(Referee);
+        }
+
+        public override void PrepareTotal(IActionBoxTotal total)
+        {
+            total.Kind = TotalKindEnum.Multilevel1;
+        }
+
+        #endregion
+    }
+}

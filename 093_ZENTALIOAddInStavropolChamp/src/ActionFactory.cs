@@ -1,0 +1,25 @@
+using System;
+using ZENTALIO.Core.Utils;
+using ZENTALIO.Core.Action;
+using ZENTALIO.Core.Diagnostics;
+
+
+namespace ZENTALIO.AddIn.StavropolChamp
+{
+    public class ActionFactory : DefaultActionFactory
+    {
+
+        protected override Type GetRefereeType()
+        {
+            return typeof(Referee);
+        }
+
+        /// <summary>
+        /// Tells the total to combine points and multipliers with the Multds kind.
+        /// </summary>
+        public override void PrepareTotal(IActionBoxTotal total)
+        {
+            total.Kind = TotalKindEnum.Multds;
+        }
+    }
+}

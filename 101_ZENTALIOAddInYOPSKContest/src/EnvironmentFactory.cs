@@ -1,0 +1,18 @@
+using System;
+
+using ZENTALIO.Core.Action;
+using ZENTALIO.Core.Messaging;
+
+namespace ZENTALIO.AddIn.YOPSKContest
+{
+    /// <summary>
+    /// Makes the site create this contest's ActionParams so point values can be configured.
+    /// </summary>
+    public class EnvironmentFactory : DefaultEnvironmentFactory
+    {
+        protected override Type GetActionParamsType()
+        {
+            return typeof(ActionParams);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace ZENTALIO.Core.Action
+{
+    public enum ActionModeEnum
+    {
+        Claim,
+        Fight			
+    }
+}

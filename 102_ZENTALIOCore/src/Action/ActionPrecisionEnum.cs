@@ -1,0 +1,9 @@
+namespace ZENTALIO.Core.Action
+{
+    public enum ActionPrecisionEnum
+    {
+        Empty,
+        Draft,
+        Exact,
+    }
+}

@@ -1,0 +1,11 @@
+namespace ZENTALIO.Core.Action
+{
+    public enum CabrilloExchFormatEnum
+    {
+        Default,
+        RstExch,
+        RstExchExch2,
+        ExchExch2,
+        Exch,
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZENTALIO.Core.Action.EDI
+{
+    /// <summary>
+    /// Has no members of its own.
+    /// </summary>
+    public class EDIParserOptions : IEDIParserOptions
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZENTALIO.Core.Action.EDI
+{
+    public interface IEDIParser : IParser, IActionSiteItem
+    {
+        IEDIParserOptions EDIOptions { get; }
+    }
+}

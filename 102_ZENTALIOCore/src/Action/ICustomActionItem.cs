@@ -1,0 +1,8 @@
+namespace ZENTALIO.Core.Action
+{
+    public interface ICustomActionItem
+    {
+        string Caption { get; }
+        string Identity { get; }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace ZENTALIO.Core.Action
+{
+    public enum ParserContentPreparingEnum
+    {
+        None,
+        SortByTime,
+    }
+}

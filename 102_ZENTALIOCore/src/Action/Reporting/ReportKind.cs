@@ -1,0 +1,14 @@
+namespace ZENTALIO.Core.Action.Reporting
+{
+    public enum ReportKind
+    {
+        Empty,
+        Members,
+        Scores,
+        ClubChamp,
+        MissingFiles,
+        Bugreport,
+        CTY,
+        Custom,
+    }
+}

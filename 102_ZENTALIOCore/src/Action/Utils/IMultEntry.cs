@@ -1,0 +1,9 @@
+using System;
+
+namespace ZENTALIO.Core.Action.Utils
+{
+    public interface IMultEntry
+    {
+        string GetCaption();
+    }
+}

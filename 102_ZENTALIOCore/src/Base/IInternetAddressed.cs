@@ -1,0 +1,7 @@
+namespace ZENTALIO.Core.Base
+{
+    public interface IInternetAddressed
+    {
+        string EMail { get; }   
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZENTALIO.Core.Base
+{
+    public interface IRelativeFolderItem
+    {
+        string Folder { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZENTALIO.Core.Communications
+{
+    public interface IOutgoingMailParams
+    {
+        string ToAddress { get; }
+        string Subject { get; }
+        string BodyText { get; }
+    }
+}

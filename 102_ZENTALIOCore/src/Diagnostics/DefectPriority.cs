@@ -1,0 +1,11 @@
+namespace ZENTALIO.Core.Diagnostics
+{
+    public enum DefectPriority
+    {
+        Information,
+        /// <summary>
+        /// Critical defects make HasCriticalDefects return true.
+        /// </summary>
+        Critical,
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZENTALIO.Core.Diagnostics
+{
+    public interface IDiagnose
+    {
+        string ToString();
+    }
+}
