@@ -38,11 +38,12 @@ namespace Common.XForms
 			}
 		}
 
+		private AssemblyInfoHelper assemblyInfo;
+
 		protected override void LoadControls()
 		{
 			base.LoadControls();
 
-			AssemblyInfoHelper assemblyInfo;
 			if (this.ExecutingAssembly != null)
 				assemblyInfo = new AssemblyInfoHelper(this.ExecutingAssembly);
 			else
@@ -57,7 +58,7 @@ namespace Common.XForms
 			sb.AppendLine(this.exception.StackTrace);
 			sb.AppendLine();
 			sb.AppendLine("Application: {0} ({1})", assemblyInfo.Title, assemblyInfo.Version);
-			Utils.AppendSystemInfo(sb);
+			Common.Utils.AppendSystemInfo(sb);
 			// Hyphens instead of colons keep this timestamp in the same shape as the suggested
 			// file name.
 			sb.AppendLine("Now: {0:dd-MM-yy HH-mm-ss}", DateTime.Now);
@@ -76,7 +77,7 @@ namespace Common.XForms
 			dlg.Filter = Properties.Resources.ExceptionHandleForm_SaveDlg_Filter;
 			// Colons are invalid in Windows file names, so time parts are separated by hyphens,
 			// e.g. "Exception MyApp 05-03-24 14-07-09".
-			dlg.FileName = string.Format("Exception {0} {1:dd-MM-yy HH-mm-ss}", AssemblyInfo.Title, DateTime.Now);
+			dlg.FileName = string.Format("Exception {0} {1:dd-MM-yy HH-mm-ss}", assemblyInfo.Title, DateTime.Now);
 			if (dlg.ShowDialog() == DialogResult.OK)
 			{
 				// File.Create overwrites an existing file of the same name; the dialog's own
