@@ -1,5 +1,4 @@
 using ZENTALIO.Core.Action;
-using ZENTALIO.Core.Results;
 using Res = ZENTALIO.Core.Properties.Resources;
 
 namespace ZENTALIO.Core.Project

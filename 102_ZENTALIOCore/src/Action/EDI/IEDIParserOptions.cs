@@ -1,0 +1,9 @@
+namespace ZENTALIO.Core.Action.EDI
+{
+	/// <summary>
+	/// Settings of the EDI parser.
+	/// </summary>
+	public interface IEDIParserOptions : IParserOptions
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZENTALIO.Core.Action
+{
+	/// <summary>
+	/// The factory that checks and scores the participants' logs.
+	/// </summary>
+	public interface IActionFactory : ICustomActionFactory
+	{
+	}
+}

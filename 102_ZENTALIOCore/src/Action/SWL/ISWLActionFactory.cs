@@ -1,0 +1,9 @@
+namespace ZENTALIO.Core.Action.SWL
+{
+	/// <summary>
+	/// The factory that checks and scores the listeners' (SWL) logs.
+	/// </summary>
+	public interface ISWLActionFactory : ICustomActionFactory
+	{
+	}
+}
