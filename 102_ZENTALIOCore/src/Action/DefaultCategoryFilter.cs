@@ -24,11 +24,11 @@ namespace ZENTALIO.Core.Action
         {
             bool result1 = true, result2 = true;
 
-            if (this.Modes.Value != CategoryModeEnum.None)
+            if (this.Modes.Value != CategoryModeEnum.Empty)
             {
                 result1 = this.IsConformMode(qso);
             }
-            if (this.Bands.Value != CategoryBandEnum.None)
+            if (this.Bands.Value != CategoryBandEnum.Empty)
             {
                 result2 = this.IsConformBand(qso);
             }
@@ -70,7 +70,7 @@ namespace ZENTALIO.Core.Action
             {
                 return true;
             }
-            Band band = Utils.Bands.GetBand(qso.Fields.FreqKHz);
+            Band band = Core.Utils.Bands.GetBand(qso.Fields.FreqKHz);
             return band != null && this.Bands.Contains(band.CategoryBand);
         }
 
@@ -79,11 +79,11 @@ namespace ZENTALIO.Core.Action
             string s1 = string.Empty;
             string s2 = string.Empty;
 
-            if (this.Bands.Value != CategoryBandEnum.None)
+            if (this.Bands.Value != CategoryBandEnum.Empty)
             {
                 s1 = this.Bands.ToString();
             }
-            if (this.Modes.Value != CategoryModeEnum.None)
+            if (this.Modes.Value != CategoryModeEnum.Empty)
             {
                 s2 = this.Modes.ToString();
             }

@@ -10,6 +10,26 @@ namespace ZENTALIO.Core.Project
 	{
 		private string folder;
 
+		/// <summary>
+		/// A new tournament has one of each setting, with their defaults: a period of one day,
+		/// then the check and report settings.
+		/// </summary>
+		public Properties()
+		{
+			RoundsSetupGroup rounds = new RoundsSetupGroup();
+			rounds.Name = RoundSetupItem.GetLabel();
+			rounds.Childs.Add(new RoundSetupItem());
+			Childs.Add(rounds);
+			Childs.Add(new TimeDiffSetupItem());
+			Childs.Add(new ApproveMissingSetupItem());
+			Childs.Add(new ApprovePartnerMistakesSetupItem());
+			Childs.Add(new DetectCallsignErrorSetupItem());
+			Childs.Add(new ReportScoresSetupItem());
+			Childs.Add(new ReportMembersSetupItem());
+			Childs.Add(new ReportMissingFilesSetupItem());
+			Childs.Add(new SmtpClientSetupItem());
+		}
+
 		public string Folder
 		{
 			get { return folder ?? "Properties"; }

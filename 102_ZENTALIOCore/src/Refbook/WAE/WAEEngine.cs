@@ -9,7 +9,6 @@ using System.Windows.Forms;
 
 using Common.Exceptions;
 
-using ZENTALIO.Core.Collections;
 
 using ZENTALIO.Core.Utils;
 

@@ -1,8 +1,8 @@
-namespace ZENTALIO.Core.Action.EDI
+namespace ZENTALIO.Core.Action
 {
-    public class EDITag
+    public class CabrilloTag
     {
-        public EDITag()
+        public CabrilloTag()
         {
         }
 

@@ -1,0 +1,6 @@
+namespace ZENTALIO.Core.Refbook.RussiaRegion
+{
+	public interface IRegionIdentity : IIdentity
+	{
+	}
+}
