@@ -10,11 +10,11 @@ namespace ZENTALIO.AddIn.JTDX
         }
 
         /// <summary>
-        /// The total is reported as points.
+        /// The points are multiplied by the mults.
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Points;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

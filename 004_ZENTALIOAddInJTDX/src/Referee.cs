@@ -21,7 +21,7 @@ namespace ZENTALIO.AddIn.JTDX
             // Looked up once per log; a null entity makes every later contact get a diagnosis and
             // no score.
             this.fighter_cty = CTY.GetEntity(actionBox.Callsign);
-            this.fighter_isMongolia = Countries.IsArea(fighter_cty, Area.AS);
+            this.fighter_isMongolia = Countries.IsArea(fighter_cty, Area.Mongolia);
         }
         
         public override void Evaluate(IQSO fighter, IQSO partner)
@@ -41,7 +41,7 @@ namespace ZENTALIO.AddIn.JTDX
                 fighter.Diagnosis.Add(ActionDiagnose.Create(string.Format("CTY entry unknown for callsign '{0}'", fighter.Fields.RcvdCall)));
                 return;
             }
-            var partner_isMongolia = Countries.IsArea(partner_cty, Area.AS);
+            var partner_isMongolia = Countries.IsArea(partner_cty, Area.Mongolia);
 
             int score = 0;
             int mult = 0;

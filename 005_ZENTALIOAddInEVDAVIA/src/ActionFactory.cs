@@ -7,7 +7,6 @@ using ZENTALIO.Core.Action.Reporting;
 using ZENTALIO.Core.Refbook.CTY;
 using ZENTALIO.Core.Refbook.RussiaRegion;
 using ZENTALIO.Core.Diagnostics;
-using ZENTALIO.Core.Refbook.CallsignAliases;
 
 namespace ZENTALIO.AddIn.EVDAVIA
 {
@@ -31,7 +30,7 @@ namespace ZENTALIO.AddIn.EVDAVIA
         protected override void PrepareParser(ICabrilloParser parser)
         {
             // Exchange fields are read in natural order rather than by fixed column positions.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.NATURAL;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExchExch2;
         }
         
         /// <summary>
@@ -41,7 +40,7 @@ namespace ZENTALIO.AddIn.EVDAVIA
         {
             // The final score is the product of the summed points and the summed multipliers, not
             // their sum.
-            total.Kind = TotalKindEnum.MULT;
+            total.Kind = TotalKindEnum.Multiplication;
         }
 
         /// <summary>

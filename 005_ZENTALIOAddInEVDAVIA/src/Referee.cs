@@ -54,7 +54,7 @@ namespace ZENTALIO.AddIn.EVDAVIA
             // The note file may be absent; isSELMEZO then treats nobody as a member.
             midevio_ru = Site.Utils.GetNoteFile("midevio_ru");
             fighter_cty = CTY.GetEntity(actionBox.Callsign);
-            fighter_is_Russia = Countries.IsArea(fighter_cty, Area.RUSSIA);
+            fighter_is_Russia = Countries.IsArea(fighter_cty, Area.Russia);
         }
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace ZENTALIO.AddIn.EVDAVIA
 
             int score = 0;
             int mult = 0;
-            bool rcvd_is_Russia = Countries.IsArea(rcvdCtyEntity, Area.RUSSIA);
+            bool rcvd_is_Russia = Countries.IsArea(rcvdCtyEntity, Area.Russia);
                         
             // Определение базового score
             bool isRcvdSELMEZO;
@@ -149,7 +149,7 @@ namespace ZENTALIO.AddIn.EVDAVIA
 
 
             // 160m-коэффициент
-            if (Bands.IsBand(fighter.Fields.Band, CategoryBandEnum.GROUP160))
+            if (Bands.IsBand(fighter.Fields.Band, CategoryBandEnum.MF160M))
             {
                 // Applied after the base points, so a club member worked on 160 m gives 8 and an
                 // intercontinental contact gives 6.

@@ -19,7 +19,7 @@ namespace ZENTALIO.AddIn.EVDAVIA
             IReportMemberItem rm = item as IReportMemberItem;
             if (rm != null)
             {
-                bool isRussia = Countries.IsArea(rm.Callsign, ZENTALIO.Core.Refbook.CTY.Area.RUSSIA);
+                bool isRussia = Countries.IsArea(rm.Callsign, ZENTALIO.Core.Refbook.CTY.Area.Russia);
                 if (isRussia)
                 {
                     List<string> res = new List<string>();

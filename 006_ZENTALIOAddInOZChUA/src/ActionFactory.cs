@@ -1,7 +1,6 @@
 using System;
 using ZENTALIO.Core.Action;
 using ZENTALIO.Core.Diagnostics;
-using ZENTALIO.Core.Event;
 using ZENTALIO.Core.Refbook.CTY;
 using ZENTALIO.Core.Action.Utils;
 
@@ -11,7 +10,7 @@ namespace ZENTALIO.AddIn.OZChUA
     {
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.OnlyClass;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Exch;
         }
 
         protected override Type GetRefereeType()
@@ -21,7 +20,7 @@ namespace ZENTALIO.AddIn.OZChUA
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Country;       
+            total.Kind = TotalKindEnum.Multiplication;       
         }
     }
 

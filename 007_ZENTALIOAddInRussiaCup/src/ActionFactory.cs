@@ -1,7 +1,5 @@
 using System;
 using ZENTALIO.Core.Action;
-using ZENTALIO.Core.Refbook.Country;
-using ZENTALIO.Core.Refbook.Country.Cty;
 
 namespace ZENTALIO.AddIn.RussiaCup
 {
@@ -17,7 +15,7 @@ namespace ZENTALIO.AddIn.RussiaCup
         /// </summary>
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.THREE_FIELD_CABRILLO;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExchExch2;
         }
         
         /// <summary>
@@ -25,7 +23,7 @@ namespace ZENTALIO.AddIn.RussiaCup
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.REGULAR;
+            total.Kind = TotalKindEnum.Adding;
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using ZENTALIO.Core.Action;
 using ZENTALIO.Core.Diagnostics;
 using QTHLocator = ZENTALIO.Core.Refbook.QTHLocator;
-using ZENTALIO.Core.Refbook.RDA;
 using ZENTALIO.Core.Action.Utils;
 
 namespace ZENTALIO.AddIn.RussiaCup

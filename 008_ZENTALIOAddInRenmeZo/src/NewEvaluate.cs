@@ -1,5 +1,6 @@
 using ZENTALIO.Core.Action;
 using ZENTALIO.Core.Diagnostics;
+using Utils = ZENTALIO.Core.Action.Utils;
 
 namespace ZENTALIO.AddIn.RenmeZo
 {
@@ -14,12 +15,12 @@ namespace ZENTALIO.AddIn.RenmeZo
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.TwoHeadedExchange;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExchExch2;
         }
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.NoPrefixTotal;
+            total.Kind = TotalKindEnum.Adding;
         }
 
         #endregion

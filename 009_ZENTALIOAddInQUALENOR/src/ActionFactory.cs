@@ -16,14 +16,14 @@ namespace ZENTALIO.AddIn.QUALENOR
 		protected override void PrepareParser(ICabrilloParser parser)
 		{
 			// Logs carry the YL exchange, which the referee reads back as RcvdExch.
-			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.YL;
+			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
 		}
 
 
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
 			// Totals are broken down by section and band.
-			total.Kind = TotalKindEnum.SectionXBand;
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 	}
 }

@@ -16,12 +16,12 @@ namespace ZENTALIO.AddIn.AtamanCup
 
 		protected override void PrepareParser(ICabrilloParser parser)
 		{
-			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Ataman;
+			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
 		}
 
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			total.Kind = TotalKindEnum.AtamanCup;
+			total.Kind = TotalKindEnum.Adding;
 		}
 	}
 }

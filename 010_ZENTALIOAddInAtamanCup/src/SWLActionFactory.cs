@@ -19,12 +19,12 @@ namespace ZENTALIO.AddIn.AtamanCup
 		{
 			// Exchanges must be parsed in the Ataman format so SentExch carries the Cossack marker
 			// that SWLReferee tests.
-			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Ataman;
+			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
 		}
 
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			total.Kind = TotalKindEnum.AtamanCup;
+			total.Kind = TotalKindEnum.Adding;
 		}
 	}
 }

@@ -18,12 +18,12 @@ namespace ZENTALIO.AddIn.EPCCISDXPSK63
     {
       // Exchange is parsed in the power format, so RcvdExch holds the received power value used as
       // a multiplier name.
-      parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.WithPwr;
+      parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
     }
 
     public override void PrepareTotal(IActionBoxTotal total)
     {
-      total.Kind = TotalKindEnum.Power;
+      total.Kind = TotalKindEnum.Multiplication;
     }
 
     #endregion

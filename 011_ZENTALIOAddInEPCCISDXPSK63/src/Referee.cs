@@ -34,7 +34,7 @@ namespace ZENTALIO.AddIn.EPCCISDXPSK63
       }
 
       // Computed once per log; Evaluate relies on BeforeFight having run first.
-      fighter_is_CIS = Countries.IsArea(fighterActionBox.Callsign, Area.AC_CIS);
+      fighter_is_CIS = Countries.IsArea(fighterActionBox.Callsign, Area.SNG);
     }
     // Evaluate
     public override void Evaluate(IQSO fighter, IQSO partner)
@@ -59,7 +59,7 @@ namespace ZENTALIO.AddIn.EPCCISDXPSK63
       {
         // Only a non-CIS operator's score depends on the partner; a CIS operator gets POINTS for
         // every contact.
-        bool isCIS = Countries.IsArea(fighter.Fields.RcvdCall, Area.AC_CIS);
+        bool isCIS = Countries.IsArea(fighter.Fields.RcvdCall, Area.SNG);
         if(isCIS)
           score = POINTS_DX_CIS;
         else

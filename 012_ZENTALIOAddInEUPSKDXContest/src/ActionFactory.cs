@@ -7,10 +7,10 @@ return typeof( Referee );
 }
 protected override void PrepareParser( ICabrilloParser parser ) {
 // The received exchange is parsed in the specified format that the referee reads as the area.
-parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Specified;
+parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
 }
 public override void PrepareTotal( IActionBoxTotal total ) {
-total.Kind = TotalKindEnum.Common;
+total.Kind = TotalKindEnum.Adding;
 }
 }
 }

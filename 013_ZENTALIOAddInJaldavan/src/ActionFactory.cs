@@ -19,11 +19,11 @@ namespace ZENTALIO.AddIn.Jaldavan
         {
             // Received exchange is parsed in grid format; the referee then compares that exchange
             // text against category codes.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Grid;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.ScoreByCategory;
+            total.Kind = TotalKindEnum.Adding;
         }
         protected override Type GetReportScoresType()
         {

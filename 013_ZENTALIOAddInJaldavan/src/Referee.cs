@@ -3,7 +3,6 @@ using ZENTALIO.Core.Action;
 using ZENTALIO.Core.Action.Utils;
 using ZENTALIO.Core.Utils;
 using ZENTALIO.Core.Diagnostics;
-using ZENTALIO.Core.Refbook.CountryTerritory;
 
 namespace ZENTALIO.AddIn.Jaldavan
 {
@@ -53,7 +52,7 @@ namespace ZENTALIO.AddIn.Jaldavan
 
             // Bonus applies only to scored contacts, e.g. category "3" on 160m gives 5. Multiplier
             // always stays 0.
-            if (score > 0 && fighter.Fields.Band.IsBand(CategoryBandEnum.B160))
+            if (score > 0 && fighter.Fields.Band.IsBand(CategoryBandEnum.MF160M))
             {
                 score++;
                 fighter.Diagnosis.Add(ActionDiagnose.Create("Band 160m: +1 point"));

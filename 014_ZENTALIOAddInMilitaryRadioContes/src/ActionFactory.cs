@@ -14,13 +14,13 @@ namespace ZENTALIO.AddIn.MilitaryRadioContest
         protected override void PrepareParser(ICabrilloParser parser)
         {
             // Logs are parsed with the province exchange layout.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Prov;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExchExch2;
         }
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
             // Totals are grouped as provinces, matching the parser format.
-            total.Kind = TotalKindEnum.Provinces;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

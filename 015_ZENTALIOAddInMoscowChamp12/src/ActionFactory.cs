@@ -12,7 +12,7 @@ namespace ZENTALIO.AddIn.MoscowChamp12
     {
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Oblast;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExchExch2;
         }
 
         protected override Type GetRefereeType()
@@ -22,7 +22,7 @@ namespace ZENTALIO.AddIn.MoscowChamp12
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Score;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

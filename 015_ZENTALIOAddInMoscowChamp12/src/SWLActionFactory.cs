@@ -18,7 +18,7 @@ namespace ZENTALIO.AddIn.MoscowChamp12
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Mult;
+            total.Kind = TotalKindEnum.Adding;
         }
     }
 }

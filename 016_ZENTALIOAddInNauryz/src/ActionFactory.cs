@@ -14,12 +14,12 @@ namespace ZENTALIO.AddIn.Nauryz
         protected override void PrepareParser(ICabrilloParser parser)
         {
             // Received exchanges are checked partially rather than in full.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.CheckPartial;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.CheckPartial;
+            total.Kind = TotalKindEnum.Multiplication;
         }
 
         #endregion

@@ -16,7 +16,7 @@ namespace ZENTALIO.AddIn.Nauryz
         public override void PrepareTotal(IActionBoxTotal total)
         {
             // Listener totals use the same partial-check kind as participant totals.
-            total.Kind = TotalKindEnum.CheckPartial;
+            total.Kind = TotalKindEnum.Multiplication;
         }
 
         #endregion

@@ -12,12 +12,12 @@ namespace ZENTALIO.AddIn.NauryzDXContest {
 
 		protected override void PrepareParser(ICabrilloParser parser) {
 			// Exchange fields are read without separators between their parts.
-			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.NoSeparation;
+			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
 		}
 
 		public override void PrepareTotal(IActionBoxTotal total) {
 			// Multipliers are totalled per band, matching the per-band multiplier keys.
-			total.Kind = TotalKindEnum.MultByBand;
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 	}
 }

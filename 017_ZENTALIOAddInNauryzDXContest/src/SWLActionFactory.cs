@@ -12,7 +12,7 @@ namespace ZENTALIO.AddIn.NauryzDXContest {
 
 		public override void PrepareTotal(IActionBoxTotal total) {
 			// Listener totals also count multipliers per band, as for contest logs.
-			total.Kind = TotalKindEnum.MultByBand;
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 	}
 }

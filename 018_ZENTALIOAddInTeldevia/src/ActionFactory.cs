@@ -20,12 +20,12 @@ namespace ZENTALIO.AddIn.Teldevia
 
 		protected override void PrepareParser(ICabrilloParser parser)
 		{
-			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.ARRL;
+			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
 		}
 
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			total.Kind = TotalKindEnum.RegionScoring;
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 
 		protected override Type GetReportScoresType()

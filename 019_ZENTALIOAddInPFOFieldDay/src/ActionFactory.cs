@@ -15,12 +15,12 @@ namespace ZENTALIO.AddIn.PFOFieldDay
         {
             // The exchange is parsed as four tags, which supplies the tail field read by the
             // referee.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.FourTags;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Custom;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

@@ -6,9 +6,7 @@ namespace ZENTALIO.AddIn.PFOFieldDay
     using ZENTALIO.Core.Action.Utils;
     using ZENTALIO.Core.Diagnostics;
     using ZENTALIO.Core.Refbook.CTY;
-    using ZENTALIO.Core.Refbook.RDA;
     using ZENTALIO.Core.Refbook.WPX;
-    using ZENTALIO.Core.Refbook.RefbookUpdate;
     using System.IO;
 
     public class Referee : DefaultReferee
@@ -111,7 +109,7 @@ namespace ZENTALIO.AddIn.PFOFieldDay
             // points rather than a guessed value.
             if (fighter_cty == null)
             {
-                fighter.Diagnosis.Add(ActionDiagnose.Create(String.Format("CTY entry unknown for callsign '{0}'", fighter.ActionArgs.Owner.Callsign)));
+                fighter.Diagnosis.Add(ActionDiagnose.Create(String.Format("CTY entry unknown for callsign '{0}'", fighter.Owner.Callsign)));
                 return;
             }
 

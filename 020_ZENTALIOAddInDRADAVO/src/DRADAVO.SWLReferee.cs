@@ -15,12 +15,12 @@ namespace ZENTALIO.AddIn.DRADAVO
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.EX_ITU24;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Txcvr;
+            total.Kind = TotalKindEnum.Adding;
         }
     }
 

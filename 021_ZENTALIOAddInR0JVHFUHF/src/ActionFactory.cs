@@ -14,7 +14,7 @@ namespace ZENTALIO.AddIn.R0JVHFUHF
         protected override void PrepareParser(ICabrilloParser parser)
         {
             // Tells the Cabrillo parser to read exchanges in the report-plus-locator layout.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RAPORT_QTHLOC;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         protected override Type GetParserType()
@@ -25,7 +25,7 @@ namespace ZENTALIO.AddIn.R0JVHFUHF
         public override void PrepareTotal(IActionBoxTotal total)
         {
             // Totals are reported per team.
-            total.Kind = TotalKindEnum.TEAM;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

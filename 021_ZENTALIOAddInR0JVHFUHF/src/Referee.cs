@@ -94,7 +94,7 @@ namespace ZENTALIO.AddIn.R0JVHFUHF
                 var distance = Utils.Distance(fighterLocator, qthLocator);
                 // Distance is rounded before doubling, e.g. 123.6 km gives 124, or 248 on VHF/UHF.
                 var points = (int)Math.Round(distance);
-                if (Bands.IsBand(fighter.Fields.Band, CategoryBandEnum.VHF_UHF)) points = points*2;
+                if (Bands.IsBand(fighter.Fields.Band, CategoryBandEnum.UHF70CM)) points = points*2;
 
                 fighter.Diagnosis.Add(ActionDiagnose.Create(string.Format("~{0:F0}km", distance)));
 

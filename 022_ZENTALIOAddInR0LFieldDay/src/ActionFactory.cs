@@ -14,11 +14,11 @@ namespace ZENTALIO.AddIn.R0LFieldDay {
         protected override void PrepareParser(ICabrilloParser parser) {
             // The exchange field is parsed as a grid locator, which tryGetLocator reads from
             // SentExch.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.LOCATION;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         public override void PrepareTotal(IActionBoxTotal total) {
-            total.Kind = TotalKindEnum.LABEL;
+            total.Kind = TotalKindEnum.Adding;
         }
 
     }

@@ -126,11 +126,11 @@ namespace ZENTALIO.AddIn.R0LFieldDay {
 
                 // The 144 MHz band uses the unit count unweighted. A band matching none of these
                 // branches keeps score 0 even though a distance is known.
-                if (Bands.IsBand(fighter.Fields.Band, CategoryFreqEnum.UHF_144MHz)) {
+                if (Bands.IsBand(fighter.Fields.Band, CategoryFreqEnum.MHz144)) {
                     score = score10Km;
-                } else if (Bands.IsBand(fighter.Fields.Band, CategoryFreqEnum.UHF_430MHz)) {
+                } else if (Bands.IsBand(fighter.Fields.Band, CategoryFreqEnum.MHz430)) {
                     score = score10Km * POINTS_430;
-                } else if (Bands.IsBand(fighter.Fields.Band, CategoryFreqEnum.UHF_1296MHz)) {
+                } else if (Bands.IsBand(fighter.Fields.Band, CategoryFreqEnum.MHz1260)) {
                     score = score10Km * POINTS_1260;
                 }
 

@@ -24,7 +24,7 @@ namespace ZENTALIO.AddIn.ZalteTix
         {
             // Reads the received exchange as a simple location rather than a numbered or
             // structured exchange.
-            parser.CabrilloOptions.ExchFormat = ZENTALIO.Core.Action.CabrilloExchFormatEnum.SimpleQTH;
+            parser.CabrilloOptions.ExchFormat = ZENTALIO.Core.Action.CabrilloExchFormatEnum.RstExch;
         }
         
         /// <summary>
@@ -35,7 +35,7 @@ namespace ZENTALIO.AddIn.ZalteTix
         {
             // Each accepted contact's points are totalled as location points, with no multipliers
             // added.
-            total.Kind = ZENTALIO.Core.Action.TotalKindEnum.LocaitonPoints;
+            total.Kind = ZENTALIO.Core.Action.TotalKindEnum.Adding;
             return;
         }
     }

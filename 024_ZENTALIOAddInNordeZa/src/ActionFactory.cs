@@ -19,7 +19,7 @@ namespace ZENTALIO.AddIn.NordeZa
         {
             // Totals for listeners are grouped by call and round only, with no band, matching the
             // call plus round duplicate key in SWLReferee.
-            total.Kind = TotalKindEnum.CallRound;
+            total.Kind = TotalKindEnum.Adding;
         }
     }
 
@@ -34,12 +34,12 @@ namespace ZENTALIO.AddIn.NordeZa
         {
             // Exchange is read as call, serial and area; the area ends up in RcvdExch, which
             // Referee uses as the district multiplier name.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.CallSerialArea;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.CallBandRound;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

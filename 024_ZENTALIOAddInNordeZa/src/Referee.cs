@@ -1,8 +1,6 @@
 using ZENTALIO.Core.Action;
 using ZENTALIO.Core.Action.Utils;
-using ZENTALIO.Core.Def;
 using ZENTALIO.Core.Diagnostics;
-using ZENTALIO.Core.QSODefinition.Domain;
 
 namespace ZENTALIO.AddIn.NordeZa
 {

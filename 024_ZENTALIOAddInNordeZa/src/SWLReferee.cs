@@ -1,10 +1,7 @@
 using ZENTALIO.Core.Action;
-using ZENTALIO.Core.Action.Interfaces;
 using ZENTALIO.Core.Action.SWL;
 using ZENTALIO.Core.Action.Utils;
-using ZENTALIO.Core.Def;
 using ZENTALIO.Core.Diagnostics;
-using ZENTALIO.Core.QSODefinition.Domain;
 
 namespace ZENTALIO.AddIn.NordeZa
 {

@@ -1,9 +1,7 @@
 using System;
 
 using ZENTALIO.Core;
-using ZENTALIO.Core.Deviser;
 using ZENTALIO.Core.Diagnostics;
-using ZENTALIO.Core.Exchange;
 using ZENTALIO.Core.Action;
 using ZENTALIO.Core.Action.Utils;
 
@@ -129,12 +127,12 @@ namespace ZENTALIO.AddIn.R3LChamp
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RST_ID;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Territory;
+            total.Kind = TotalKindEnum.Multiplication;
         }
 
         protected override Type GetCustomGroupConditionType()

@@ -20,13 +20,13 @@ namespace ZENTALIO.AddIn.ZenbeDor
         protected override void PrepareParser(ICabrilloParser parser)
         {
             // Exchanges are read as multi-digit fields.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.MultiDigits;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExchExch2;
         }
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
             // The total is reported as a score.
-            total.Kind = TotalKindEnum.Score;
+            total.Kind = TotalKindEnum.Adding;
         }
     }
 }

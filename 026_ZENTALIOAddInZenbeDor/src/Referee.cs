@@ -83,16 +83,16 @@ namespace ZENTALIO.AddIn.ZenbeDor
             int distance = (int) Math.Round(kmd);
 
             if (distance <= 0) score = 1;
-            if (U.Bands.IsBand(fighter.Fields.Band, CategoryFreqEnum.UHF_70cm))
+            if (U.Bands.IsBand(fighter.Fields.Band, CategoryFreqEnum.MHz430))
             {
                 score = distance;
             }
-            else if (U.Bands.IsBand(fighter.Fields.Band, CategoryFreqEnum.SHF_23cm))
+            else if (U.Bands.IsBand(fighter.Fields.Band, CategoryFreqEnum.MHz1260))
             {
                 // 23cm pays four points per kilometre: 150 km gives 600.
                 score = distance*4;
             }
-            else if (U.Bands.IsBand(fighter.Fields.Band, CategoryFreqEnum.SHF_13cm))
+            else if (U.Bands.IsBand(fighter.Fields.Band, CategoryFreqEnum.MHz2400))
             {
                 score = distance*10;
             }

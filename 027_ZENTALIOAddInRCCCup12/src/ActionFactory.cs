@@ -15,7 +15,7 @@ namespace ZENTALIO.AddIn.RCCCup12
 		{
 			// The extended format is needed so the parser's second exchange fields carry data into
 			// the exchange strings.
-			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Extended;
+			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExchExch2;
 		}
 
 		protected override Type GetRefereeType()
@@ -25,7 +25,7 @@ namespace ZENTALIO.AddIn.RCCCup12
 
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			total.Kind = TotalKindEnum.Scores;
+			total.Kind = TotalKindEnum.Adding;
 		}
 
 		public override ICustomReportItems GetCustomReports()

@@ -16,14 +16,14 @@ namespace ZENTALIO.AddIn.RUAsiaChamp
 
     public override void PrepareTotal(IActionBoxTotal total)
     {
-      total.Kind = TotalKindEnum.Total;
+      total.Kind = TotalKindEnum.Adding;
     }
 
 
     protected override void PrepareParser(ICabrilloParser parser)
     {
       // The exchange is parsed as a single zone-like token that Coordinate then splits.
-      parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.ZoneOnly;
+      parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Exch;
     }
   }
 }

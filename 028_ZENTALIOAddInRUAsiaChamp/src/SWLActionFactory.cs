@@ -15,7 +15,7 @@ namespace ZENTALIO.AddIn.RUAsiaChamp
 
     public override void PrepareTotal(IActionBoxTotal total)
     {
-      total.Kind = TotalKindEnum.Total;
+      total.Kind = TotalKindEnum.Adding;
     }
   }
 }

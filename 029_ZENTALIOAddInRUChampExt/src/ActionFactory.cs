@@ -27,7 +27,7 @@ namespace ZENTALIO.AddIn.RUChampExt
         {
             // The exchange is read as fixed sent part, an addon, then the received part; the
             // received part is what Referee reads as RcvdExch.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.FixedSentAddonReceived;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace ZENTALIO.AddIn.RUChampExt
         public override void PrepareTotal(IActionBoxTotal total)
         {
             // Totals are grouped by name, band and mode.
-            total.Kind = TotalKindEnum.NameBandMode;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

@@ -1,14 +1,11 @@
 using System;
 
 using ZENTALIO.Core.Action;
-using ZENTALIO.Core.Action.Qso;
 using ZENTALIO.Core.Action.Reporting;
 using ZENTALIO.Core.Diagnostics;
 using ZENTALIO.Core.Refbook.CTY;
 using ZENTALIO.Core.Action.Utils;
-using ZENTALIO.Core.Exception;
 using System.IO;
-using ZENTALIO.Core.Tasks;
 
 namespace ZENTALIO.AddIn.RUChampInt
 {
@@ -25,12 +22,12 @@ namespace ZENTALIO.AddIn.RUChampInt
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.SINGLE;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         override public void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.DEFAULT_FILTER;
+            total.Kind = TotalKindEnum.Multiplication;
         }
 
         public override ICustomReportItems GetCustomReports()

@@ -2,7 +2,6 @@ using System;
 
 using ZENTALIO.Core.Action;
 using ZENTALIO.Core.Action.Utils;
-using ZENTALIO.Core.Exception;
 using ZENTALIO.Core.Refbook.CTY;
 using ZENTALIO.Core.Diagnostics;
 

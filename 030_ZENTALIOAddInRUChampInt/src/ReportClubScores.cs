@@ -3,9 +3,7 @@ using System.Linq;
 using System.Text;
 using ZENTALIO.Core.Action.Reporting;
 using ZENTALIO.Core.Action;
-using ZENTALIO.Core.Action.Filter;
 using ZENTALIO.Core.Diagnostics;
-using ZENTALIO.Core.Diagnostics.Reporting;
 
 namespace ZENTALIO.AddIn.RUChampInt
 {

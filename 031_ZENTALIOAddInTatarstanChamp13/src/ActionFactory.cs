@@ -12,7 +12,7 @@ namespace ZENTALIO.AddIn.TatarstanChamp13
         }
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Individual;
+            total.Kind = TotalKindEnum.Adding;
         }
         /// <summary>
         /// With only the KEY field in the exchange, the received call is the main value the referee
@@ -21,7 +21,7 @@ namespace ZENTALIO.AddIn.TatarstanChamp13
         protected override void PrepareParser(ICabrilloParser parser)
         {
             // Set single mult 'KEY':
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.OnlyKey;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
         /// <summary>
         /// Splits the result tables into local (4P) and outside (DX) groups.

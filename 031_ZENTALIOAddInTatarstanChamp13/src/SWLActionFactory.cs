@@ -19,7 +19,7 @@ namespace ZENTALIO.AddIn.TatarstanChamp13
         public override void PrepareTotal(IActionBoxTotal total)
         {
             // Listener results are ranked individually, as contest results are.
-            total.Kind = TotalKindEnum.Individual;
+            total.Kind = TotalKindEnum.Adding;
         }
     }
 }

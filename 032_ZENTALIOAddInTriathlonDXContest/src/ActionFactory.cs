@@ -1,7 +1,5 @@
 using System;
 using ZENTALIO.Core.Action;
-using ZENTALIO.Core.Configuration;
-using ZENTALIO.Core.Modularity;
 
 namespace ZENTALIO.AddIn.TriathlonDXContest {
 	/// <summary>
@@ -12,10 +10,10 @@ namespace ZENTALIO.AddIn.TriathlonDXContest {
 		protected override Type GetRefereeType() { return typeof(Referee); }
 		protected override void PrepareParser(ICabrilloParser parser) {
 			// Log lines are read with the Trio exchange format.
-			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Trio;
+			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExchExch2;
 		}
 		public override void PrepareTotal(IActionBoxTotal total) {
-			total.Kind = TotalKindEnum.MultAndScore;
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 	}
 }

@@ -63,7 +63,7 @@ namespace ZENTALIO.AddIn.TriathlonDXContest {
 				fighter.Diagnosis.Add(ActionDiagnose.Create("Continent '" + entity.Continent + "'"));
 			}
 
-			bool greek = Countries.IsArea(entity, Area.Greek);
+			bool greek = Countries.IsArea(entity, Area.Greece);
 			if(greek) {
 				points += POINTS_ADDITIONAL;
 				fighter.Diagnosis.Add(ActionDiagnose.Create("Greek station (+" + POINTS_ADDITIONAL + "points)"));

@@ -9,12 +9,12 @@ namespace ZENTALIO.AddIn.UKDXBPSK63 {
         
         protected override void PrepareParser(ICabrilloParser parser) {
             // Only the minimum exchange format is parsed.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Minimum;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
         
         public override void PrepareTotal(IActionBoxTotal total) {
             // The total is points combined with multipliers.
-            total.Kind = TotalKindEnum.ScoreAndMult;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

@@ -33,7 +33,7 @@ namespace ZENTALIO.AddIn.UKDXBPSK63 {
 
             // Fixed once per log, so every contact's points depend on the log owner's callsign as
             // well as on the worked one.
-            fighter_is_UK = Countries.IsArea(fighterActionBox.Callsign, Area.EU);
+            fighter_is_UK = Countries.IsArea(fighterActionBox.Callsign, Area.UK);
         }
 
         public override void Evaluate(IQSO fighter, IQSO partner) {
@@ -61,7 +61,7 @@ namespace ZENTALIO.AddIn.UKDXBPSK63 {
             else {
                 // Points are never awarded for a home-to-home contact; a home log always gets
                 // POINTS_UK_DX.
-                bool uk = Countries.IsArea(fighter.Fields.RcvdCall, Area.EU);
+                bool uk = Countries.IsArea(fighter.Fields.RcvdCall, Area.UK);
                 if (uk) 
                     // DX -> UK
                     points = POINTS_DX_UK;

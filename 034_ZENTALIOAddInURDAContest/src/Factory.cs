@@ -17,12 +17,12 @@ namespace ZENTALIO.AddIn.URDAContest
         protected override void PrepareParser(ICabrilloParser parser)
         {
             // Exchanges are parsed as alphanumeric because district codes start with two letters.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.ALPHANUM;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.MULTIPLIER;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 
@@ -38,7 +38,7 @@ namespace ZENTALIO.AddIn.URDAContest
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.MULTIPLIER;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

@@ -20,11 +20,11 @@ namespace ZENTALIO.AddIn.URDXX
 		}
 		protected override void PrepareParser(ICabrilloParser parser)
 		{
-			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.TwoExtraFields;
+			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExchExch2;
 		}
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			total.Kind = TotalKindEnum.ScoreMultAddScore;
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 	}
 	
@@ -69,7 +69,7 @@ namespace ZENTALIO.AddIn.URDXX
 			if (DiscoverDuplicate(fighter, callRound))
 				return;
 			if (string.IsNullOrEmpty(fighterLocator)) {
-				fighter.Diagnosis.Add(ActionDiagnose.Create(string.Format("Unknown QTH Locator for '{0}'", fighter.ActionBox.Owner.Callsign)));
+				fighter.Diagnosis.Add(ActionDiagnose.Create(string.Format("Unknown QTH Locator for '{0}'", fighter.Owner.Callsign)));
 				fighter.ActionArgs.Approved = false;
 				return;
 			}

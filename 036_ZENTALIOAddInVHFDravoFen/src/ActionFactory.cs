@@ -23,14 +23,14 @@ public class ActionFactory : DefaultActionFactory{
   /// Exchange is read as a locator, which the parser must know before parsing.
   /// </summary>
   protected override void PrepareParser(ICabrilloParser parser){
-    parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Locator;
+    parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
   }
 
   /// <summary>
   /// Totals are marked as supplied rather than computed here.
   /// </summary>
   public override void PrepareTotal(IActionBoxTotal total){
-    total.Kind = TotalKindEnum.Supplied;
+    total.Kind = TotalKindEnum.Adding;
   }
 }
 

@@ -13,7 +13,7 @@ namespace ZENTALIO.AddIn.VHFDravoFen{
     public static int GetScore( Band band, int distance ){
       int rslt = 0;
 
-      if( Bands.IsBand( band, CategoryFreqEnum.B144MHz ) ){
+      if( Bands.IsBand( band, CategoryFreqEnum.MHz144 ) ){
         rslt = 10;
 
         if( distance >= 20 && distance < 60 ){
@@ -27,7 +27,7 @@ namespace ZENTALIO.AddIn.VHFDravoFen{
           rslt = rslt + 4 + 18 + ( distance - 120 ) / 10 * 10;
         }
 
-      } else if( Bands.IsBand( band, CategoryFreqEnum.B430MHz ) ){
+      } else if( Bands.IsBand( band, CategoryFreqEnum.MHz430 ) ){
         rslt = 30;
 
         if( distance >= 20 && distance < 60 ){

@@ -14,7 +14,7 @@ namespace ZENTALIO.AddIn.WolfHunting13
 		/// </summary>
 		protected override void PrepareParser(ICabrilloParser parser)
 		{
-			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Exchange;
+			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
 		}
 
 		protected override Type GetParserType()
@@ -29,7 +29,7 @@ namespace ZENTALIO.AddIn.WolfHunting13
 
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			total.Kind = TotalKindEnum.Operatorless;
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 
 		protected override Type GetCustomGroupConditionType()

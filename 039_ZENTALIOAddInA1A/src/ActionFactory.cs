@@ -15,7 +15,7 @@ namespace ZENTALIO.AddIn.A1A
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Band;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

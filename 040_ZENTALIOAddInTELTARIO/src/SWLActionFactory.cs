@@ -16,7 +16,7 @@ namespace ZENTALIO.AddIn.TELTARIO
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.RATO;
+            total.Kind = TotalKindEnum.Adding;
         }
     }
 }

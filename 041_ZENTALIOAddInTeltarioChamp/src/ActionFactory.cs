@@ -13,7 +13,7 @@ namespace ZENTALIO.AddIn.TeltarioChamp
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
 			// Totals are computed with the multiplier kind.
-			total.Kind = TotalKindEnum.Mult;
+			total.Kind = TotalKindEnum.Adding;
 		}
 
 		public override void PrepareActionEngine(ICustomActionEngine engine)

@@ -22,13 +22,13 @@ namespace ZENTALIO.AddIn.ARCKContest
         protected override void PrepareParser(ICabrilloParser parser)
         {
             // Exchanges are read in the standard Cabrillo layout before Parser normalizes them.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Standard;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
             // Totals are kept per band.
-            total.Kind = TotalKindEnum.ByBand;
+            total.Kind = TotalKindEnum.Adding;
         }
     }
 

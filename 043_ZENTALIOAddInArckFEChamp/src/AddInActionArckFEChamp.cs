@@ -72,7 +72,7 @@ namespace ZENTALIO.AddIn.ArckFEChamp
 				}
 				// On 160 m a pair of zones 1 or 2 with 6 or 7, in either direction, adds another
 				// 150.
-				if (Bands.IsBand(fighter.Fields.Band, CategoryBandEnum.Band160M) && isBonusDistance(fighter_zone.Zone, extraZone.Zone))
+				if (Bands.IsBand(fighter.Fields.Band, CategoryBandEnum.MF160M) && isBonusDistance(fighter_zone.Zone, extraZone.Zone))
 				{
 					added_mult += 150; // bonus for 160m and distance
 					fighter.Diagnosis.Add(ActionDiagnose.Create(string.Format("Bonus(+150): 160m, zones {0}-{1}", fighter_zone.Zone, extraZone.Zone)));
@@ -194,7 +194,7 @@ namespace ZENTALIO.AddIn.ArckFEChamp
 		protected override void PrepareParser(ICabrilloParser parser)
 		{
             // The exchange is parsed as band plus zone.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.BandZone;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
 		}
 		
         /// <summary>
@@ -203,7 +203,7 @@ namespace ZENTALIO.AddIn.ArckFEChamp
         /// <param name="total">Итоги.</param>
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.ZoneOneRow;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

@@ -14,12 +14,12 @@ namespace ZENTALIO.AddIn.ArckR0
 
 		protected override void PrepareParser(ICabrilloParser parser)
 		{
-			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Field2;
+			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExchExch2;
 		}
 
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			total.Kind = TotalKindEnum.Zone;
+			total.Kind = TotalKindEnum.Adding;
 		}
 	}
 

@@ -16,7 +16,7 @@ namespace ZENTALIO.AddIn.PelroLio
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Score;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 

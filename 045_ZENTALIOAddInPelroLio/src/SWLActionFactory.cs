@@ -19,7 +19,7 @@ namespace ZENTALIO.AddIn.PelroLio
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.QTC;
+            total.Kind = TotalKindEnum.Adding;
         }
     }
 

@@ -21,7 +21,7 @@ namespace ZENTALIO.AddIn.ArcticCupDigital
     /// </summary>
     public override void PrepareTotal(IActionBoxTotal total)
     {
-      total.Kind = TotalKindEnum.PerformanceWithoutMult;
+      total.Kind = TotalKindEnum.Adding;
     }
 	}
 }

@@ -20,7 +20,7 @@ namespace ZENTALIO.AddIn.OBVETIA
         {
             // The total is marked as the non-standard kind, since scoring here is specific to this
             // contest.
-            total.Kind = TotalKindEnum.Other;
+            total.Kind = TotalKindEnum.Multiplication;
         }
 
         protected override Type GetCategorizerType()

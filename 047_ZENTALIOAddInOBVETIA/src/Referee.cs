@@ -62,7 +62,7 @@ namespace ZENTALIO.AddIn.OBVETIA
             if (fighter_cty == null)
             {
                 // неизвестный позывной
-                fighter.Diagnosis.Add(ActionDiagnose.Create(string.Format("CTY entry unknown for callsign '{0}'", fighter.ActionArgs.Owner.Callsign)));
+                fighter.Diagnosis.Add(ActionDiagnose.Create(string.Format("CTY entry unknown for callsign '{0}'", fighter.Owner.Callsign)));
                 return;
             }
 

@@ -66,7 +66,7 @@ namespace ZENTALIO.AddIn.BSCI
 
 
                 // Added after Process, so it shows the band and mode in effect after this contact.
-                fighter.Diagnosis.Add(ActionDiagnose.Create(string.Format("<{0} {1}>", multiOpBandChanger.CurrentBand, multiOpBandChanger.CurrentMode), ActionDiagnoseVisibility.Expanded));
+                fighter.Diagnosis.Add(ActionDiagnose.Create(string.Format("<{0} {1}>", multiOpBandChanger.CurrentBand, multiOpBandChanger.CurrentMode), ActionDiagnoseVisibility.Empty));
             }
         }
 

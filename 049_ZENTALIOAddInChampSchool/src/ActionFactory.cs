@@ -13,7 +13,7 @@ namespace ZENTALIO.AddIn.ChampSchool
 
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			total.Kind = TotalKindEnum.Report;
+			total.Kind = TotalKindEnum.Adding;
 		}
 
 		/// <summary>

@@ -20,7 +20,7 @@ namespace ZENTALIO.AddIn.ChampSchool
 		/// </summary>
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			total.Kind = TotalKindEnum.Report;
+			total.Kind = TotalKindEnum.Adding;
 		}
 
 

@@ -8,10 +8,10 @@ namespace ZENTALIO.AddIn.ChampSchool12 {
 			return typeof(Referee);
 		}
 		public override void PrepareTotal(ZENTALIO.Core.Action.IActionBoxTotal total) {
-			total.Kind = ZENTALIO.Core.Action.TotalKindEnum.AmountDifference;
+			total.Kind = ZENTALIO.Core.Action.TotalKindEnum.Adding;
 		}
 		protected override void PrepareParser(ZENTALIO.Core.Action.ICabrilloParser parser) {
-			parser.CabrilloOptions.ExchFormat = ZENTALIO.Core.Action.CabrilloExchFormatEnum.Concatenated;
+			parser.CabrilloOptions.ExchFormat = ZENTALIO.Core.Action.CabrilloExchFormatEnum.RstExchExch2;
 		}
 		/// <summary>
 		/// Supplies the condition that splits reports into CFO and DX groups.

@@ -108,7 +108,7 @@ namespace ZENTALIO.AddIn.ChampSchool12 {
 		/// </summary>
 		internal static bool IsCFO(string callsign) {
 			return Countries.IsArea(callsign, Area.Russia)
-                    && Regions.IsDistrict(callsign, FO.Central);
+                    && Regions.IsDistrict(callsign, FO.Центральный_федеральный_округ);
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace ZENTALIO.AddIn.ChampSchool3E
         {
             // Contact scores are summed per team. The two regional standings come from the custom
             // group condition below.
-            total.Kind = TotalKindEnum.TEAM;
+            total.Kind = TotalKindEnum.Adding;
         }
 
         protected override Type GetCustomGroupConditionType()

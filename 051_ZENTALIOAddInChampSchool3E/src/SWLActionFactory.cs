@@ -14,7 +14,7 @@ namespace ZENTALIO.AddIn.ChampSchool3E
         public override void PrepareTotal(IActionBoxTotal total)
         {
             // Listener results are summed per team rather than per individual.
-            total.Kind = TotalKindEnum.TEAM;
+            total.Kind = TotalKindEnum.Adding;
         }
     }
 }

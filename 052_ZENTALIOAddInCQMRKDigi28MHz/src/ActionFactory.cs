@@ -20,7 +20,7 @@ namespace ZENTALIO.AddIn.CQMRKDigi28MHz
         public override void PrepareTotal(IActionBoxTotal total) 
         {
             // Operator totals are counted with multipliers, matching the mult set by Referee.
-            total.Kind = TotalKindEnum.Multsingularity;
+            total.Kind = TotalKindEnum.Multiplication;
         }
         #endregion
     }

@@ -23,7 +23,7 @@ namespace ZENTALIO.AddIn.CQMRKDigi28MHz
         public override void PrepareTotal(IActionBoxTotal total)
         {
             // Listener totals are counted by contacts, with no multiplier.
-            total.Kind = TotalKindEnum.QSO;
+            total.Kind = TotalKindEnum.Adding;
         }
         #endregion
     }

@@ -14,7 +14,7 @@ namespace ZENTALIO.AddIn.CQVRN11 {
         /// Totals are computed after all contacts are collected.
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total) {
-            total.Kind = TotalKindEnum.AfterCollecting;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     } // ActionFactory
 

@@ -67,7 +67,7 @@ namespace ZENTALIO.AddIn.Default
         {
             // Listener totals are reported split into single and double contacts, to match the
             // tags set by SWLReferee.
-            total.Kind = Core.Action.TotalKindEnum.single_and_double;
+            total.Kind = Core.Action.TotalKindEnum.Adding;
         }
     }
 

@@ -23,7 +23,7 @@ namespace ZENTALIO.AddIn.DOChamp
         protected override void PrepareParser(ICabrilloParser parser)
         {
             // Exchanges are read as serial numbers, which the Parser then strips of leading zeros.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Serial;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
         #endregion
         #region AbstractActionFactory
@@ -31,7 +31,7 @@ namespace ZENTALIO.AddIn.DOChamp
         {
             // The final total is the score sum multiplied by the multiplier count, not added to
             // it.
-            total.Kind = TotalKindEnum.ScoreAsMultFactor;
+            total.Kind = TotalKindEnum.Multiplication;
         }
         #endregion
     }

@@ -21,13 +21,13 @@ namespace ZENTALIO.AddIn.SelmeRio
     protected override void PrepareParser(ICabrilloParser parser)
     {
       // Reads the exchange as a name field, so member exchanges stay text.
-      parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Name;
+      parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
     }
 
     public override void PrepareTotal(IActionBoxTotal total)
     {
       // Selects a multiplier-based total, which uses the Mult values that Referee sets.
-      total.Kind = TotalKindEnum.Mult;
+      total.Kind = TotalKindEnum.Multiplication;
     }
 
     #endregion // DefaultActionFactory overrides

@@ -1,5 +1,4 @@
 using ZENTALIO.Core.Action;
-using ZENTALIO.Core.UI;
 
 namespace ZENTALIO.AddIn.SelmeRio
 {

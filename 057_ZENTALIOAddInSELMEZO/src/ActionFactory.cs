@@ -9,7 +9,7 @@ namespace ZENTALIO.AddIn.SELMEZO
 		public override void PrepareTotal(IActionBoxTotal total) 
 		{
 			// Totals for this contest use the double total kind.
-			total.Kind = TotalKindEnum.Double;
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace ZENTALIO.AddIn.SELMEZO
 	public class Referee : DefaultReferee
 	{
 		private bool isSELMEZO(string value) { return value.StartsWith("SELMEZO", StringComparison.OrdinalIgnoreCase); }
-		private bool isRussia(string callsign) { return Countries.IsArea(callsign, Area.RU); }
+		private bool isRussia(string callsign) { return Countries.IsArea(callsign, Area.Russia); }
 
 		#region IReferee Members
 		public override void Evaluate(IQSO fighter, IQSO partner)

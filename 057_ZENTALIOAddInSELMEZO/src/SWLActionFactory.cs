@@ -10,7 +10,7 @@ namespace ZENTALIO.AddIn.SELMEZO
 		public override void PrepareTotal(IActionBoxTotal total) 
 		{
 			// Listener totals follow the single-or-three scoring that Evaluate assigns.
-			total.Kind = TotalKindEnum.SingleThree;
+			total.Kind = TotalKindEnum.Adding;
 		}
 	}
 }

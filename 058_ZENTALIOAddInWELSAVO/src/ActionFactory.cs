@@ -1,13 +1,6 @@
 using System;
 using ZENTALIO.Core;
 using ZENTALIO.Core.Action;
-using ZENTALIO.Core.Communication;
-using ZENTALIO.Core.Scoring;
-using ZENTALIO.Core.FileContainer;
-using ZENTALIO.Core.Technical;
-using ZENTALIO.Core.DAO;
-using ZENTALIO.Core.HQ;
-using ZENTALIO.Core.HQ.Report;
 
 using ZENTALIO.Core.Utils;
 using ZENTALIO.Core.Action.Utils;
@@ -27,7 +20,7 @@ namespace ZENTALIO.AddIn.WELSAVO
 
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			total.Kind = TotalKindEnum.ScoreWithMult;
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 
 		protected override Type GetReportScoresType()
@@ -144,7 +137,7 @@ namespace ZENTALIO.AddIn.WELSAVO
 
 
 			// Doubling comes after every point rule, so a 160 m contact scores 2, 4, 6 or 8.
-			if (Bands.IsBand(fighter.Fields.Band, CategoryBandEnum.Band_160))
+			if (Bands.IsBand(fighter.Fields.Band, CategoryBandEnum.MF160M))
 			{
 				point *= 2;
 				fighter.Diagnosis.Add(ActionDiagnose.Create("Band 160m: Score*2"));

@@ -22,12 +22,12 @@ namespace ZENTALIO.AddIn.EPCWWDX
         protected override void PrepareParser(ICabrilloParser parser)
         {
             // Exchange is read as a serial number, so logs are parsed with the serial format.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Serial;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Country; // множители за страны
+            total.Kind = TotalKindEnum.Multiplication; // множители за страны
         }
     }
 }

@@ -68,7 +68,7 @@ namespace ZENTALIO.AddIn.EPCWWDX
             }
             else if (fighter_cty.IsSameContinent(partner_cty))
             {
-                if (Bands.IsBand(fighter.Fields.Band, CategoryBandEnum._1_8MHz) || Bands.IsBand(fighter.Fields.Band, CategoryBandEnum._3_5MHz))
+                if (Bands.IsBand(fighter.Fields.Band, CategoryBandEnum.MF160M) || Bands.IsBand(fighter.Fields.Band, CategoryBandEnum.HF80M))
                 {
                     score_multiplier = 3;
                 }
@@ -81,11 +81,11 @@ namespace ZENTALIO.AddIn.EPCWWDX
             }
             else
             {
-                if (Bands.IsBand(fighter.Fields.Band, CategoryBandEnum._10MHz))
+                if (Bands.IsBand(fighter.Fields.Band, CategoryBandEnum.HF30M))
                 {
                     score_multiplier = 6;
                 }
-                else if (Bands.IsBand(fighter.Fields.Band, CategoryBandEnum._1_8MHz))
+                else if (Bands.IsBand(fighter.Fields.Band, CategoryBandEnum.MF160M))
                 {
                     score_multiplier = 5;
                 }

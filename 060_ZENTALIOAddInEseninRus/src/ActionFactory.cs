@@ -14,13 +14,13 @@ namespace ZENTALIO.AddIn.EseninRus
         protected override void PrepareParser(ICabrilloParser parser)
         {
             // Exchange is read as RST plus a received serial number, state or area.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RST_SRX_NumStateOrNumArea;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
         
         public override void PrepareTotal(IActionBoxTotal total)
         {
             // Totals are kept as a single-round total.
-            total.Kind = TotalKindEnum.Round1;
+            total.Kind = TotalKindEnum.Adding;
         }
 
         protected override Type GetCustomGroupConditionType()

@@ -29,7 +29,7 @@ namespace ZENTALIO.AddIn.FieldDaySpassk
         public override void PrepareTotal(IActionBoxTotal total)
         {
             // Totals are kept per round.
-            total.Kind = TotalKindEnum.RoundMember;
+            total.Kind = TotalKindEnum.Adding;
         }
     }
 }

@@ -15,7 +15,7 @@ public class ActionFactory : DefaultActionFactory
 	public override void PrepareTotal(IActionBoxTotal total)
 	{
 		// Totals are not multiplied, which matches the referee always setting Mult to 0.
-		total.Kind = TotalKindEnum.NONMULT_TYPE;
+		total.Kind = TotalKindEnum.Adding;
 	}
 
 	protected override System.Type GetProtocolType()

@@ -43,7 +43,7 @@ public class Protocol : DefaultProtocol
 			{
 				// Only diagnoses marked for the report are printed, so entries hidden from the
 				// report stay out of the log.
-				IDiagnose[] diagnoses = qso.Diagnosis.GetDiagnoses(ActionDiagnoseCondition.Create(ActionDiagnoseVisibility.FORREPORT));
+				IDiagnose[] diagnoses = qso.Diagnosis.GetDiagnoses(ActionDiagnoseCondition.Create(ActionDiagnoseVisibility.Protocol));
 				Append(Diagnosis.ToStringJoined(diagnoses, ", "));
 			}
 			AppendLine();

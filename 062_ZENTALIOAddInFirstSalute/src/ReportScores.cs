@@ -13,7 +13,7 @@ public class ReportScores : DefaultReportScores
 	public override string GetText()
 	{
 		StringBuilder text = new StringBuilder();
-		text.AppendLine(string.Format("{0}: \"{1}\"", Report.GetKindName(ReportKind.SCORES), GetFolderNamePath()));
+		text.AppendLine(string.Format("{0}: \"{1}\"", Report.GetKindName(ReportKind.Scores), GetFolderNamePath()));
 		text.AppendLine(string.Empty);
 		text.AppendLine("Callsign / QSO / Score / Conf. / Name / Club");
 		text.AppendLine(string.Empty);
@@ -34,7 +34,7 @@ public class ReportScores : DefaultReportScores
 		StringBuilder html = new StringBuilder();
 		// Every free-text value, including the folder path, is HTML-encoded before it goes into
 		// the markup.
-		html.AppendLine(string.Format("<h1>{0}: \"{1}\"</h1><br>", Report.GetKindName(ReportKind.SCORES), WebUtility.HtmlEncode(GetFolderNamePath())));
+		html.AppendLine(string.Format("<h1>{0}: \"{1}\"</h1><br>", Report.GetKindName(ReportKind.Scores), WebUtility.HtmlEncode(GetFolderNamePath())));
 		// When there are no entrants, a notice is written in place of an empty table.
 		if (Scores.Count > 0)
 		{

@@ -40,7 +40,7 @@ namespace ZENTALIO.AddIn.FirstSalute10
             int mult = 0;
 
             // Если у принимающего станция России
-            if (Countries.IsArea(fighter.Fields.RcvdCall, Area.RUS))
+            if (Countries.IsArea(fighter.Fields.RcvdCall, Area.Russia))
             {
                 // Получить область России из позывного
                 string russiaRegion = getRusRegion(fighter.Fields.RcvdCall);

@@ -1,6 +1,5 @@
 using System;
 using ZENTALIO.Core.Action;
-using ZENTALIO.Core.Action.Steps;
 
 namespace ZENTALIO.AddIn.GeorgiaContest
 {
@@ -22,7 +21,7 @@ namespace ZENTALIO.AddIn.GeorgiaContest
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
 			// Multipliers found by the referee are kept in the total.
-			total.Kind = TotalKindEnum.KeepMults;
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 		/// <summary>
 		/// <see cref="DefaultActionFactory.GetCustomGroupConditionType"/>

@@ -48,7 +48,7 @@ namespace ZENTALIO.AddIn.GeorgiaContest
 				if (!qso.Diagnosis.IsEmpty)
 				{
 					// Only diagnoses with default visibility are listed, joined with commas.
-					IDiagnose[] diagnoses = qso.Diagnosis.GetDiagnoses(ActionDiagnoseCondition.Create(ActionDiagnoseVisibility.Default));
+					IDiagnose[] diagnoses = qso.Diagnosis.GetDiagnoses(ActionDiagnoseCondition.Create(ActionDiagnoseVisibility.Protocol));
 					this.Append(Diagnosis.ToStringJoined(diagnoses, ", "));
 				}
 				this.AppendLine();

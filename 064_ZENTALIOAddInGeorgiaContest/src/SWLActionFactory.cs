@@ -23,7 +23,7 @@ namespace ZENTALIO.AddIn.GeorgiaContest
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
 			// Multipliers are kept in the listener total too.
-			total.Kind = TotalKindEnum.KeepMults;
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 	}
 }

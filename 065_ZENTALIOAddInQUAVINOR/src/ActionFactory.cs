@@ -20,7 +20,7 @@ namespace ZENTALIO.AddIn.QUAVINOR
         /// </summary>
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Multiple;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace ZENTALIO.AddIn.QUAVINOR
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Dynamic;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

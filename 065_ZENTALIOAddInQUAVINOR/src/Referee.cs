@@ -53,7 +53,7 @@ namespace ZENTALIO.AddIn.QUAVINOR
                 currentBand.TryChange(fighter.Fields.Band, fighter);
             }
 
-            fighter.Diagnosis.Add(ActionDiagnose.Create(String.Format("<{0}>", currentBand.ToString()), ActionDiagnoseVisibility.Debug));
+            fighter.Diagnosis.Add(ActionDiagnose.Create(String.Format("<{0}>", currentBand.ToString()), ActionDiagnoseVisibility.Empty));
         }
 
         /// <summary>

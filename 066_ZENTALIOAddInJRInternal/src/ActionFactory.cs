@@ -132,7 +132,7 @@ namespace ZENTALIO.AddIn.JRInternal
         protected override void PrepareParser(ICabrilloParser parser)
         {
             // The exchange is read as plain field text.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.FieldString;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         protected override Type GetReportScoresType()
@@ -142,7 +142,7 @@ namespace ZENTALIO.AddIn.JRInternal
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Logsheet;
+            total.Kind = TotalKindEnum.Adding;
         }
     }
 }

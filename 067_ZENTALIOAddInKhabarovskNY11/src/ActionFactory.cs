@@ -21,7 +21,7 @@ namespace ZENTALIO.AddIn.KhabarovskNY11
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.SectionsCount;
+            total.Kind = TotalKindEnum.Adding;
         }
     }
 
@@ -39,7 +39,7 @@ namespace ZENTALIO.AddIn.KhabarovskNY11
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.SectionsCount;
+            total.Kind = TotalKindEnum.Adding;
         }
     }
 

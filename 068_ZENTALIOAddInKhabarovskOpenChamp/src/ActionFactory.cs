@@ -32,7 +32,7 @@ namespace ZENTALIO.AddIn.KhabarovskOpenChamp
         /// <param name="total">Итоги.</param>
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.OK_FM;
+            total.Kind = TotalKindEnum.Adding;
         }
         #endregion
         /******************************/

@@ -30,7 +30,7 @@ namespace ZENTALIO.AddIn.KhabarovskOpenChamp
     {
       // Listener totals use the same total kind as the main factory, so both kinds of entry are
       // summarized alike.
-      total.Kind = TotalKindEnum.OK_FM;
+      total.Kind = TotalKindEnum.Adding;
     }
     #endregion
   }

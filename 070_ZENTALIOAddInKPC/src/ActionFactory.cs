@@ -22,12 +22,12 @@ namespace ZENTALIO.AddIn.KPC
         {
             // Makes the parser read exchanges in this contest's layout, which Membership later
             // compares against "KP".
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.KPC;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.KPC;
+            total.Kind = TotalKindEnum.Adding;
         }
     }
 }

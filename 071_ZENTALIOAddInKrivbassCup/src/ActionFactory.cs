@@ -16,7 +16,7 @@ namespace ZENTALIO.AddIn.KrivbassCup
         public override void PrepareTotal(IActionBoxTotal total)
         {
             // Total is points times multipliers, so the box must use the score-times-mult kind.
-            total.Kind = TotalKindEnum.ScoreMultScore;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

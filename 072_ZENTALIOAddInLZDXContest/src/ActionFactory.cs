@@ -14,7 +14,7 @@ namespace ZENTALIO.AddIn.LZDXContest
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Aggregated;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

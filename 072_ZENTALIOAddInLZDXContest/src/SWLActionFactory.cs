@@ -15,7 +15,7 @@ namespace ZENTALIO.AddIn.LZDXContest
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Distinct;
+            total.Kind = TotalKindEnum.Adding;
         }
     }
 }

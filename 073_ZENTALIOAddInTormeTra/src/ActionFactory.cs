@@ -24,7 +24,7 @@ namespace ZENTALIO.AddIn.TormeTra
 		public override void PrepareTotal(IActionBoxTotal total) 
 		{
 			// Marks the total as a score, matching the Score set per contact by the referee.
-			total.Kind = TotalKindEnum.Score;
+			total.Kind = TotalKindEnum.Adding;
 		}
 	}
 }

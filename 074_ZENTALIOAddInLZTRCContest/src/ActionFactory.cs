@@ -16,7 +16,7 @@ namespace ZENTALIO.AddIn.LZTRCContest
         public override void PrepareTotal(ZENTALIO.Core.Action.IActionBoxTotal total)
         {
             // Selects which total layout the logging program shows.
-            total.Kind = TotalKindEnum.Kind2;
+            total.Kind = TotalKindEnum.Multiplication;
         }
 	}
 }

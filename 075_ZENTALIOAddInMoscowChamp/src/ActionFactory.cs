@@ -15,7 +15,7 @@ namespace ZENTALIO.AddIn.MoscowChamp
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.SeparatedFields;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         protected override Type GetRefereeType()
@@ -25,7 +25,7 @@ namespace ZENTALIO.AddIn.MoscowChamp
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.PlusMult;
+            total.Kind = TotalKindEnum.Multiplication;
         }
 
         protected override Type GetCustomGroupConditionType()

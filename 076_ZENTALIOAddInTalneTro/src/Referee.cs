@@ -1,11 +1,8 @@
 using System;
 
 using ZENTALIO.Core.Action;
-using ZENTALIO.Core.Action.Band;
 using ZENTALIO.Core.Refbook;
-using ZENTALIO.Core.Action.Mode;
 using ZENTALIO.Core.Action.Utils;
-using ZENTALIO.Core.Dxcc;
 using ZENTALIO.Core.Diagnostics;
 
 
@@ -107,7 +104,7 @@ namespace ZENTALIO.AddIn.TalneTro
 
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			total.Kind = TotalKindEnum.Team;
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 
 

@@ -1,9 +1,7 @@
 using System;
 
 using ZENTALIO.Core.Action;
-using ZENTALIO.Core.Action.Band;
 using ZENTALIO.Core.Refbook;
-using ZENTALIO.Core.Action.Mode;
 using ZENTALIO.Core.Action.Utils;
 using ZENTALIO.Core.Diagnostics;
 using ZENTALIO.Core.Action.SWL;
@@ -65,7 +63,7 @@ namespace ZENTALIO.AddIn.TalneTro
 
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			total.Kind = TotalKindEnum.SWL;
+			total.Kind = TotalKindEnum.Adding;
 		}
 
 	}

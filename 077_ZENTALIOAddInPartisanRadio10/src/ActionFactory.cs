@@ -16,7 +16,7 @@ namespace ZENTALIO.AddIn.PartisanRadio10
 		{
 			// The total is reported in the score-with-multiplier form, combining the Score and
 			// Mult set per QSO.
-			total.Kind = TotalKindEnum.ScoreMult;
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 
 		protected override Type GetCustomGroupConditionType() { return typeof(CustomGroupCondition); }

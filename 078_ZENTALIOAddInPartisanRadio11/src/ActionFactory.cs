@@ -1,6 +1,5 @@
 using System;
 using ZENTALIO.Core.Action;
-using ZENTALIO.Core.Entity;
 
 namespace ZENTALIO.AddIn.PartisanRadio11
 {
@@ -21,7 +20,7 @@ namespace ZENTALIO.AddIn.PartisanRadio11
         {
             // Contacts are totalled as two-way QSOs here; the listener factory sets its own kind
             // instead.
-            total.Kind = TotalKindEnum.QSO;
+            total.Kind = TotalKindEnum.Adding;
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using ZENTALIO.Core.Action.SWL;
 using ZENTALIO.Core.Action;
-using ZENTALIO.Core.Entity;
 
 namespace ZENTALIO.AddIn.PartisanRadio11
 {
@@ -22,7 +21,7 @@ namespace ZENTALIO.AddIn.PartisanRadio11
         {
             // Listener reports are totalled as SWL entries, separate from the QSO totals of the
             // main factory.
-            total.Kind = TotalKindEnum.SWL;
+            total.Kind = TotalKindEnum.Adding;
         }
 
 	}

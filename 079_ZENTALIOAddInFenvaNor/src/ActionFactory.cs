@@ -18,7 +18,7 @@ namespace ZENTALIO.AddIn.FenvaNor {
 		/// Totals use the coded-number kind, matching the listener-log factory.
 		/// </summary>
 		public override void PrepareTotal( IActionBoxTotal total) {
-			total.Kind = TotalKindEnum.TOTAL_CODED_NUM;
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 	}
 }

@@ -15,7 +15,7 @@ namespace ZENTALIO.AddIn.FenvaNor {
 		/// Same total kind as the main factory, so both kinds of log report alike.
 		/// </summary>
 		public override void PrepareTotal( IActionBoxTotal total) {
-			total.Kind = TotalKindEnum.TOTAL_CODED_NUM;
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 	}
 }

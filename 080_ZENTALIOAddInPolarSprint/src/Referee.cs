@@ -53,7 +53,7 @@ namespace ZENTALIO.AddIn.PolarSprint
 
                 // In the Local scope there is one multiplier per arctic station per band, and mode
                 // is ignored.
-                if (MULTIPLIER_SCOPE == MultiplierScopeEnum.Local)
+                if (MULTIPLIER_SCOPE == MultiplierScopeEnum.Band)
                 {
                     NameBandMultEntry multEntry = new NameBandMultEntry(fighter.Fields.RcvdExch, fighter.Fields.Band);
 

@@ -15,7 +15,7 @@ namespace ZENTALIO.AddIn.PolarSprint
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.RoundScoreMult;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

@@ -51,7 +51,7 @@ namespace ZENTALIO.AddIn.PolarSprint
 
                 // In the Local scope there is one multiplier per arctic station per band, and mode
                 // is ignored.
-                if (MULTIPLIER_SCOPE == MultiplierScopeEnum.Local)
+                if (MULTIPLIER_SCOPE == MultiplierScopeEnum.Band)
                 {
                     NameBandMultEntry multEntry = new NameBandMultEntry(observer.Fields.SentExch, observer.Fields.Band);
 

@@ -13,7 +13,7 @@ namespace ZENTALIO.AddIn.R4FOpenChamp11
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
 			// Totals are computed with multipliers, matching the Mult value set per contact.
-			total.Kind = TotalKindEnum.Mult;
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 
 		protected override Type GetCustomGroupConditionType()
@@ -24,7 +24,7 @@ namespace ZENTALIO.AddIn.R4FOpenChamp11
 		protected override void PrepareParser(ICabrilloParser parser)
 		{
 			// Received exchanges are parsed as digits.
-			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Digits;
+			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
 		}
 	}
 }

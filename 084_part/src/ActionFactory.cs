@@ -12,7 +12,7 @@ namespace ZENTALIO.AddIn.R4FOpenTest
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
 			// Mix selects the platform's combined total kind for this contest.
-			total.Kind = TotalKindEnum.Mix;
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 	}
 }

@@ -83,7 +83,7 @@ namespace ZENTALIO.AddIn.R4FOpenTest
 			else
 			{
 				ICtyEntity entity = CTY.GetEntity(fighter.Fields.RcvdCall);
-				if (Countries.IsArea(entity, Area.RA))
+				if (Countries.IsArea(entity, Area.Russia))
 				{
 					region = getRegion(fighter.Fields.RcvdExch);
 					return MultKind.RDXC;

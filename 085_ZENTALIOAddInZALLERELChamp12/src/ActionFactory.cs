@@ -16,7 +16,7 @@ namespace ZENTALIO.AddIn.ZALLERELChamp12
         {
             // Tells the parser to read exchanges in this contest's own Cabrillo layout; other
             // exchange formats would not match these logs.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.ZALLERELChamp;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace ZENTALIO.AddIn.ZALLERELChamp12
         public override void PrepareTotal(IActionBoxTotal total)
         {
             // Multipliers are folded into the score in the final total.
-            total.Kind = TotalKindEnum.WithMultInScore;
+            total.Kind = TotalKindEnum.Multiplication;
         }
 
         /// <summary>

@@ -102,7 +102,7 @@ namespace ZENTALIO.AddIn.SyvaVia
 
             AppendLine(LINE);
 
-            CabrilloTag[] tags;
+            string[] tags;
 
             for (int i = 0; i < actionBox.QSO.Count; i++)
             {
@@ -128,7 +128,7 @@ namespace ZENTALIO.AddIn.SyvaVia
                 Append("\t");
 
                 if (!fighter.Diagnosis.IsEmpty)
-                    Append(Diagnosis.ToStringJoined(fighter.Diagnosis.GetDiagnoses(ActionDiagnoseCondition.Create(ActionDiagnoseVisibility.OnlyTrue)), ", "));
+                    Append(Diagnosis.ToStringJoined(fighter.Diagnosis.GetDiagnoses(ActionDiagnoseCondition.Create(ActionDiagnoseVisibility.Protocol)), ", "));
 
                 AppendLine();
             }
@@ -160,7 +160,7 @@ namespace ZENTALIO.AddIn.SyvaVia
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.ScoreAsMult_As_Score_Mult;
+            total.Kind = TotalKindEnum.Multiplication;
         }
 
         protected override Type GetProtocolType()

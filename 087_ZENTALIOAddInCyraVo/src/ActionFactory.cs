@@ -1,5 +1,4 @@
 using System;
-using ZENTALIO.Utility;
 using ZENTALIO.Core;
 using ZENTALIO.Core.Action;
 
@@ -23,7 +22,7 @@ namespace ZENTALIO.AddIn.CyraVo
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Scoreboard;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

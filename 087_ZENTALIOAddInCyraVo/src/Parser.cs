@@ -2,10 +2,7 @@ using System;
 
 using ZENTALIO.Core;
 using ZENTALIO.Core.Action;
-using ZENTALIO.Core.Logging;
 using ZENTALIO.Core.Utils;
-using ZENTALIO.Core.Data.DBstructs;
-using ZENTALIO.Utility;
 
 namespace ZENTALIO.AddIn.CyraVo
 {

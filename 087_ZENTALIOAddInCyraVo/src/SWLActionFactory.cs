@@ -1,6 +1,5 @@
 using System;
 using ZENTALIO.Core;
-using ZENTALIO.Utility;
 using ZENTALIO.Core.Action;
 using ZENTALIO.Core.Action.SWL;
 
@@ -18,7 +17,7 @@ namespace ZENTALIO.AddIn.CyraVo
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Scoreboard;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

@@ -5,11 +5,7 @@ using ZENTALIO.Core.Utils;
 using ZENTALIO.Core.Action;
 using ZENTALIO.Core.Action.Utils;
 using ZENTALIO.Core.Action.SWL;
-using ZENTALIO.Core.Data;
-using ZENTALIO.Core.Logging;
-using ZENTALIO.Core.Data.DBstructs;
 
-using ZENTALIO.Utility;
 
 namespace ZENTALIO.AddIn.CyraVo
 {

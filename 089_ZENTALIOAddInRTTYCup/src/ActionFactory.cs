@@ -2,11 +2,8 @@ namespace ZENTALIO.AddIn.RTTYCup
 {
 	using System;
 	using ZENTALIO.Core.Action;
-	using ZENTALIO.Core.Action.Display;
-	using ZENTALIO.Core.Action.Hooks;
 	using ZENTALIO.Core.Action.Utils;
 	using ZENTALIO.Core.Utils;
-	using ZENTALIO.Core.Action.Utils.Hierarchial;
 
 	/// <summary>
 	/// Provides RTTYCup specific ActionFactory implementation
@@ -23,7 +20,7 @@ namespace ZENTALIO.AddIn.RTTYCup
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
 			// Totals are summed on singularity change, the same kind the listener factory uses.
-			total.Kind = TotalKindEnum.SingularityChange;
+			total.Kind = TotalKindEnum.Adding;
 		}
 	}
 }

@@ -2,7 +2,6 @@ namespace ZENTALIO.AddIn.RTTYCup
 {
 	using System;
 	using ZENTALIO.Core.Action;
-	using ZENTALIO.Core.Action.Hooks;
 	using ZENTALIO.Core.Action.Utils;
 	using ZENTALIO.Core.Diagnostics;
 	using ZENTALIO.Core.Refbook.QTHLocator;

@@ -19,7 +19,7 @@ namespace ZENTALIO.AddIn.RTTYCup
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
 			// Totals are summed on singularity change, the same kind the contact factory uses.
-			total.Kind = TotalKindEnum.SingularityChange;
+			total.Kind = TotalKindEnum.Adding;
 		}
 	}
 }

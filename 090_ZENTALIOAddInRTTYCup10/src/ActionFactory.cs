@@ -14,7 +14,7 @@ namespace ZENTALIO.AddIn.RTTYCup10
         /// Totals for this contest are counted by country prefix.
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total) {
-            total.Kind = TotalKindEnum.ByCountryPrefix;
+            total.Kind = TotalKindEnum.Adding;
         }
         protected override Type GetCustomGroupConditionType() {
             return typeof (CustomGroupCondition);

@@ -18,7 +18,7 @@ namespace ZENTALIO.AddIn.GarriLio
         public override void PrepareTotal(IActionBoxTotal total)
         {
             //очки+мульты*сумма
-            total.Kind = TotalKindEnum.PointsXSum;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

@@ -3,7 +3,6 @@ using ZENTALIO.Core.Action.SWL;
 using ZENTALIO.Core.Action;
 using ZENTALIO.Core.Action.Utils;
 using ZENTALIO.Core.Diagnostics;
-using ZENTALIO.Core.Observer;
 
 namespace ZENTALIO.AddIn.GarriLio
 {

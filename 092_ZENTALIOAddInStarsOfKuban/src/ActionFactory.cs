@@ -9,7 +9,7 @@ namespace ZENTALIO.AddIn.StarsOfKuban
         protected override void PrepareParser(ICabrilloParser parser)
         {
             // Logs for this contest are parsed with the EU4 exchange layout.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.EU4;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         protected override System.Type GetRefereeType()
@@ -20,7 +20,7 @@ namespace ZENTALIO.AddIn.StarsOfKuban
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Multilevel1;
+            total.Kind = TotalKindEnum.Adding;
         }
 
         #endregion

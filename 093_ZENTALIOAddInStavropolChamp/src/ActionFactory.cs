@@ -19,7 +19,7 @@ namespace ZENTALIO.AddIn.StavropolChamp
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Multds;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

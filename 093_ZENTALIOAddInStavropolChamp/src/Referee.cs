@@ -1,6 +1,5 @@
 using System;
 using ZENTALIO.Core.Action;
-using ZENTALIO.Core.Action.Callsigns;
 using ZENTALIO.Core.Diagnostics;
 using ZENTALIO.Core.Utils;
 using ZENTALIO.Core.Action.Utils;
@@ -47,7 +46,7 @@ namespace ZENTALIO.AddIn.StavropolChamp
             };
             fighter.Diagnosis.Add(ActionDiagnose.Create(
                 String.Format("<{0}>", currentBand.ToString()),
-                ActionDiagnoseVisibility.Verbose
+                ActionDiagnoseVisibility.Empty
             ));
         }
 

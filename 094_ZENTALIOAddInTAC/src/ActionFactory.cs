@@ -24,7 +24,7 @@ namespace ZENTALIO.AddIn.TAC
 		/// </summary>
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			total.Kind = TotalKindEnum.ScoreMult;
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 	}
 }

@@ -1,7 +1,6 @@
 using System;
 
 using ZENTALIO.Core;
-using ZENTALIO.Core.Db;
 using ZENTALIO.Core.Action;
 using ZENTALIO.Core.Action.Utils;
 using ZENTALIO.Core.Action.Reporting;
@@ -25,7 +24,7 @@ namespace ZENTALIO.AddIn.UNDXContest
         {
             // The log total is reported as points, the contact score multiplied out by the
             // multipliers the referee hands back.
-            total.Kind = TotalKindEnum.Points;
+            total.Kind = TotalKindEnum.Adding;
         }
 
         public override ICustomReportItems GetCustomReports()
@@ -75,9 +74,9 @@ namespace ZENTALIO.AddIn.UNDXContest
             base.BeforeFight(actionBox);
 
             fighter_cty = CTY.GetEntity(actionBox.Callsign);
-            // Area.AS marks a station as Kazakh here; the same test is used for the worked station
+            // Area.Kazakhstan marks a station as Kazakh here; the same test is used for the worked station
             // below.
-            fighter_isKazakhstan = Countries.IsArea(fighter_cty, Area.AS);
+            fighter_isKazakhstan = Countries.IsArea(fighter_cty, Area.Kazakhstan);
         }
 
         public override void Evaluate(
@@ -128,7 +127,7 @@ namespace ZENTALIO.AddIn.UNDXContest
             int points = 0;
             int mult = 0;
 
-            bool replied_station_isKazakhstan = Countries.IsArea(cty, Area.AS);
+            bool replied_station_isKazakhstan = Countries.IsArea(cty, Area.Kazakhstan);
             
             // Kazakh stations score by distance only; other stations get 10 points for any Kazakh
             // contact, which outranks the same-country and same-continent checks.

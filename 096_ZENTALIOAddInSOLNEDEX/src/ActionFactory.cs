@@ -13,13 +13,13 @@ namespace ZENTALIO.AddIn.SOLNEDEX
 		protected override void PrepareParser( ICabrilloParser parser )
 		{
 			// Logs are parsed with a serial-number exchange.
-			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Serial;
+			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
 		}
 
 		public override void PrepareTotal( IActionBoxTotal total )
 		{
 			// Totals are shown as a state counter.
-			total.Kind = TotalKindEnum.Statecounter;
+			total.Kind = TotalKindEnum.Adding;
 		}
 	}
 }

@@ -16,7 +16,7 @@ namespace ZENTALIO.AddIn.SOLNEDEX
 
 		public override void PrepareTotal( IActionBoxTotal total )
 		{
-			total.Kind = TotalKindEnum.Group;
+			total.Kind = TotalKindEnum.Adding;
 		}
 
 	}

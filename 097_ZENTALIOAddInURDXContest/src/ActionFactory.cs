@@ -21,7 +21,7 @@ namespace ZENTALIO.AddIn.URDXContest
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.None;
+            total.Kind = TotalKindEnum.Multiplication;
         }
 
         protected override Type GetCategorizerType()

@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using ZENTALIO.Core.Action;
-using ZENTALIO.Core.Actors;
 using ZENTALIO.Core.Diagnostics;
 
 namespace ZENTALIO.AddIn.URDXContest

@@ -10,7 +10,7 @@ namespace ZENTALIO.AddIn.URDXContest
         {
             // Entrants whose header callsign falls in Ukraine get a separate category, marked by
             // the " _UKRAINE_" suffix on the base name.
-            if (!string.IsNullOrEmpty(header.CallSign) && Countries.IsArea(header.CallSign, Area.Europe_Ukraine))
+            if (!string.IsNullOrEmpty(header.CallSign) && Countries.IsArea(header.CallSign, Area.Ukraine))
                 return base.GetCategoryNameFromHeader(header) + " _UKRAINE_";
 
             return base.GetCategoryNameFromHeader(header);

@@ -2,7 +2,6 @@ using System;
 using System.Resources;
 using ZENTALIO.Core.Action;
 using ZENTALIO.Core.Action.Utils;
-using ZENTALIO.Core.Actors;
 using ZENTALIO.Core.Diagnostics;
 using ZENTALIO.Core.Refbook;
 using ZENTALIO.Core.Refbook.CTY;
@@ -40,14 +39,14 @@ namespace ZENTALIO.AddIn.URDXContest
             // The owner's country is resolved once per log; every contact's score branch depends
             // on isFighterUkr.
             fighter_cty = CTY.GetEntity(fighterActionBox.Callsign);
-            isFighterUkr = Countries.IsArea(fighter_cty, Area.Europe_Ukraine);
+            isFighterUkr = Countries.IsArea(fighter_cty, Area.Ukraine);
         }
 
 
         public override void BeforeProcessingFighter(IQSO fighter)
         {
             partner_cty = CTY.GetEntity(fighter.Fields.RcvdCall);
-            isPartnerUkr = Countries.IsArea(partner_cty, Area.Europe_Ukraine);
+            isPartnerUkr = Countries.IsArea(partner_cty, Area.Ukraine);
             // Region is set only for Ukrainian partners, upper-cased so region multipliers match
             // whatever the case of the received exchange.
             partnerUkrRegion = isPartnerUkr ? getRegion(fighter).ToUpper() : string.Empty;
@@ -63,7 +62,7 @@ namespace ZENTALIO.AddIn.URDXContest
             else if (!currentBand.SameBand(fighter.Fields.Band) && !isMult)
                 currentBand.Change(fighter);
 
-            fighter.Diagnosis.Add(ActionDiagnose.Create(string.Format("<{0}>", currentBand.ToString()), ActionDiagnoseVisibility.Public));
+            fighter.Diagnosis.Add(ActionDiagnose.Create(string.Format("<{0}>", currentBand.ToString()), ActionDiagnoseVisibility.All));
         }
 
 
@@ -141,7 +140,7 @@ namespace ZENTALIO.AddIn.URDXContest
 
                 // Countries
                 var nameBandMult = new NameBandMultEntry(partner_cty.Country, fighter.Fields.Band);
-                if (DiscoverMult(fighter, nameBandMult))
+                if (DiscoverMult(nameBandMult))
                 {
                     mult++;
                     fighter.Diagnosis.Add(ActionDiagnose.Create(
@@ -164,7 +163,7 @@ namespace ZENTALIO.AddIn.URDXContest
 
                 // Countries
                 var nameBandMult = new NameBandMultEntry(partner_cty.Country, fighter.Fields.Band);
-                if (DiscoverMult(fighter, nameBandMult))
+                if (DiscoverMult(nameBandMult))
                 {
                     mult++;
                     fighter.Diagnosis.Add(ActionDiagnose.Create(
@@ -175,7 +174,7 @@ namespace ZENTALIO.AddIn.URDXContest
                 {
                     // Ukraine regions
                     var nameBandMult2 = new NameBandMultEntry(partnerUkrRegion, fighter.Fields.Band);
-                    if (DiscoverMult(fighter, nameBandMult2))
+                    if (DiscoverMult(nameBandMult2))
                     {
                         mult++;
                         fighter.Diagnosis.Add(ActionDiagnose.Create(

@@ -52,7 +52,7 @@ namespace ZENTALIO.AddIn.VolgaOpenExtern
         {
 			// Sum totals add contact scores; since the multiplier is always 0, a product would
 			// zero every score.
-			total.Kind = TotalKindEnum.Sum;
+			total.Kind = TotalKindEnum.Adding;
         }
 
 		/// <summary>

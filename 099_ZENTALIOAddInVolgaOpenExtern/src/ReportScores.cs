@@ -41,7 +41,7 @@ namespace ZENTALIO.AddIn.VolgaOpenExtern
 				new StringBuilder();
 
 			builder.AppendLine(string.Format("{0}: \"{1}\"",
-				Report.GetKindName(ReportKind.MembersStatistics), GetFolderNamePath()));
+				Report.GetKindName(ReportKind.Scores), GetFolderNamePath()));
 			builder.AppendLine(string.Empty);
 			builder.AppendLine("Callsign / Score / Time / Name / Club");
 			builder.AppendLine(string.Empty);
@@ -69,7 +69,7 @@ namespace ZENTALIO.AddIn.VolgaOpenExtern
 			// markup.
 			builder.AppendLine(string.Format(
 				"<h1>{0}: \"{1}\"</h1><br>",
-				WebUtility.HtmlEncode(Report.GetKindName(ReportKind.MembersStatistics)), WebUtility.HtmlEncode(GetFolderNamePath())));
+				WebUtility.HtmlEncode(Report.GetKindName(ReportKind.Scores)), WebUtility.HtmlEncode(GetFolderNamePath())));
 
 			// With no scores, a message replaces the empty table.
 			if (this.Scores.Count > 0)

@@ -68,7 +68,7 @@ namespace ZENTALIO.AddIn.VolgaOpenExtern {
 						if (!qso.Diagnosis.IsEmpty)
 						{
 							// Only diagnoses marked visible for UBN reports are printed.
-							IDiagnose[] diagnoses = qso.Diagnosis.GetDiagnoses(ActionDiagnoseCondition.Create(ActionDiagnoseVisibility.Ubn));
+							IDiagnose[] diagnoses = qso.Diagnosis.GetDiagnoses(ActionDiagnoseCondition.Create(ActionDiagnoseVisibility.UBN));
 							Append(Diagnosis.ToStringJoined(diagnoses, ", "));
 						}
 						AppendLine();

@@ -9,7 +9,7 @@ namespace ZENTALIO.AddIn.WolfHunting
         {
             // Logs are parsed with the RSGB exchange format, and the referee reads the fields that
             // this parse produces.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RSGB;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         protected override Type GetRefereeType()
@@ -20,7 +20,7 @@ namespace ZENTALIO.AddIn.WolfHunting
         public override void PrepareTotal(IActionBoxTotal total)
         {
             // Totals are reported as hunter points.
-            total.Kind = TotalKindEnum.HunterPoints;
+            total.Kind = TotalKindEnum.Adding;
         }
 
         protected override Type GetCustomGroupConditionType()

@@ -16,13 +16,13 @@ namespace ZENTALIO.AddIn.YOPSKContest
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Call;
+            total.Kind = TotalKindEnum.Adding;
         }
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
             // Received exchanges are read as labelled fields.
-            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Labels;
+            parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
     }
 }

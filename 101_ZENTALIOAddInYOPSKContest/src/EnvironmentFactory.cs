@@ -1,7 +1,6 @@
 using System;
 
 using ZENTALIO.Core.Action;
-using ZENTALIO.Core.Messaging;
 
 namespace ZENTALIO.AddIn.YOPSKContest
 {

@@ -53,6 +53,14 @@ namespace ZENTALIO.Core.Action
 			get { return content ?? string.Empty; }
 			set { content = value; }
 		}
+
+		/// <summary>
+		/// The first QSO of the log; null for no log or an empty one.
+		/// </summary>
+		public static IQSO GetFirstQSO(IActionBox actionBox)
+		{
+			return actionBox != null && actionBox.QSO != null && actionBox.QSO.Count > 0 ? actionBox.QSO[0] : null;
+		}
 	}
 
 	/// <summary>

@@ -62,7 +62,7 @@ namespace ZENTALIO.Core.Action
 		{
 		}
 
-		protected virtual void PrepareActionEngine(ICustomActionEngine actionEngine)
+		public virtual void PrepareActionEngine(ICustomActionEngine actionEngine)
 		{
 		}
 

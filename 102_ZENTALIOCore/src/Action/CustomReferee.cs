@@ -2,6 +2,7 @@ namespace ZENTALIO.Core.Action
 {
     using System;
     using System.Collections;
+    using ZENTALIO.Core.Action.Utils;
     using ZENTALIO.Core.Diagnostics;
     using ZENTALIO.Core.Setup;
 
@@ -15,8 +16,16 @@ namespace ZENTALIO.Core.Action
         private ICustomActionEngine actionEngine;
         private IActionContext context;
         private Round[] rounds;
-        private Hashtable singularities = new Hashtable();
+        private Hashtable singularityHashtable = new Hashtable();
         private Hashtable mults = new Hashtable();
+
+        /// <summary>
+        /// The duplicate keys met in the log so far, each with the first QSO it was met in.
+        /// </summary>
+        protected Hashtable SingularityHashtable
+        {
+            get { return singularityHashtable; }
+        }
 
         public ICustomActionEngine ActionEngine
         {
@@ -119,12 +128,12 @@ namespace ZENTALIO.Core.Action
         /// The first QSO with a given entry (such as the same station on the same band) counts;
         /// each later one is a duplicate, not approved, and names the QSO it repeats.
         /// </summary>
-        public virtual bool DiscoverDuplicate(IQSO fighter, object singularityEntry)
+        public virtual bool DiscoverDuplicate(IQSO fighter, ISingularityEntry singularityEntry)
         {
-            IQSO first = singularities[singularityEntry] as IQSO;
+            IQSO first = singularityHashtable[singularityEntry] as IQSO;
             if (first == null)
             {
-                singularities[singularityEntry] = fighter;
+                singularityHashtable[singularityEntry] = fighter;
                 return false;
             }
             fighter.ActionArgs.Approved = false;
@@ -133,9 +142,25 @@ namespace ZENTALIO.Core.Action
         }
 
         /// <summary>
+        /// Whether a QSO with this key was already counted; nothing is recorded.
+        /// </summary>
+        public bool IsDuplicate(ISingularityEntry singularityEntry)
+        {
+            return singularityHashtable.ContainsKey(singularityEntry);
+        }
+
+        /// <summary>
+        /// Whether the multiplier would be new in the log; nothing is recorded.
+        /// </summary>
+        public bool IsMult(IMultEntry multEntry)
+        {
+            return !mults.ContainsKey(multEntry);
+        }
+
+        /// <summary>
         /// True the first time a multiplier is met in the log.
         /// </summary>
-        public virtual bool DiscoverMult(object multEntry)
+        public virtual bool DiscoverMult(IMultEntry multEntry)
         {
             if (mults.ContainsKey(multEntry))
                 return false;

@@ -52,12 +52,12 @@ namespace ZENTALIO.Core.Utils
 			return Band.Equals(a, b);
 		}
 
-		public static bool IsBand(Band band, CategoryBandEnum categoryBand)
+		public static bool IsBand(this Band band, CategoryBandEnum categoryBand)
 		{
 			return band != null && (band.CategoryBand & categoryBand) != 0;
 		}
 
-		public static bool IsBand(Band band, CategoryFreqEnum categoryFreq)
+		public static bool IsBand(this Band band, CategoryFreqEnum categoryFreq)
 		{
 			return band != null && (band.CategoryFreq & categoryFreq) != 0;
 		}

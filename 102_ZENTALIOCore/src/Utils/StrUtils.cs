@@ -33,7 +33,7 @@ namespace ZENTALIO.Core.Utils
         /// Drops the leading zeros of a number, so "001" and "1" compare equal; a value of zeros
         /// only keeps one zero. Null reads as empty.
         /// </summary>
-        public static string TrimLeadingZeros(string value)
+        public static string TrimLeadingZeros(this string value)
         {
             if (string.IsNullOrEmpty(value)) return string.Empty;
             string result = value.TrimStart('0');

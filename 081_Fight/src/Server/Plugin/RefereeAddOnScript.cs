@@ -47,7 +47,7 @@ namespace ZENTALIO.AddIn.R3NOpenTest
         
         public override void PrepareTotal(IActionBoxTotal total)
         {
-        	total.Kind = TotalKindEnum.Comprehensive;
+        	total.Kind = TotalKindEnum.Adding;
         }
         
         /// <summary>

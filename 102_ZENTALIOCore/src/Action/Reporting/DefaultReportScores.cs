@@ -14,6 +14,23 @@ namespace ZENTALIO.Core.Action.Reporting
     public class CustomReportScores : Report
     {
         private List<IReportScoreItem> scores = new List<IReportScoreItem>();
+        private string[] customGroupValues;
+
+        /// <summary>
+        /// The values of the custom group condition met in the scores, when that detail is shown.
+        /// </summary>
+        protected string[] CustomGroupValues
+        {
+            get { return customGroupValues; }
+        }
+
+        /// <summary>
+        /// The ranking: higher total first, then the higher share of confirmed QSOs.
+        /// </summary>
+        protected virtual int Comparison(IReportScoreItem x, IReportScoreItem y)
+        {
+            return x.CompareTo(y);
+        }
 
         protected List<IReportScoreItem> Scores
         {
@@ -58,7 +75,16 @@ namespace ZENTALIO.Core.Action.Reporting
                     break;
                 }
             }
-            scores.Sort(delegate(IReportScoreItem x, IReportScoreItem y) { return x.CompareTo(y); });
+            scores.Sort(Comparison);
+            customGroupValues = null;
+            if (Site.Settings.ReportScores.ShowCustomDetail && Options.ShowCustomDetail)
+            {
+                IReportGroupCondition condition = CreateCustomGroupCondition();
+                if (condition != null)
+                {
+                    customGroupValues = GetGroupValues(scores, condition);
+                }
+            }
         }
 
         /// <summary>
@@ -74,9 +100,9 @@ namespace ZENTALIO.Core.Action.Reporting
             if (Site.Settings.ReportScores.ShowCustomDetail && Options.ShowCustomDetail)
             {
                 IReportGroupCondition condition = CreateCustomGroupCondition();
-                if (condition != null)
+                if (condition != null && customGroupValues != null)
                 {
-                    foreach (string value in GetGroupValues(scores, condition))
+                    foreach (string value in customGroupValues)
                     {
                         sections.Add(new KeyValuePair<string, IReportScoreItem[]>(condition.GetGroupCaption(value), AsScoreItems(GetGroupItems(scores, condition, value))));
                     }
@@ -101,6 +127,46 @@ namespace ZENTALIO.Core.Action.Reporting
             return sections;
         }
 
+        /// <summary>
+        /// One ranked table as tab-separated text, with the group total when it is shown.
+        /// </summary>
+        protected void WriteTextScores(StringBuilder sb, IReportScoreItem[] items)
+        {
+            sb.AppendLine(string.Format("Callsign / QSO / Score (points/{0}/total) / Conf. / Name / Club", ActionSiteUtils.GetExtraScoreName(Site).ToLower()));
+            sb.AppendLine(string.Empty);
+            int rank = 0;
+            foreach (IReportScoreItem item in items)
+            {
+                sb.AppendLine(string.Format("{0}.\t{1}\t\t{2}/{3}\t\t{4}/{5}/{6}\t\t{7:F1}%\t\t{8}\t{9}",
+                    ++rank, item.Callsign, item.Total.QsoCountTotal, item.Total.QsoCountApproved, item.Total.ScorePoints,
+                    item.Total.ScoreExtra, item.Total.ScoreTotal, item.Total.QsoPercent, item.Name, item.Club));
+            }
+            if (CanShowGroupTotal())
+            {
+                IReportScoreSummary summary = ReportScoreSummary.Create(items);
+                sb.AppendLine(string.Format("Total\t\t\t{0}/{1}\t\t{2}/{3}/{4}\t\t{5:F1}%", summary.QsoCountTotal, summary.QsoCountApproved,
+                    summary.ScorePoints, summary.ScoreMult, summary.ScoreTotal, summary.QsoPercent));
+            }
+        }
+
+        /// <summary>
+        /// One ranked table in HTML.
+        /// </summary>
+        protected void WriteHtmlScores(StringBuilder sb, IReportScoreItem[] items)
+        {
+            sb.AppendLine("<table cellspacing=0 border=1>");
+            sb.AppendLine("<tr><th rowspan=2>#</th><th rowspan=2>Call</th><th colspan=2>QSO</th><th colspan=3>Score</th><th rowspan=2>Conf. (%)</th><th rowspan=2>Name</th><th rowspan=2>Club</th></tr>");
+            sb.AppendLine(string.Format("<tr><th>total</th><th>conf.</th><th>points</th><th>{0}</th><th>total</th></tr>", ActionSiteUtils.GetExtraScoreName(Site).ToLower()));
+            int rank = 0;
+            foreach (IReportScoreItem item in items)
+            {
+                sb.AppendLine(string.Format("<tr><td>{0}.</td><td>{1}</td><td class=value>{2}</td><td class=value>{3}</td><td class=value>{4}</td><td class=value>{5}</td><td class=value>{6}</td><td class=value>{7:F1}%</td><td>{8}</td><td>{9}</td></tr>",
+                    ++rank, WebUtility.HtmlEncode(item.Callsign), item.Total.QsoCountTotal, item.Total.QsoCountApproved, item.Total.ScorePoints,
+                    item.Total.ScoreExtra, item.Total.ScoreTotal, item.Total.QsoPercent, WebUtility.HtmlEncode(item.Name), WebUtility.HtmlEncode(item.Club)));
+            }
+            sb.AppendLine("</table>");
+        }
+
         public override string GetText()
         {
             StringBuilder sb = new StringBuilder();
@@ -114,21 +180,7 @@ namespace ZENTALIO.Core.Action.Reporting
             {
                 sb.AppendLine(string.Empty);
                 if (section.Key.Length > 0) sb.AppendLine(section.Key);
-                sb.AppendLine(string.Format("Callsign / QSO / Score (points/{0}/total) / Conf. / Name / Club", ActionSiteUtils.GetExtraScoreName(Site).ToLower()));
-                sb.AppendLine(string.Empty);
-                int rank = 0;
-                foreach (IReportScoreItem item in section.Value)
-                {
-                    sb.AppendLine(string.Format("{0}.\t{1}\t\t{2}/{3}\t\t{4}/{5}/{6}\t\t{7:F1}%\t\t{8}\t{9}",
-                        ++rank, item.Callsign, item.Total.QsoCountTotal, item.Total.QsoCountApproved, item.Total.ScorePoints,
-                        item.Total.ScoreExtra, item.Total.ScoreTotal, item.Total.QsoPercent, item.Name, item.Club));
-                }
-                if (CanShowGroupTotal())
-                {
-                    IReportScoreSummary summary = ReportScoreSummary.Create(section.Value);
-                    sb.AppendLine(string.Format("Total\t\t\t{0}/{1}\t\t{2}/{3}/{4}\t\t{5:F1}%", summary.QsoCountTotal, summary.QsoCountApproved,
-                        summary.ScorePoints, summary.ScoreMult, summary.ScoreTotal, summary.QsoPercent));
-                }
+                WriteTextScores(sb, section.Value);
             }
             return sb.ToString();
         }
@@ -145,17 +197,7 @@ namespace ZENTALIO.Core.Action.Reporting
             foreach (KeyValuePair<string, IReportScoreItem[]> section in getSections())
             {
                 if (section.Key.Length > 0) sb.AppendLine(string.Format("<h1>{0}</h1><br>", WebUtility.HtmlEncode(section.Key)));
-                sb.AppendLine("<table cellspacing=0 border=1>");
-                sb.AppendLine("<tr><th rowspan=2>#</th><th rowspan=2>Call</th><th colspan=2>QSO</th><th colspan=3>Score</th><th rowspan=2>Conf. (%)</th><th rowspan=2>Name</th><th rowspan=2>Club</th></tr>");
-                sb.AppendLine(string.Format("<tr><th>total</th><th>conf.</th><th>points</th><th>{0}</th><th>total</th></tr>", ActionSiteUtils.GetExtraScoreName(Site).ToLower()));
-                int rank = 0;
-                foreach (IReportScoreItem item in section.Value)
-                {
-                    sb.AppendLine(string.Format("<tr><td>{0}.</td><td>{1}</td><td class=value>{2}</td><td class=value>{3}</td><td class=value>{4}</td><td class=value>{5}</td><td class=value>{6}</td><td class=value>{7:F1}%</td><td>{8}</td><td>{9}</td></tr>",
-                        ++rank, WebUtility.HtmlEncode(item.Callsign), item.Total.QsoCountTotal, item.Total.QsoCountApproved, item.Total.ScorePoints,
-                        item.Total.ScoreExtra, item.Total.ScoreTotal, item.Total.QsoPercent, WebUtility.HtmlEncode(item.Name), WebUtility.HtmlEncode(item.Club)));
-                }
-                sb.AppendLine("</table>");
+                WriteHtmlScores(sb, section.Value);
             }
             return sb.ToString();
         }

@@ -1,4 +1,3 @@
-using System;
 using ZENTALIO.Core.Utils;
 
 namespace ZENTALIO.Core.Action.Utils
@@ -7,20 +6,14 @@ namespace ZENTALIO.Core.Action.Utils
 	/// A multiplier counted once per band, such as a region or a locator: equal when the names
 	/// match ignoring case and the bands are equal.
 	/// </summary>
-	public class NameBandMultEntry : IMultEntry
+	public class NameBandMultEntry : DefaultMultEntry
 	{
-		string name;
 		Band band;
 
 		public NameBandMultEntry(string name, Band band)
+			: base(name)
 		{
-			this.name = name;
 			this.band = band;
-		}
-
-		public string Name
-		{
-			get { return name ?? string.Empty; }
 		}
 
 		public Band Band
@@ -30,18 +23,15 @@ namespace ZENTALIO.Core.Action.Utils
 
 		public override bool Equals(object obj)
 		{
-			NameBandMultEntry entry = obj as NameBandMultEntry;
-			return entry != null && entry.GetType() == GetType()
-				&& Name.Equals(entry.Name, StringComparison.OrdinalIgnoreCase)
-				&& Band.Equals(entry.Band);
+			return base.Equals(obj) && Band.Equals(((NameBandMultEntry)obj).Band);
 		}
 
 		public override int GetHashCode()
 		{
-			return StringComparer.OrdinalIgnoreCase.GetHashCode(Name) ^ Band.GetHashCode();
+			return base.GetHashCode() ^ Band.GetHashCode();
 		}
 
-		public virtual string GetCaption()
+		public override string GetCaption()
 		{
 			return string.Format("Mult '{0}' band {1}", Name, Band.CaptionMHz);
 		}

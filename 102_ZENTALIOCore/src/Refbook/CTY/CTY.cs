@@ -287,7 +287,11 @@ namespace ZENTALIO.Core.Refbook.CTY
 		/// </summary>
 		public static bool IsArea(string callsign, Area area)
 		{
-			ICtyEntity entity = CTY.GetEntity(callsign);
+			return IsArea(CTY.GetEntity(callsign), area);
+		}
+
+		public static bool IsArea(ICtyEntity entity, Area area)
+		{
 			return entity != null && Array.IndexOf(areas[area], entity.PrimaryPrefix.ToUpperInvariant()) >= 0;
 		}
 	}

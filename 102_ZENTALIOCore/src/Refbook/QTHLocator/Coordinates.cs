@@ -119,6 +119,23 @@ namespace ZENTALIO.Core.Refbook.QTHLocator
 		}
 
 		/// <summary>
+		/// Distance in kilometres between the centres of two locators.
+		/// </summary>
+		public static double Distance(string locatorA, string locatorB)
+		{
+			return Distance(LocatorToCoordinates(locatorA), LocatorToCoordinates(locatorB));
+		}
+
+		/// <summary>
+		/// The square of a locator, its first four characters ("KO85" of "KO85UR"); empty for an
+		/// invalid locator.
+		/// </summary>
+		public static string GetSmallSquare(string locator)
+		{
+			return IsValidLocator(locator) ? locator.Trim().Substring(0, 4).ToUpperInvariant() : string.Empty;
+		}
+
+		/// <summary>
 		/// Initial bearing from a to b in degrees, clockwise from north.
 		/// </summary>
 		public static double Azimuth(Coordinates a, Coordinates b)
