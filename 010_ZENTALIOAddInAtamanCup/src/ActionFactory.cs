@@ -21,7 +21,7 @@ namespace ZENTALIO.AddIn.AtamanCup
 
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			total.Kind = TotalKindEnum.Adding;
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 	}
 }

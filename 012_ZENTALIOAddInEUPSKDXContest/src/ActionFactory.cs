@@ -10,7 +10,7 @@ protected override void PrepareParser( ICabrilloParser parser ) {
 parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
 }
 public override void PrepareTotal( IActionBoxTotal total ) {
-total.Kind = TotalKindEnum.Adding;
+total.Kind = TotalKindEnum.Multiplication;
 }
 }
 }

@@ -21,7 +21,7 @@ namespace ZENTALIO.AddIn.DRADAVO
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Adding;
+            total.Kind = TotalKindEnum.Multiplication;
         }
 
 

@@ -25,7 +25,7 @@ namespace ZENTALIO.AddIn.RCCCup12
 
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			total.Kind = TotalKindEnum.Adding;
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 
 		public override ICustomReportItems GetCustomReports()

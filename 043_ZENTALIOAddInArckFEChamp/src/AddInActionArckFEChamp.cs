@@ -203,7 +203,7 @@ namespace ZENTALIO.AddIn.ArckFEChamp
         /// <param name="total">Итоги.</param>
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Multiplication;
+            total.Kind = TotalKindEnum.Adding;
         }
     }
 }

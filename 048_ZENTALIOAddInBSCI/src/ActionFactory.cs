@@ -22,7 +22,7 @@ namespace ZENTALIO.AddIn.BSCI
         public override void PrepareTotal(IActionBoxTotal total)
         {
             // Does not call the base, so setting the kind is the only preparation applied.
-            total.Kind = TotalKindEnum.Adding;
+            total.Kind = TotalKindEnum.Multiplication;
         }
 
 

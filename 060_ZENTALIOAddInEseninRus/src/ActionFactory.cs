@@ -20,7 +20,7 @@ namespace ZENTALIO.AddIn.EseninRus
         public override void PrepareTotal(IActionBoxTotal total)
         {
             // Totals are kept as a single-round total.
-            total.Kind = TotalKindEnum.Adding;
+            total.Kind = TotalKindEnum.Multiplication;
         }
 
         protected override Type GetCustomGroupConditionType()

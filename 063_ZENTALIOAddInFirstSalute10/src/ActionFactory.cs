@@ -16,7 +16,7 @@ namespace ZENTALIO.AddIn.FirstSalute10
         public override void PrepareTotal(IActionBoxTotal total)
         {
             // Every report for this contest uses total kind Type2.
-            total.Kind = TotalKindEnum.Adding;
+            total.Kind = TotalKindEnum.Multiplication;
         }
 
         protected override Type GetCustomGroupConditionType()

@@ -18,7 +18,7 @@ namespace ZENTALIO.AddIn.KomiRuhrgebiet
         public override void PrepareTotal(IActionBoxTotal total)
         {
             // Totals are split by band and mode to match the multiplier key used by the referee.
-            total.Kind = TotalKindEnum.Adding;
+            total.Kind = TotalKindEnum.Multiplication;
         }
 
         protected override Type GetCustomGroupConditionType()

@@ -20,7 +20,7 @@ namespace ZENTALIO.AddIn.PartisanRadio11
         {
             // Contacts are totalled as two-way QSOs here; the listener factory sets its own kind
             // instead.
-            total.Kind = TotalKindEnum.Adding;
+            total.Kind = TotalKindEnum.Multiplication;
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace ZENTALIO.AddIn.R3PChamp11
         public override void PrepareTotal(IActionBoxTotal total)
         {
             // Totals are summed per team rather than per operator.
-            total.Kind = TotalKindEnum.Adding;
+            total.Kind = TotalKindEnum.Multiplication;
         }
 
         protected override Type GetCustomGroupConditionType()

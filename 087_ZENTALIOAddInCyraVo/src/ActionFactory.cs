@@ -22,7 +22,7 @@ namespace ZENTALIO.AddIn.CyraVo
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Multiplication;
+            total.Kind = TotalKindEnum.Adding;
         }
     }
 }

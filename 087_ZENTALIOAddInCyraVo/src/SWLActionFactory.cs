@@ -17,7 +17,7 @@ namespace ZENTALIO.AddIn.CyraVo
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Multiplication;
+            total.Kind = TotalKindEnum.Adding;
         }
     }
 }

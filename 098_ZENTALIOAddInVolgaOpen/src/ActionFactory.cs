@@ -12,7 +12,7 @@ namespace ZENTALIO.AddIn.VolgaOpen
         public override void PrepareTotal(Core.Action.IActionBoxTotal total)
         {
             // Totals for this contest are taken as multiple received.
-            total.Kind = Core.Action.TotalKindEnum.Adding;
+            total.Kind = Core.Action.TotalKindEnum.Multiplication;
         }
     }
 }

@@ -16,7 +16,7 @@ namespace ZENTALIO.AddIn.YOPSKContest
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Adding;
+            total.Kind = TotalKindEnum.Multiplication;
         }
 
         protected override void PrepareParser(ICabrilloParser parser)

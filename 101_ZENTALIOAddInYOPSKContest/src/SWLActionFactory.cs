@@ -17,7 +17,7 @@ namespace ZENTALIO.AddIn.YOPSKContest
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Adding;
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

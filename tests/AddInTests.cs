@@ -1,0 +1,211 @@
+using Xunit;
+using static ZENTALIO.Tests.AddInCheck;
+
+namespace ZENTALIO.Tests
+{
+    /// <summary>
+    /// One check per add-in: two or three logs that work each other, scored by the add-in's rules.
+    /// </summary>
+    public class AddInTests
+    {
+        const string D = "2026-05-09";
+
+        [Fact]
+        public void OZChUA_ScoresByContinentWithCountryMults()
+        {
+            // Exchange only; DL1AA is on the same continent: 2 points, Germany a new mult: 2 * 1.
+            var total = Score("ZENTALIO.AddIn.OZChUA",
+                Log("UR5AA", "14000 CW " + D + " 1200 UR5AA 15 DL1AA 14"),
+                Log("DL1AA", "14000 CW " + D + " 1200 DL1AA 14 UR5AA 15"));
+            Assert.Equal(2, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void RussiaCup_ScoresByDistanceAndAddsLocatorBonus()
+        {
+            // Same square KO85: under 1001 km gives 31 points, the new field "KO" on 20 m adds 100.
+            var total = Score("ZENTALIO.AddIn.RussiaCup",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 KO85 UA3BB 599 001 KO85"),
+                Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 001 KO85 UA3AA 599 001 KO85"));
+            Assert.Equal(131, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void RenmeZo_AddsNewCallBonusToPoints()
+        {
+            var total = Score("ZENTALIO.AddIn.RenmeZo",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 A UA3BB 599 001 B"),
+                Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 001 B UA3AA 599 001 A"));
+            Assert.Equal(60, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void QUALENOR_GivesYLFivePointsAndAMult()
+        {
+            // "88" marks a YL: 5 points and a mult; an ordinary station on the same continent 1.
+            var total = Score("ZENTALIO.AddIn.QUALENOR",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 88 DL1AA 599 88", "14000 CW " + D + " 1210 UA3AA 599 88 UA3BB 599 73"),
+                Log("DL1AA", "14000 CW " + D + " 1200 DL1AA 599 88 UA3AA 599 88"),
+                Log("UA3BB", "14000 CW " + D + " 1210 UA3BB 599 73 UA3AA 599 88"));
+            Assert.Equal(6, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void AtamanCup_CountsKazakhExchangeDoubleAndListenerDouble()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UN7AA 599 K", "14000 CW " + D + " 1210 UA3AA 599 002 UA3BB 599 001");
+            string b = Log("UN7AA", "14000 CW " + D + " 1200 UN7AA 599 K UA3AA 599 001");
+            string c = Log("UA3BB", "14000 CW " + D + " 1210 UA3BB 599 001 UA3AA 599 002");
+            // 2 points for the Kazakh exchange, 1 for the other; two new calls: 3 * 2.
+            Assert.Equal(6, Score("ZENTALIO.AddIn.AtamanCup", a, b, c).ScoreTotal);
+            // The listener heard both sides: 3 points.
+            Assert.Equal(3, SWLScore("ZENTALIO.AddIn.AtamanCup", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 UN7AA 599 K"), a, b, c).ScoreTotal);
+        }
+
+        [Fact]
+        public void EPCCISDXPSK63_GivesDXStationsThreePointsForCIS()
+        {
+            // DL1AA (outside the CIS) working UA3AA gets 3, and the received exchange is a mult.
+            var total = Score("ZENTALIO.AddIn.EPCCISDXPSK63",
+                Log("DL1AA", "14000 RY " + D + " 1200 DL1AA 599 100 UA3AA 599 050"),
+                Log("UA3AA", "14000 RY " + D + " 1200 UA3AA 599 050 DL1AA 599 100"));
+            Assert.Equal(3, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void EUPSKDXContest_CountsCountryAndEUAreaMults()
+        {
+            // EU to EU, other country: 2 points; Russia and the area "MA" are two mults: 2 * 2.
+            var total = Score("ZENTALIO.AddIn.EUPSKDXContest",
+                Log("DL1AA", "14000 RY " + D + " 1200 DL1AA 599 BB UA3AA 599 MA"),
+                Log("UA3AA", "14000 RY " + D + " 1200 UA3AA 599 MA DL1AA 599 BB"));
+            Assert.Equal(4, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void MilitaryRadioContest_CountsAPairOfUnitsOncePerRound()
+        {
+            // The second QSO repeats the pair of units A1-B2 in the round: only the first counts.
+            var total = Score("ZENTALIO.AddIn.MilitaryRadioContest",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 A1 UA3BB 599 001 B2", "14000 CW " + D + " 1210 UA3AA 599 002 A1 UA3CC 599 001 B2"),
+                Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 001 B2 UA3AA 599 001 A1"),
+                Log("UA3CC", "14000 CW " + D + " 1210 UA3CC 599 001 B2 UA3AA 599 002 A1"));
+            Assert.Equal(1, total.QsoCountApproved);
+            Assert.Equal(1, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void MoscowChamp12_CountsMoscowAndRegionMults()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 MO UA3BB 599 001 MA", "14000 CW " + D + " 1210 UA3AA 599 002 MO UA3CC 599 001 KA");
+            string b = Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 001 MA UA3AA 599 001 MO");
+            string c = Log("UA3CC", "14000 CW " + D + " 1210 UA3CC 599 001 KA UA3AA 599 002 MO");
+            Assert.Equal(4, Score("ZENTALIO.AddIn.MoscowChamp12", a, b, c).ScoreTotal);
+            Assert.Equal(3, SWLScore("ZENTALIO.AddIn.MoscowChamp12", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 MO UA3BB 599 001 MA"), a, b, c).ScoreTotal);
+        }
+
+        [Fact]
+        public void Nauryz_GivesCWTwoPointsAndKazakhDistrictMult()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UN7AA 599 KA");
+            string b = Log("UN7AA", "14000 CW " + D + " 1200 UN7AA 599 KA UA3AA 599 001");
+            Assert.Equal(2, Score("ZENTALIO.AddIn.Nauryz", a, b).ScoreTotal);
+            Assert.Equal(2, SWLScore("ZENTALIO.AddIn.Nauryz", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 UN7AA 599 KA"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void NauryzDXContest_ScoresByITUZoneAndCountsZoneAndDistrictMults()
+        {
+            // Zone 28 on the same continent: 3 points; a Kazakh district "KA": 1 point; two mults.
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 29 DL1AA 599 28", "14000 CW " + D + " 1210 UA3AA 599 29 UN7AA 599 KA");
+            string b = Log("DL1AA", "14000 CW " + D + " 1200 DL1AA 599 28 UA3AA 599 29");
+            string c = Log("UN7AA", "14000 CW " + D + " 1210 UN7AA 599 KA UA3AA 599 29");
+            Assert.Equal(8, Score("ZENTALIO.AddIn.NauryzDXContest", a, b, c).ScoreTotal);
+            // The listener in Russia hears UA3AA, in its own ITU zone: 1 point and the zone mult.
+            Assert.Equal(1, SWLScore("ZENTALIO.AddIn.NauryzDXContest", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 29 DL1AA 599 28"), a, b, c).ScoreTotal);
+        }
+
+        [Fact]
+        public void PFOFieldDay_ScoresByContinentWithPrefixMults()
+        {
+            var total = Score("ZENTALIO.AddIn.PFOFieldDay",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 DL1AA 599 001", "14000 CW " + D + " 1210 UA3AA 599 002 UA3BB 599 001"),
+                Log("DL1AA", "14000 CW " + D + " 1200 DL1AA 599 001 UA3AA 599 001"),
+                Log("UA3BB", "14000 CW " + D + " 1210 UA3BB 599 001 UA3AA 599 002"));
+            Assert.Equal(6, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void DRADAVO_ScoresTheReceivedNumberAndListenerBothSides()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 59 05 UA3BB 59 12");
+            string b = Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 59 12 UA3AA 59 05");
+            Assert.Equal(12, Score("ZENTALIO.AddIn.DRADAVO", a, b).ScoreTotal);
+            // Heard both sides: 5 + 12 points, two calls as mults.
+            Assert.Equal(34, SWLScore("ZENTALIO.AddIn.DRADAVO", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 59 05 UA3BB 59 12"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void R0JVHFUHF_GivesTwoPointsInTheOwnSquareAndLocatorMult()
+        {
+            var total = Score("ZENTALIO.AddIn.R0JVHFUHF",
+                Log("R0JA", "144000 FM " + D + " 1200 R0JA 59 PN78KK001 R0JB 59 PN78KK001"),
+                Log("R0JB", "144000 FM " + D + " 1200 R0JB 59 PN78KK001 R0JA 59 PN78KK001"));
+            Assert.Equal(2, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void R0LFieldDay_ScoresTenKilometreStepsOn144()
+        {
+            // KO85 to KO86 is about 111 km: 12 steps of 10 km.
+            var total = Score("ZENTALIO.AddIn.R0LFieldDay",
+                Log("UA3AA", "144 FM " + D + " 1200 UA3AA 59 KO85 UA3BB 59 KO86"),
+                Log("UA3BB", "144 FM " + D + " 1200 UA3BB 59 KO86 UA3AA 59 KO85"));
+            Assert.Equal(12, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void ZalteTix_GivesAPointPerQso()
+        {
+            var total = Score("ZENTALIO.AddIn.ZalteTix",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001", "14000 CW " + D + " 1210 UA3AA 599 002 UA3CC 599 001"),
+                Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 001 UA3AA 599 001"),
+                Log("UA3CC", "14000 CW " + D + " 1210 UA3CC 599 001 UA3AA 599 002"));
+            Assert.Equal(2, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void NordeZa_CountsDistrictMultsAndListenerDouble()
+        {
+            string a = Log("UA1AA", "14000 CW " + D + " 1200 UA1AA 599 A UA1BB 599 B", "14000 CW " + D + " 1210 UA1AA 599 A UA1CC 599 C");
+            string b = Log("UA1BB", "14000 CW " + D + " 1200 UA1BB 599 B UA1AA 599 A");
+            string c = Log("UA1CC", "14000 CW " + D + " 1210 UA1CC 599 C UA1AA 599 A");
+            Assert.Equal(4, Score("ZENTALIO.AddIn.NordeZa", a, b, c).ScoreTotal);
+            Assert.Equal(3, SWLScore("ZENTALIO.AddIn.NordeZa", Log("R1SWL", "14000 CW " + D + " 1200 UA1AA 599 A UA1BB 599 B"), a, b, c).ScoreTotal);
+        }
+
+        [Fact]
+        public void R3LChamp_GivesSmolenskStationsThreePoints()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3LL 599 SM01", "14000 CW " + D + " 1210 UA3AA 599 002 UA3BB 599 001");
+            string b = Log("UA3LL", "14000 CW " + D + " 1200 UA3LL 599 SM01 UA3AA 599 001");
+            string c = Log("UA3BB", "14000 CW " + D + " 1210 UA3BB 599 001 UA3AA 599 002");
+            Assert.Equal(8, Score("ZENTALIO.AddIn.R3LChamp", a, b, c).ScoreTotal);
+            Assert.Equal(3, SWLScore("ZENTALIO.AddIn.R3LChamp", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 UA3LL 599 SM01"), a, b, c).ScoreTotal);
+        }
+
+        [Fact]
+        public void JTDX_ScoresByContinentWithCountryMultsPerBand()
+        {
+            // UA3AA works DL1AA (same continent, 2 points) and UA3BB (same country, 1 point); two
+            // new countries on 20 m, so (2 + 1) * 2 = 6.
+            var total = Score("ZENTALIO.AddIn.JTDX",
+                Log("UA3AA", "14000 CW 2026-05-09 1200 UA3AA 599 001 DL1AA 599 001", "14000 CW 2026-05-09 1210 UA3AA 599 002 UA3BB 599 001"),
+                Log("DL1AA", "14000 CW 2026-05-09 1200 DL1AA 599 001 UA3AA 599 001"),
+                Log("UA3BB", "14000 CW 2026-05-09 1210 UA3BB 599 001 UA3AA 599 002"));
+            Assert.Equal(2, total.QsoCountApproved);
+            Assert.Equal(3, total.ScorePoints);
+            Assert.Equal(6, total.ScoreTotal);
+        }
+    }
+}
