@@ -61,6 +61,17 @@ namespace ZENTALIO.Tests
         }
 
         /// <summary>
+        /// Adds a note file (a list the add-in reads by its id) to the tournament.
+        /// </summary>
+        public static void Note(Tournament tournament, string fileId, string text)
+        {
+            Note note = tournament.Notes.AddNote();
+            note.FileId = fileId;
+            note.File = fileId + ".txt";
+            File.WriteAllText(TournamentStorage.GetPath(note), text);
+        }
+
+        /// <summary>
         /// The checked first log of the members (or of the SWL members, with swl) and its total.
         /// </summary>
         public static IActionBoxTotal Check(Tournament tournament, bool swl, out IActionBox box)

@@ -195,6 +195,136 @@ namespace ZENTALIO.Tests
         }
 
         [Fact]
+        public void ZenbeDor_ScoresKilometresOn432AndAddsNewSquareBonus()
+        {
+            // KO85 to KO86 on 432 MHz: 111 km scores 111, the new square adds 10.
+            var total = Score("ZENTALIO.AddIn.ZenbeDor",
+                Log("UA3AA", "432 FM " + D + " 1200 UA3AA 59 001 KO85 UA3BB 59 001 KO86"),
+                Log("UA3BB", "432 FM " + D + " 1200 UA3BB 59 001 KO86 UA3AA 59 001 KO85"));
+            Assert.Equal(121, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void RCCCup12_GivesClubMembersAPointAndTwoMults()
+        {
+            // An RCC member: 1 point; its callsign and its ITU zone are two mults.
+            var total = Score("ZENTALIO.AddIn.RCCCup12",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 X UA3BB 599 RCC0123 X"),
+                Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 RCC123 X UA3AA 599 001 X"));
+            Assert.Equal(2, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void RUAsiaChamp_AddsSquareDistanceToModePoints()
+        {
+            // CW scores 10; squares 23 and 45 are 2 + 2 apart, which is added.
+            string a = Log("UA9AA", "14000 CW " + D + " 1200 UA9AA 599 23 UA9BB 599 45");
+            string b = Log("UA9BB", "14000 CW " + D + " 1200 UA9BB 599 45 UA9AA 599 23");
+            Assert.Equal(14, Score("ZENTALIO.AddIn.RUAsiaChamp", a, b).ScoreTotal);
+            // The listener at square 23 hears UA9BB at 45: the distance is its score.
+            string swl = "START-OF-LOG: 3.0\r\nCALLSIGN: R9SWL\r\nNAME: Op\r\nLOCATION: 23\r\nQSO: 14000 CW " + D + " 1200 UA9BB 599 45 UA9AA 599 23\r\nEND-OF-LOG:\r\n";
+            Assert.Equal(4, SWLScore("ZENTALIO.AddIn.RUAsiaChamp", swl, a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void RUChampExt_ScoresByZoneAndCountsInternalStations()
+        {
+            // DL1AA in ITU zone 28, same continent: 3 points; "MSK" is an internal station: 1.
+            var total = Score("ZENTALIO.AddIn.RUChampExt",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 29 DL1AA 599 001", "14000 CW " + D + " 1210 UA3AA 599 29 UA3BB 599 MSK"),
+                Log("DL1AA", "14000 CW " + D + " 1200 DL1AA 599 001 UA3AA 599 29"),
+                Log("UA3BB", "14000 CW " + D + " 1210 UA3BB 599 MSK UA3AA 599 29"));
+            Assert.Equal(8, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void RUChampInt_CountsCountryAndZoneMults()
+        {
+            var total = Score("ZENTALIO.AddIn.RUChampInt",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 DL1AA 599 001"),
+                Log("DL1AA", "14000 CW " + D + " 1200 DL1AA 599 001 UA3AA 599 001"));
+            Assert.Equal(2, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void TriathlonDXContest_AddsGreekBonusAndMult()
+        {
+            // Same continent 2 + Greece 3 = 5 points; the country and the Greek call are mults.
+            var total = Score("ZENTALIO.AddIn.TriathlonDXContest",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 X SV1AA 599 001 X"),
+                Log("SV1AA", "14000 CW " + D + " 1200 SV1AA 599 001 X UA3AA 599 001 X"));
+            Assert.Equal(10, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void UKDXBPSK63_GivesDXStationsThreePointsForUK()
+        {
+            var total = Score("ZENTALIO.AddIn.UKDXBPSK63",
+                Log("DL1AA", "14000 RY " + D + " 1200 DL1AA 599 001 G3AA 599 LO"),
+                Log("G3AA", "14000 RY " + D + " 1200 G3AA 599 LO DL1AA 599 001"));
+            Assert.Equal(3, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void URDAContest_CountsUkrainianDistrictsAndListenerDouble()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UR5AA 599 KV01");
+            string b = Log("UR5AA", "14000 CW " + D + " 1200 UR5AA 599 KV01 UA3AA 599 001");
+            Assert.Equal(1, Score("ZENTALIO.AddIn.URDAContest", a, b).ScoreTotal);
+            // A double: 2 points; the district KV1 is a mult.
+            Assert.Equal(2, SWLScore("ZENTALIO.AddIn.URDAContest", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 UR5AA 599 KV01"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void URDXX_ScoresKilometresToThePartnersLocator()
+        {
+            var total = Score("ZENTALIO.AddIn.URDXX",
+                Log("UA3AA", "144 FM " + D + " 1200 UA3AA 59 001 KO85 UA3BB 59 001 KO86"),
+                Log("UA3BB", "144 FM " + D + " 1200 UA3BB 59 001 KO86 UA3AA 59 001 KO85"));
+            Assert.Equal(111, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void VHFDravoFen_ScoresByDistanceFromTheLocatorList()
+        {
+            // 111 km on 144 MHz: 10 + 4 + 5 * 3.
+            var tournament = Create("ZENTALIO.AddIn.VHFDravoFen", new[] {
+                Log("UA3AA", "144 FM " + D + " 1200 UA3AA 59 001 UA3BB 59 001"),
+                Log("UA3BB", "144 FM " + D + " 1200 UA3BB 59 001 UA3AA 59 001") }, null);
+            Note(tournament, "locators", "UA3AA KO85MM\r\nUA3BB KO86MM\r\n");
+            Core.Action.IActionBox box;
+            Assert.Equal(29, Check(tournament, false, out box).ScoreTotal);
+        }
+
+        [Fact]
+        public void A1A_GivesMembersFivePointsAndTheirNumberAsMult()
+        {
+            var total = Score("ZENTALIO.AddIn.A1A",
+                Log("EA1AA", "14000 CW " + D + " 1200 EA1AA 599 M EA3BB 599 123"),
+                Log("EA3BB", "14000 CW " + D + " 1200 EA3BB 599 123 EA1AA 599 M"));
+            Assert.Equal(5, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void TELTARIO_GivesCWThreePointsAndListenerItsMult()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 002");
+            string b = Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 002 UA3AA 599 001");
+            Assert.Equal(3, Score("ZENTALIO.AddIn.TELTARIO", a, b).ScoreTotal);
+            // A double scores 3 and the received exchange adds a mult: 3 + 1.
+            Assert.Equal(4, SWLScore("ZENTALIO.AddIn.TELTARIO", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 002"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void TeltarioChamp_AddsTheJubileeStationsBonus()
+        {
+            var total = Score("ZENTALIO.AddIn.TeltarioChamp",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UE0ZZZ 599 001"),
+                Log("UE0ZZZ", "14000 CW " + D + " 1200 UE0ZZZ 599 001 UA3AA 599 001"));
+            Assert.Equal(26, total.ScoreTotal);
+        }
+
+        [Fact]
         public void JTDX_ScoresByContinentWithCountryMultsPerBand()
         {
             // UA3AA works DL1AA (same continent, 2 points) and UA3BB (same country, 1 point); two

@@ -23,7 +23,7 @@ namespace ZENTALIO.AddIn.RUAsiaChamp
     protected override void PrepareParser(ICabrilloParser parser)
     {
       // The exchange is parsed as a single zone-like token that Coordinate then splits.
-      parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.Exch;
+      parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
     }
   }
 }
