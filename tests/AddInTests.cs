@@ -325,6 +325,73 @@ namespace ZENTALIO.Tests
         }
 
         [Fact]
+        public void ARCKContest_GivesMembersAPointAndExchangeMult()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 KR05");
+            string b = Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 KR05 UA3AA 599 001");
+            Assert.Equal(2, Score("ZENTALIO.AddIn.ARCKContest", a, b).ScoreTotal);
+            Assert.Equal(3, SWLScore("ZENTALIO.AddIn.ARCKContest", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 KR05"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void ArckFEChamp_ScoresZoneTableAndAddsZoneBonus()
+        {
+            // Zones 1 and 2: 11 points; zone 2 new on the band adds 100.
+            var total = Score("ZENTALIO.AddIn.ArckFEChamp",
+                Log("UA0AA", "14000 CW " + D + " 1200 UA0AA 599 1 UA0BB 599 2"),
+                Log("UA0BB", "14000 CW " + D + " 1200 UA0BB 599 2 UA0AA 599 1"));
+            Assert.Equal(111, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void ArckR0_AddsSquareDistanceToTwoPoints()
+        {
+            var total = Score("ZENTALIO.AddIn.ArckR0",
+                Log("UA0AA", "14000 CW " + D + " 1200 UA0AA 599 23 X UA0BB 599 45 X"),
+                Log("UA0BB", "14000 CW " + D + " 1200 UA0BB 599 45 X UA0AA 599 23 X"));
+            Assert.Equal(6, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void PelroLio_ScoresZoneDifferenceAndListenerDouble()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 5 UA3BB 599 7");
+            string b = Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 7 UA3AA 599 5");
+            Assert.Equal(2, Score("ZENTALIO.AddIn.PelroLio", a, b).ScoreTotal);
+            Assert.Equal(3, SWLScore("ZENTALIO.AddIn.PelroLio", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 5 UA3BB 599 7"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void ArcticCupDigital_GivesArcticStationsTenPointsAndTwoMults()
+        {
+            string a = Log("UA3BB", "14000 RY " + D + " 1200 UA3BB 599 001 UA3AA 599 AC05");
+            string b = Log("UA3AA", "14000 RY " + D + " 1200 UA3AA 599 AC05 UA3BB 599 001");
+            Assert.Equal(12, Score("ZENTALIO.AddIn.ArcticCupDigital", a, b).ScoreTotal);
+            Assert.Equal(12, SWLScore("ZENTALIO.AddIn.ArcticCupDigital", Log("R3SWL", "14000 RY " + D + " 1200 UA3AA 599 AC05 UA3BB 599 001"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void OBVETIA_GivesClubMembersFivePoints()
+        {
+            var tournament = Create("ZENTALIO.AddIn.OBVETIA", new[] {
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 DL1AA 599 05"),
+                Log("DL1AA", "14000 CW " + D + " 1200 DL1AA 599 05 UA3AA 599 001") }, null);
+            Note(tournament, "obvetia_club", "DL1AA\r\n");
+            Core.Action.IActionBox box;
+            Assert.Equal(5, Check(tournament, false, out box).ScoreTotal);
+        }
+
+        [Fact]
+        public void BSCI_GivesBlackSeaCountriesTenPointsAndTheirMults()
+        {
+            // Germany is a Black Sea region country: 10 points; the country and the HQ "28".
+            var total = Score("ZENTALIO.AddIn.BSCI",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 29 DL1AA 599 28"),
+                Log("DL1AA", "14000 CW " + D + " 1200 DL1AA 599 28 UA3AA 599 29"));
+            Assert.Equal(20, total.ScoreTotal);
+        }
+
+        [Fact]
         public void JTDX_ScoresByContinentWithCountryMultsPerBand()
         {
             // UA3AA works DL1AA (same continent, 2 points) and UA3BB (same country, 1 point); two
