@@ -392,6 +392,100 @@ namespace ZENTALIO.Tests
         }
 
         [Fact]
+        public void CQMRKDigi28MHz_CountsNewCallsAndListenerDoubles()
+        {
+            string a = Log("UA3AA", "28000 RY " + D + " 1200 UA3AA 599 001 UA3BB 599 002");
+            string b = Log("UA3BB", "28000 RY " + D + " 1200 UA3BB 599 002 UA3AA 599 001");
+            Assert.Equal(1, Score("ZENTALIO.AddIn.CQMRKDigi28MHz", a, b).ScoreTotal);
+            Assert.Equal(2, SWLScore("ZENTALIO.AddIn.CQMRKDigi28MHz", Log("R3SWL", "28000 RY " + D + " 1200 UA3AA 599 001 UA3BB 599 002"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void CQVRN11_GivesCQVRNStationsThreePointsAndAMult()
+        {
+            var total = Score("ZENTALIO.AddIn.CQVRN11",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3QQ 599 A"),
+                Log("UA3QQ", "14000 CW " + D + " 1200 UA3QQ 599 A UA3AA 599 001"));
+            Assert.Equal(3, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void Default_GivesAPointPerQsoAndListenerDoubleThree()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 002", "14000 CW " + D + " 1210 UA3AA 599 002 UA3CC 599 001");
+            string b = Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 002 UA3AA 599 001");
+            string c = Log("UA3CC", "14000 CW " + D + " 1211 UA3CC 599 001 UA3AA 599 002");
+            Assert.Equal(2, Score("ZENTALIO.AddIn.Default", a, b, c).ScoreTotal);
+            Assert.Equal(3, SWLScore("ZENTALIO.AddIn.Default", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 002"), a, b, c).ScoreTotal);
+        }
+
+        [Fact]
+        public void DOChamp_GivesDOStationsThreePoints()
+        {
+            var total = Score("ZENTALIO.AddIn.DOChamp",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3DD 599 DO05"),
+                Log("UA3DD", "14000 CW " + D + " 1200 UA3DD 599 DO05 UA3AA 599 001"));
+            Assert.Equal(3, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void SelmeRio_GivesMembersFivePointsAndAMult()
+        {
+            var total = Score("ZENTALIO.AddIn.SelmeRio",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3MM 599 MIDEVIO12"),
+                Log("UA3MM", "14000 CW " + D + " 1200 UA3MM 599 MIDEVIO12 UA3AA 599 001"));
+            Assert.Equal(5, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void SELMEZO_GivesMembersTenPointsAndListenerDouble()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3SS 599 SELMEZO1");
+            string b = Log("UA3SS", "14000 CW " + D + " 1200 UA3SS 599 SELMEZO1 UA3AA 599 001");
+            Assert.Equal(10, Score("ZENTALIO.AddIn.SELMEZO", a, b).ScoreTotal);
+            Assert.Equal(3, SWLScore("ZENTALIO.AddIn.SELMEZO", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 UA3SS 599 SELMEZO1"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void EPCWWDX_GivesThreePointsOnEightyMetresInTheContinent()
+        {
+            var total = Score("ZENTALIO.AddIn.EPCWWDX",
+                Log("UA3AA", "3500 RY " + D + " 1200 UA3AA 599 001 DL1AA 599 001"),
+                Log("DL1AA", "3500 RY " + D + " 1200 DL1AA 599 001 UA3AA 599 001"));
+            Assert.Equal(3, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void FieldDaySpassk_ScoresTenKilometreStepsBetweenLocators()
+        {
+            // The locators stand in the RST fields: KO85 to KO86 is 111 km, 11 on 144 MHz.
+            var total = Score("ZENTALIO.AddIn.FieldDaySpassk",
+                Log("UA3AA", "144 FM " + D + " 1200 UA3AA KO85 001 UA3BB KO86 001"),
+                Log("UA3BB", "144 FM " + D + " 1200 UA3BB KO86 001 UA3AA KO85 001"));
+            Assert.Equal(11, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void FirstSalute_GivesOrelStationsThreePoints()
+        {
+            var total = Score("ZENTALIO.AddIn.FirstSalute",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3EA 599 001"),
+                Log("UA3EA", "14000 CW " + D + " 1200 UA3EA 599 001 UA3AA 599 001"));
+            Assert.Equal(3, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void GeorgiaContest_GivesGeorgiaEightPointsAndThreeMults()
+        {
+            // Georgia: 8 points; its country, its prefix 4L1 and its call are mults.
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 4L1AA 599 001");
+            string b = Log("4L1AA", "14000 CW " + D + " 1200 4L1AA 599 001 UA3AA 599 001");
+            Assert.Equal(24, Score("ZENTALIO.AddIn.GeorgiaContest", a, b).ScoreTotal);
+            // The listener in Russia hears UA3AA in full: 3 + 1 points, country and prefix mults.
+            Assert.Equal(8, SWLScore("ZENTALIO.AddIn.GeorgiaContest", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 4L1AA 599 001"), a, b).ScoreTotal);
+        }
+
+        [Fact]
         public void JTDX_ScoresByContinentWithCountryMultsPerBand()
         {
             // UA3AA works DL1AA (same continent, 2 points) and UA3BB (same country, 1 point); two

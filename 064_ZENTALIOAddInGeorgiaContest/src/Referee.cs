@@ -156,7 +156,7 @@ namespace ZENTALIO.AddIn.GeorgiaContest
 		public static bool isGeorgian(string callsign)
 		{
 			// Home stations are recognised by area test, not by the entry found for the call.
-			return Countries.IsArea(callsign, Area.ExUSSR);
+			return Countries.IsArea(callsign, Area.Georgia);
 		}
 	}
 }
