@@ -486,6 +486,48 @@ namespace ZENTALIO.Tests
         }
 
         [Fact]
+        public void QUAVINOR_GivesHeadquartersFifteenPoints()
+        {
+            var total = Score("ZENTALIO.AddIn.QUAVINOR",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3HQ 599 HQ05"),
+                Log("UA3HQ", "14000 CW " + D + " 1200 UA3HQ 599 HQ05 UA3AA 599 001"));
+            Assert.Equal(15, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void JRInternal_GivesAPointPerQso()
+        {
+            var total = Score("ZENTALIO.AddIn.JRInternal",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001", "14000 CW " + D + " 1210 UA3AA 599 002 UA3CC 599 001"),
+                Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 001 UA3AA 599 001"),
+                Log("UA3CC", "14000 CW " + D + " 1210 UA3CC 599 001 UA3AA 599 002"));
+            Assert.Equal(2, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void KhabarovskNY11_AddsCallBonusToBandPoints()
+        {
+            string a = Log("UA0CA", "144 FM " + D + " 1200 UA0CA 59 001 UA0CB 59 001");
+            string b = Log("UA0CB", "144 FM " + D + " 1200 UA0CB 59 001 UA0CA 59 001");
+            Assert.Equal(12, Score("ZENTALIO.AddIn.KhabarovskNY11", a, b).ScoreTotal);
+            Assert.Equal(2, SWLScore("ZENTALIO.AddIn.KhabarovskNY11", Log("R0SWL", "144 FM " + D + " 1200 UA0CA 59 001 UA0CB 59 001"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void KhabarovskOpenChamp_ScoresKilometresFromTheCoordinatesList()
+        {
+            string a = Log("UA0CA", "144 FM " + D + " 1200 UA0CA 59 001 UA0CB 59 001");
+            string b = Log("UA0CB", "144 FM " + D + " 1200 UA0CB 59 001 UA0CA 59 001");
+            var tournament = Create("ZENTALIO.AddIn.KhabarovskOpenChamp", new[] { a, b },
+                new[] { Log("R0SWL", "144 FM " + D + " 1200 UA0CA 59 001 UA0CB 59 001") });
+            Note(tournament, "coordinates", "UA0CA 48.5 135.0\r\nUA0CB 49.5 135.0\r\n");
+            Core.Action.IActionBox box;
+            // A degree of latitude apart: 111 km on 144 MHz, and the new call adds 20.
+            Assert.Equal(131, Check(tournament, false, out box).ScoreTotal);
+            Assert.Equal(2, Check(tournament, true, out box).ScoreTotal);
+        }
+
+        [Fact]
         public void JTDX_ScoresByContinentWithCountryMultsPerBand()
         {
             // UA3AA works DL1AA (same continent, 2 points) and UA3BB (same country, 1 point); two
