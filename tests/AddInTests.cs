@@ -528,6 +528,79 @@ namespace ZENTALIO.Tests
         }
 
         [Fact]
+        public void KomiRuhrgebiet_GivesKomiDistrictsThreePointsAndAMult()
+        {
+            var total = Score("ZENTALIO.AddIn.KomiRuhrgebiet",
+                Log("DL1AA", "14000 CW " + D + " 1200 DL1AA 599 L01 UA9XX 599 KO01"),
+                Log("UA9XX", "14000 CW " + D + " 1200 UA9XX 599 KO01 DL1AA 599 L01"));
+            Assert.Equal(3, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void KrivbassCup_GivesKrivoyRogDistrictsTwoPoints()
+        {
+            var total = Score("ZENTALIO.AddIn.KrivbassCup",
+                Log("UR5AA", "14000 CW " + D + " 1200 UR5AA 599 KV UR5BB 599 CG"),
+                Log("UR5BB", "14000 CW " + D + " 1200 UR5BB 599 CG UR5AA 599 KV"));
+            Assert.Equal(2, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void LZDXContest_GivesBulgariaTenPointsAndListenerDouble()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 LZ1AA 599 5");
+            string b = Log("LZ1AA", "14000 CW " + D + " 1200 LZ1AA 599 5 UA3AA 599 001");
+            Assert.Equal(10, Score("ZENTALIO.AddIn.LZDXContest", a, b).ScoreTotal);
+            Assert.Equal(3, SWLScore("ZENTALIO.AddIn.LZDXContest", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 LZ1AA 599 5"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void TormeTra_GivesTwoPointsPerQso()
+        {
+            var total = Score("ZENTALIO.AddIn.TormeTra",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001", "14000 CW " + D + " 1210 UA3AA 599 002 UA3CC 599 001"),
+                Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 001 UA3AA 599 001"),
+                Log("UA3CC", "14000 CW " + D + " 1210 UA3CC 599 001 UA3AA 599 002"));
+            Assert.Equal(4, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void LZTRCContest_GivesClubMembersTenPoints()
+        {
+            var total = Score("ZENTALIO.AddIn.LZTRCContest",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 TRC"),
+                Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 TRC UA3AA 599 001"));
+            Assert.Equal(10, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void MoscowChamp_CountsRegionAndMoscowCallMults()
+        {
+            var total = Score("ZENTALIO.AddIn.MoscowChamp",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3MA 599 MA05"),
+                Log("UA3MA", "14000 CW " + D + " 1200 UA3MA 599 MA05 UA3AA 599 001"));
+            Assert.Equal(2, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void FenvaNor_GivesArcticStationsThreePointsAndAMult()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 AC05 UA3BB 599 001");
+            string b = Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 001 UA3AA 599 AC05");
+            Assert.Equal(3, Score("ZENTALIO.AddIn.FenvaNor", b, a).ScoreTotal);
+            Assert.Equal(3, SWLScore("ZENTALIO.AddIn.FenvaNor", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 AC05 UA3BB 599 001"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void PolarSprint_GivesArcticStationsThreePointsAndAMult()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 AC01 UA3BB 599 001");
+            string b = Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 001 UA3AA 599 AC01");
+            Assert.Equal(3, Score("ZENTALIO.AddIn.PolarSprint", b, a).ScoreTotal);
+            Assert.Equal(3, SWLScore("ZENTALIO.AddIn.PolarSprint", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 AC01 UA3BB 599 001"), a, b).ScoreTotal);
+        }
+
+        [Fact]
         public void JTDX_ScoresByContinentWithCountryMultsPerBand()
         {
             // UA3AA works DL1AA (same continent, 2 points) and UA3BB (same country, 1 point); two
