@@ -601,6 +601,71 @@ namespace ZENTALIO.Tests
         }
 
         [Fact]
+        public void SyvaVia_GivesCWThreePointsWithCallMults()
+        {
+            var total = Score("ZENTALIO.AddIn.SyvaVia",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001"),
+                Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 001 UA3AA 599 001"));
+            Assert.Equal(3, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void CyraVo_AddsBonusForANewCallAndItsConfirmedCode()
+        {
+            // A point for the QSO, 5 for the new call in the round, 5 for the code both logged.
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001AB UA3BB 599 005XY");
+            string b = Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 005XY UA3AA 599 001AB");
+            Assert.Equal(11, Score("ZENTALIO.AddIn.CyraVo", a, b).ScoreTotal);
+            Assert.Equal(1, SWLScore("ZENTALIO.AddIn.CyraVo", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001AB UA3BB 599 005XY"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void RDA_GivesRussianStationsThreePointsForEuropeanDX()
+        {
+            var total = Score("ZENTALIO.AddIn.RDA",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 MO01 DL1AA 599 001"),
+                Log("DL1AA", "14000 CW " + D + " 1200 DL1AA 599 001 UA3AA 599 MO01"));
+            Assert.Equal(3, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void RTTYCup_ScoresByDistanceAndAddsFieldBonus()
+        {
+            string a = Log("UA3AA", "14000 RY " + D + " 1200 UA3AA 599 KO85 UA3BB 599 KO85");
+            string b = Log("UA3BB", "14000 RY " + D + " 1200 UA3BB 599 KO85 UA3AA 599 KO85");
+            Assert.Equal(131, Score("ZENTALIO.AddIn.RTTYCup", a, b).ScoreTotal);
+            Assert.Equal(3, SWLScore("ZENTALIO.AddIn.RTTYCup", Log("R3SWL", "14000 RY " + D + " 1200 UA3AA 599 KO85 UA3BB 599 KO85"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void GarriLio_GivesClassAFivePointsAndListenerDoubleAPoint()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001B UA3BB 599 001A");
+            string b = Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 001A UA3AA 599 001B");
+            Assert.Equal(5, Score("ZENTALIO.AddIn.GarriLio", a, b).ScoreTotal);
+            Assert.Equal(1, SWLScore("ZENTALIO.AddIn.GarriLio", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001B UA3BB 599 001A"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void StarsOfKuban_AddsThreeForANewCallOnTheBand()
+        {
+            var total = Score("ZENTALIO.AddIn.StarsOfKuban",
+                Log("UA6AA", "14000 CW " + D + " 1200 UA6AA 599 001 UA6BB 599 001"),
+                Log("UA6BB", "14000 CW " + D + " 1200 UA6BB 599 001 UA6AA 599 001"));
+            Assert.Equal(4, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void StavropolChamp_CountsEachNewCallAsAMult()
+        {
+            var total = Score("ZENTALIO.AddIn.StavropolChamp",
+                Log("UA6AA", "14000 CW " + D + " 1200 UA6AA 599 001 UA6BB 599 001", "14000 CW " + D + " 1210 UA6AA 599 002 UA6CC 599 001"),
+                Log("UA6BB", "14000 CW " + D + " 1200 UA6BB 599 001 UA6AA 599 001"),
+                Log("UA6CC", "14000 CW " + D + " 1210 UA6CC 599 001 UA6AA 599 002"));
+            Assert.Equal(4, total.ScoreTotal);
+        }
+
+        [Fact]
         public void JTDX_ScoresByContinentWithCountryMultsPerBand()
         {
             // UA3AA works DL1AA (same continent, 2 points) and UA3BB (same country, 1 point); two
