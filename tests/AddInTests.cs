@@ -666,6 +666,72 @@ namespace ZENTALIO.Tests
         }
 
         [Fact]
+        public void TAC_AddsClubBonusWithPrefixMults()
+        {
+            // Another country 2, a TOPS member 2 more; the prefix DL1 is a mult.
+            var total = Score("ZENTALIO.AddIn.TAC",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 DL1AA 599 005TOPS"),
+                Log("DL1AA", "14000 CW " + D + " 1200 DL1AA 599 005TOPS UA3AA 599 001"));
+            Assert.Equal(4, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void UNDXContest_GivesKazakhstanTenPointsWithCountryAndDistrictMults()
+        {
+            var total = Score("ZENTALIO.AddIn.UNDXContest",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UN7AA 599 A01"),
+                Log("UN7AA", "14000 CW " + D + " 1200 UN7AA 599 A01 UA3AA 599 001"));
+            Assert.Equal(20, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void SOLNEDEX_AddsAPointForANewCallAndListenerDouble()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 002");
+            string b = Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 002 UA3AA 599 001");
+            Assert.Equal(2, Score("ZENTALIO.AddIn.SOLNEDEX", a, b).ScoreTotal);
+            Assert.Equal(1, SWLScore("ZENTALIO.AddIn.SOLNEDEX", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 002"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void URDXContest_GivesUkraineTenPointsWithCountryAndRegionMults()
+        {
+            var total = Score("ZENTALIO.AddIn.URDXContest",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UR5AA 599 KV"),
+                Log("UR5AA", "14000 CW " + D + " 1200 UR5AA 599 KV UA3AA 599 001"));
+            Assert.Equal(20, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void VolgaOpen_ScoresByContinentWithPrefixMults()
+        {
+            var total = Score("ZENTALIO.AddIn.VolgaOpen",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 DL1AA 599 001"),
+                Log("DL1AA", "14000 CW " + D + " 1200 DL1AA 599 001 UA3AA 599 001"));
+            Assert.Equal(2, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void VolgaOpenExtern_ScoresOnlyTheEventStations()
+        {
+            // A point for the event station ZZ0XA/P, none for anyone else.
+            var total = Score("ZENTALIO.AddIn.VolgaOpenExtern",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 ZZ0XA/P 599 001", "14000 CW " + D + " 1210 UA3AA 599 002 UA3BB 599 001"),
+                Log("ZZ0XA/P", "14000 CW " + D + " 1200 ZZ0XA/P 599 001 UA3AA 599 001"),
+                Log("UA3BB", "14000 CW " + D + " 1210 UA3BB 599 001 UA3AA 599 002"));
+            Assert.Equal(1, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void YOPSKContest_GivesRomaniaTwoPointsWithCountyAndCountryMults()
+        {
+            string a = Log("UA3AA", "14000 RY " + D + " 1200 UA3AA 599 001 YO3AA 599 001BU");
+            string b = Log("YO3AA", "14000 RY " + D + " 1200 YO3AA 599 001BU UA3AA 599 001");
+            Assert.Equal(4, Score("ZENTALIO.AddIn.YOPSKContest", a, b).ScoreTotal);
+            Assert.Equal(3, SWLScore("ZENTALIO.AddIn.YOPSKContest", Log("R3SWL", "14000 RY " + D + " 1200 UA3AA 599 001 YO3AA 599 001BU"), a, b).ScoreTotal);
+        }
+
+        [Fact]
         public void JTDX_ScoresByContinentWithCountryMultsPerBand()
         {
             // UA3AA works DL1AA (same continent, 2 points) and UA3BB (same country, 1 point); two

@@ -24,7 +24,7 @@ namespace ZENTALIO.AddIn.UNDXContest
         {
             // The log total is reported as points, the contact score multiplied out by the
             // multipliers the referee hands back.
-            total.Kind = TotalKindEnum.Adding;
+            total.Kind = TotalKindEnum.Multiplication;
         }
 
         public override ICustomReportItems GetCustomReports()
