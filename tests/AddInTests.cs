@@ -732,6 +732,200 @@ namespace ZENTALIO.Tests
         }
 
         [Fact]
+        public void EVDAVIA_ScoresByContinentAndGroupsRussiansByDistrict()
+        {
+            // Germany on the continent: 2 points; its country and the locator JO62 are mults.
+            var tournament = Create("ZENTALIO.AddIn.EVDAVIA", new[] {
+                Log("UA3YA", "14000 CW " + D + " 1200 UA3YA 599 001 KO83 DL1AA 599 001 JO62"),
+                Log("DL1AA", "14000 CW " + D + " 1200 DL1AA 599 001 JO62 UA3YA 599 001 KO83") }, null);
+            Core.Action.IActionBox box;
+            Assert.Equal(4, Check(tournament, false, out box).ScoreTotal);
+            // The scores report puts the Bryansk station into its federal district.
+            var descriptor = new Core.Action.Reporting.ReportDescriptor();
+            descriptor.Kind = Core.Action.Reporting.ReportKind.Scores;
+            descriptor.TournamentItem = tournament.Members;
+            var report = (Core.Action.Reporting.Report)tournament.GetActionSite().ActionFactory.CreateReport(descriptor);
+            report.PerformInitialization();
+            report.PerformBuild();
+            report.PerformFinalization();
+            Assert.Contains("Центральный федеральный округ", report.GetText());
+        }
+
+        [Fact]
+        public void Jaldavan_GivesCategoryFiveTenPoints()
+        {
+            var total = Score("ZENTALIO.AddIn.Jaldavan",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 1 UA3BB 599 5"),
+                Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 5 UA3AA 599 1"));
+            Assert.Equal(10, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void TatarstanChamp13_GivesTatarstanTwoPointsAndCallBonus()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA4PA 599 001");
+            string b = Log("UA4PA", "14000 CW " + D + " 1200 UA4PA 599 001 UA3AA 599 001");
+            Assert.Equal(5, Score("ZENTALIO.AddIn.TatarstanChamp13", a, b).ScoreTotal);
+            // A double with a Tatarstan station counts twice: 2 * 2.
+            Assert.Equal(4, SWLScore("ZENTALIO.AddIn.TatarstanChamp13", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 UA4PA 599 001"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void WolfHunting13_GivesClubMembersThreePointsAndAMult()
+        {
+            var total = Score("ZENTALIO.AddIn.WolfHunting13",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3RA 599 W12"),
+                Log("UA3RA", "14000 CW " + D + " 1200 UA3RA 599 W12 UA3AA 599 001"));
+            Assert.Equal(3, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void ChampSchool_AddsCountryBonusToCWPoints()
+        {
+            string a = Log("UA3YA", "14000 CW " + D + " 1200 UA3YA 599 001 UA3EA 599 001");
+            string b = Log("UA3EA", "14000 CW " + D + " 1200 UA3EA 599 001 UA3YA 599 001");
+            Assert.Equal(13, Score("ZENTALIO.AddIn.ChampSchool", a, b).ScoreTotal);
+            Assert.Equal(3, SWLScore("ZENTALIO.AddIn.ChampSchool", Log("R3SWL", "14000 CW " + D + " 1200 UA3YA 599 001 UA3EA 599 001"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void ChampSchool12_AddsThousandKilometreStepsAndSquareBonus()
+        {
+            // CW 3 + one started 1000 km step; the new square adds 2.
+            var total = Score("ZENTALIO.AddIn.ChampSchool12",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 KO85 UA3BB 599 001 KO86"),
+                Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 001 KO86 UA3AA 599 001 KO85"));
+            Assert.Equal(6, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void ChampSchool3E_GivesCWThreePointsAndListenerDouble()
+        {
+            string a = Log("UA3EA", "14000 CW " + D + " 1200 UA3EA 599 001 UA3YA 599 001");
+            string b = Log("UA3YA", "14000 CW " + D + " 1200 UA3YA 599 001 UA3EA 599 001");
+            Assert.Equal(3, Score("ZENTALIO.AddIn.ChampSchool3E", a, b).ScoreTotal);
+            Assert.Equal(3, SWLScore("ZENTALIO.AddIn.ChampSchool3E", Log("R3SWL", "14000 CW " + D + " 1200 UA3EA 599 001 UA3YA 599 001"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void WELSAVO_CountsCountryLocatorAndRegionMults()
+        {
+            // Russia to Russia in Europe: 1 point; the country, KO83 and Bryansk are three mults.
+            var total = Score("ZENTALIO.AddIn.WELSAVO",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 KO85 UA3YA 599 KO83"),
+                Log("UA3YA", "14000 CW " + D + " 1200 UA3YA 599 KO83 UA3AA 599 KO85"));
+            Assert.Equal(3, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void EseninRus_CountsCountryAndRegionMults()
+        {
+            var total = Score("ZENTALIO.AddIn.EseninRus",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3SA 599 001"),
+                Log("UA3SA", "14000 CW " + D + " 1200 UA3SA 599 001 UA3AA 599 001"));
+            Assert.Equal(2, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void FirstSalute10_CountsOrelRegionAndDistrictMults()
+        {
+            var total = Score("ZENTALIO.AddIn.FirstSalute10",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3EA 599 OR05"),
+                Log("UA3EA", "14000 CW " + D + " 1200 UA3EA 599 OR05 UA3AA 599 001"));
+            Assert.Equal(2, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void TalneTro_CountsNizhnyNovgorodDistrictsAndListenerDouble()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3TA 599 NN01");
+            string b = Log("UA3TA", "14000 CW " + D + " 1200 UA3TA 599 NN01 UA3AA 599 001");
+            Assert.Equal(1, Score("ZENTALIO.AddIn.TalneTro", a, b).ScoreTotal);
+            Assert.Equal(1, SWLScore("ZENTALIO.AddIn.TalneTro", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 UA3TA 599 NN01"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void PartisanRadio10_CountsRegionAndPartisanMults()
+        {
+            var total = Score("ZENTALIO.AddIn.PartisanRadio10",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3YA 599 PB01"),
+                Log("UA3YA", "14000 CW " + D + " 1200 UA3YA 599 PB01 UA3AA 599 001"));
+            Assert.Equal(4, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void PartisanRadio11_CountsRegionAndPartisanMultsAndListenerDouble()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3YA 599 PB01");
+            string b = Log("UA3YA", "14000 CW " + D + " 1200 UA3YA 599 PB01 UA3AA 599 001");
+            Assert.Equal(4, Score("ZENTALIO.AddIn.PartisanRadio11", a, b).ScoreTotal);
+            Assert.Equal(3, SWLScore("ZENTALIO.AddIn.PartisanRadio11", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 UA3YA 599 PB01"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void R3NOpenTest_GivesCWFivePoints()
+        {
+            var total = Score("ZENTALIO.AddIn.R3NOpenTest",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3NA 599 001"),
+                Log("UA3NA", "14000 CW " + D + " 1200 UA3NA 599 001 UA3AA 599 001"));
+            Assert.Equal(5, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void R3PChamp11_CountsCountryAndRegionMultsAndListenerDouble()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3PA 599 001");
+            string b = Log("UA3PA", "14000 CW " + D + " 1200 UA3PA 599 001 UA3AA 599 001");
+            Assert.Equal(2, Score("ZENTALIO.AddIn.R3PChamp11", a, b).ScoreTotal);
+            Assert.Equal(3, SWLScore("ZENTALIO.AddIn.R3PChamp11", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 UA3PA 599 001"), a, b).ScoreTotal);
+        }
+
+        [Fact]
+        public void R4FOpenChamp11_GivesPenzaTwoPointsAndDistrictMult()
+        {
+            var total = Score("ZENTALIO.AddIn.R4FOpenChamp11",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA4FA 599 001PE"),
+                Log("UA4FA", "14000 CW " + D + " 1200 UA4FA 599 001PE UA3AA 599 001"));
+            Assert.Equal(2, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void R4FOpenTest_CountsPenzaDistrictMult()
+        {
+            var total = Score("ZENTALIO.AddIn.R4FOpenTest",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA4FA 599 001PE"),
+                Log("UA4FA", "14000 CW " + D + " 1200 UA4FA 599 001PE UA3AA 599 001"));
+            Assert.Equal(1, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void ZALLERELChamp12_GivesAstrakhanThreePoints()
+        {
+            var total = Score("ZENTALIO.AddIn.ZALLERELChamp12",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA6UA 599 001"),
+                Log("UA6UA", "14000 CW " + D + " 1200 UA6UA 599 001 UA3AA 599 001"));
+            Assert.Equal(3, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void RTTYCup10_ScoresByDistanceAndAddsFieldBonus()
+        {
+            var total = Score("ZENTALIO.AddIn.RTTYCup10",
+                Log("UA3AA", "14000 RY " + D + " 1200 UA3AA 599 KO85 UA3BB 599 KO85"),
+                Log("UA3BB", "14000 RY " + D + " 1200 UA3BB 599 KO85 UA3AA 599 KO85"));
+            Assert.Equal(131, total.ScoreTotal);
+        }
+
+        [Fact]
+        public void WolfHunting_GivesAPointPerQso()
+        {
+            var total = Score("ZENTALIO.AddIn.WolfHunting",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3RA 599 001"),
+                Log("UA3RA", "14000 CW " + D + " 1200 UA3RA 599 001 UA3AA 599 001"));
+            Assert.Equal(1, total.ScoreTotal);
+        }
+
+        [Fact]
         public void JTDX_ScoresByContinentWithCountryMultsPerBand()
         {
             // UA3AA works DL1AA (same continent, 2 points) and UA3BB (same country, 1 point); two

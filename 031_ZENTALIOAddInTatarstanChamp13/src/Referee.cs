@@ -79,7 +79,7 @@ namespace ZENTALIO.AddIn.TatarstanChamp13
         }
         internal static bool Is4P(string callsign)
         {
-            return ZENTALIO.Core.Refbook.RussiaRegion.Regions.IsRegion(callsign, ZENTALIO.Core.Refbook.RussiaRegion.RUS._16TATARSTAN);
+            return ZENTALIO.Core.Refbook.RussiaRegion.Regions.IsRegion(callsign, ZENTALIO.Core.Refbook.RussiaRegion.RUS.Республика_Татарстан);
 
         }
     }

@@ -69,7 +69,7 @@ namespace ZENTALIO.AddIn.WolfHunting13
 
 		bool isR3R(string callsign)
 		{
-			return Regions.IsRegion(callsign, RUS.R3);
+			return Regions.IsRegion(callsign, RUS.Тамбовская_область);
 		}
 
 		bool isW(IActionBox actionBox)

@@ -78,7 +78,7 @@ namespace ZENTALIO.AddIn.WolfHunting13
 			// trimmed "05", giving "W5".
 			if(value.StartsWith("W", StringComparison.OrdinalIgnoreCase) && value.Length>1)
 			{
-				string wnum = StrUtils.TrimLeadingZeros(value.Substring(2));
+				string wnum = StrUtils.TrimLeadingZeros(value.Substring(1));
 				return "W"+wnum;
 			}
 			return value;

@@ -58,12 +58,12 @@ namespace ZENTALIO.AddIn.ChampSchool
 
 		private bool is3Y(String callsign)
 		{
-			return ZENTALIO.Core.Refbook.RussiaRegion.Regions.IsRegion(callsign, ZENTALIO.Core.Refbook.RussiaRegion.RUS.Ry3One);
+			return ZENTALIO.Core.Refbook.RussiaRegion.Regions.IsRegion(callsign, ZENTALIO.Core.Refbook.RussiaRegion.RUS.Брянская_область);
 		}
 
 		private bool is3E(String callsign)
 		{
-			return ZENTALIO.Core.Refbook.RussiaRegion.Regions.IsRegion(callsign, ZENTALIO.Core.Refbook.RussiaRegion.RUS.Ry3Very);
+			return ZENTALIO.Core.Refbook.RussiaRegion.Regions.IsRegion(callsign, ZENTALIO.Core.Refbook.RussiaRegion.RUS.Орловская_область);
 		}
 	}
 }

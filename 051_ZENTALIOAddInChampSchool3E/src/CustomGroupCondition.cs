@@ -45,12 +45,12 @@ namespace ZENTALIO.AddIn.ChampSchool3E
 
         private bool is3Y(string callsign)
         {
-            return Regions.IsRegion(callsign, RUS.R3Y);
+            return Regions.IsRegion(callsign, RUS.Брянская_область);
         }
 
         private bool is3E(string callsign)
         {
-            return Regions.IsRegion(callsign, RUS.R3E);
+            return Regions.IsRegion(callsign, RUS.Орловская_область);
         }
     }
 }

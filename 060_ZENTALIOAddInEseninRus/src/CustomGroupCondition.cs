@@ -6,7 +6,7 @@ using ZENTALIO.Core.Refbook.RussiaRegion;
 namespace ZENTALIO.AddIn.EseninRus
 {
     /// <summary>
-    /// Puts entrants whose callsign is in the Ryazan region (RUS.R3S) into one extra group named
+    /// Puts entrants whose callsign is in the Ryazan region (RUS.Рязанская_область) into one extra group named
     /// "R3S"; everyone else gets no custom group.
     /// </summary>
     class CustomGroupCondition : IReportGroupCondition
@@ -40,7 +40,7 @@ namespace ZENTALIO.AddIn.EseninRus
 
         private bool isR3S(string callsign)
         {
-            return Regions.IsRegion(callsign, RUS.R3S);
+            return Regions.IsRegion(callsign, RUS.Рязанская_область);
         }
     }
 }

@@ -128,7 +128,7 @@ namespace ZENTALIO.AddIn.FirstSalute10
         /// </summary>
         public static bool isR3E(string callsign)
         {
-            return Regions.IsRegion(callsign, RUS.R3E);
+            return Regions.IsRegion(callsign, RUS.Орловская_область);
         }
 
         #endregion

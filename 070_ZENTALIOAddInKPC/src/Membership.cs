@@ -44,10 +44,10 @@ namespace ZENTALIO.AddIn.KPC
             ICtyEntity cty = CTY.GetEntity(callsign);
             if (cty != null)
             {
-                this.isRus = Countries.IsArea(cty, Area.Asia);
+                this.isRus = Countries.IsArea(cty, Area.Russia);
                 // EU requires both the Rus flag and the Europe area, so IsRusAS means Rus without
                 // that second match.
-                this.isRusEU = this.isRus && Countries.IsArea(cty, Area.Europe);
+                this.isRusEU = this.isRus && Countries.IsArea(cty, Area.Russia_European);
                 // Rus and DX always exclude each other. Every classified station is exactly one of
                 // them.
                 this.isDX = !this.isRus;
@@ -68,17 +68,17 @@ namespace ZENTALIO.AddIn.KPC
         {
             IRegionEntity region = Region.GetEntity(callsign);
             return region != null && (
-                Regions.IsRegion(region, RUS.R29) ||
-                Regions.IsRegion(region, RUS.R32) ||
-                Regions.IsRegion(region, RUS.R50) ||
-                Regions.IsRegion(region, RUS.R52) ||
-                Regions.IsRegion(region, RUS.R53) ||
-                Regions.IsRegion(region, RUS.R60) ||
-                Regions.IsRegion(region, RUS.R61) ||
-                Regions.IsRegion(region, RUS.R67) ||
-                Regions.IsRegion(region, RUS.R69) ||
-                Regions.IsRegion(region, RUS.R71) ||
-                Regions.IsRegion(region, RUS.R77)
+                Regions.IsRegion(region, RUS.Архангельская_область) ||
+                Regions.IsRegion(region, RUS.Брянская_область) ||
+                Regions.IsRegion(region, RUS.Московская_область) ||
+                Regions.IsRegion(region, RUS.Нижегородская_область) ||
+                Regions.IsRegion(region, RUS.Новгородская_область) ||
+                Regions.IsRegion(region, RUS.Псковская_область) ||
+                Regions.IsRegion(region, RUS.Ростовская_область) ||
+                Regions.IsRegion(region, RUS.Смоленская_область) ||
+                Regions.IsRegion(region, RUS.Тверская_область) ||
+                Regions.IsRegion(region, RUS.Тульская_область) ||
+                Regions.IsRegion(region, RUS.Москва)
                 );
         }
 

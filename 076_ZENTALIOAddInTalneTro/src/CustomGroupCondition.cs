@@ -2,6 +2,7 @@ using System;
 
 using ZENTALIO.Core.Action;
 using ZENTALIO.Core.Refbook;
+using RussiaRegion = ZENTALIO.Core.Refbook.RussiaRegion;
 
 
 namespace ZENTALIO.AddIn.TalneTro
@@ -35,7 +36,7 @@ namespace ZENTALIO.AddIn.TalneTro
 		private bool isR3T(string callsign)
 		{
 			return RussiaRegion.Regions
-				.IsRegion(callsign, RussiaRegion.RUS.Nizhny_Novgorod_obl);
+				.IsRegion(callsign, RussiaRegion.RUS.Нижегородская_область);
 		}
 
 	}

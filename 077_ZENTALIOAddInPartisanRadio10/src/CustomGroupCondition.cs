@@ -43,7 +43,7 @@ namespace ZENTALIO.AddIn.PartisanRadio10
 
 		private bool isR3Y(string callsign)
 		{
-			return Regions.IsRegion(callsign, RUS.BR);
+			return Regions.IsRegion(callsign, RUS.Брянская_область);
 		}
 	}
 }

@@ -33,7 +33,7 @@ namespace ZENTALIO.AddIn.PartisanRadio11
 
         private bool isR3Y(string callsign)
         {
-            return Regions.IsRegion(callsign, RUS.r3Y);
+            return Regions.IsRegion(callsign, RUS.Брянская_область);
         }
     }
 }

@@ -30,7 +30,7 @@ namespace ZENTALIO.AddIn.R3PChamp11
 
         private bool isCustomRegion(string callsign)
         {
-            return Regions.IsRegion(callsign, RUS.UPK);
+            return Regions.IsRegion(callsign, RUS.Тульская_область);
         }
 
     }

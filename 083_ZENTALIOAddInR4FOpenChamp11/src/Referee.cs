@@ -86,7 +86,7 @@ namespace ZENTALIO.AddIn.R4FOpenChamp11
 
 		internal static bool isR4F(string callsign)
 		{
-			return ZENTALIO.Core.Refbook.RussiaRegion.Regions.IsRegion(callsign, ZENTALIO.Core.Refbook.RussiaRegion.RUS.Пензенская);
+			return ZENTALIO.Core.Refbook.RussiaRegion.Regions.IsRegion(callsign, ZENTALIO.Core.Refbook.RussiaRegion.RUS.Пензенская_область);
 		}
 
 		string getRegion(string value)

@@ -71,7 +71,7 @@ namespace ZENTALIO.AddIn.R4FOpenTest
 			fighter.ActionArgs.Mult = mult;
 		}
 
-		internal static bool isR4F(string callsign) => Regions.IsRegion(callsign, RUS.R4F);
+		internal static bool isR4F(string callsign) => Regions.IsRegion(callsign, RUS.Пензенская_область);
 
 		private MultKind getMultKind(IQSO fighter, out string region)
 		{

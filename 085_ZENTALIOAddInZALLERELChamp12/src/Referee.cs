@@ -91,7 +91,7 @@ namespace ZENTALIO.AddIn.ZALLERELChamp12
         {
             // Shared by the referee and the report grouping, so scoring and the separate ranking
             // always agree on which calls belong to the region.
-            return Regions.IsRegion(callsign, RUS.region_30);
+            return Regions.IsRegion(callsign, RUS.Астраханская_область);
         }
     }
 }

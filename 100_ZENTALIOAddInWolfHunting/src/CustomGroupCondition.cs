@@ -26,7 +26,7 @@ namespace ZENTALIO.AddIn.WolfHunting
 
         bool isR3R(string callsign)
         {
-            return Regions.IsRegion(callsign, RUS.TAMBOV_REGION);
+            return Regions.IsRegion(callsign, RUS.Тамбовская_область);
         }
     }
 }

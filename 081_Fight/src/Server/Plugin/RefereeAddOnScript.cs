@@ -12,7 +12,7 @@ namespace ZENTALIO.AddIn.R3NOpenTest
 	{
 		public string[] GetValues(object item)
 		{
-			// Only members whose callsign is in region RUS.R44 get the extra "R3N" group; every
+			// Only members whose callsign is in region RUS.Костромская_область get the extra "R3N" group; every
 			// other item returns null and joins no custom group.
 			if ((item is IReportMemberItem) && Referee.isR3N(((IReportMemberItem)item).Callsign))
 			{

@@ -50,7 +50,7 @@ namespace ZENTALIO.AddIn.R3NOpenTest
         
         internal static bool isR3N(string callsign)
         {
-			return Regions.IsRegion(callsign, RUS.R44);
+			return Regions.IsRegion(callsign, RUS.Костромская_область);
         }
         
 	}
