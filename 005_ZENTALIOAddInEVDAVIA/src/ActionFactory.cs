@@ -29,7 +29,7 @@ namespace ZENTALIO.AddIn.EVDAVIA
         /// </summary>
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // Exchange fields are read in natural order rather than by fixed column positions.
+            // QSO lines carry RST and two exchange fields each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExchExch2;
         }
         
@@ -38,8 +38,7 @@ namespace ZENTALIO.AddIn.EVDAVIA
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // The final score is the product of the summed points and the summed multipliers, not
-            // their sum.
+            // The points are multiplied by the mults.
             total.Kind = TotalKindEnum.Multiplication;
         }
 

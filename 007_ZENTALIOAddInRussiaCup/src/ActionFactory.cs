@@ -11,7 +11,7 @@ namespace ZENTALIO.AddIn.RussiaCup
         }
 
         /// <summary>
-        /// Exchanges are parsed as three fields; the second received field is read as the locator.
+        /// QSO lines carry RST and two exchange fields each way.
         /// </summary>
         protected override void PrepareParser(ICabrilloParser parser)
         {
@@ -19,7 +19,7 @@ namespace ZENTALIO.AddIn.RussiaCup
         }
         
         /// <summary>
-        /// Totals use the regular kind, which sums the QSO points and the extra field points.
+        /// The mults are added to the points.
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {

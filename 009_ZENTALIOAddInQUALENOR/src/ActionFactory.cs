@@ -15,14 +15,14 @@ namespace ZENTALIO.AddIn.QUALENOR
 
 		protected override void PrepareParser(ICabrilloParser parser)
 		{
-			// Logs carry the YL exchange, which the referee reads back as RcvdExch.
+			// QSO lines carry RST and one exchange field each way.
 			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
 		}
 
 
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			// Totals are broken down by section and band.
+			// The points are multiplied by the mults.
 			total.Kind = TotalKindEnum.Multiplication;
 		}
 	}

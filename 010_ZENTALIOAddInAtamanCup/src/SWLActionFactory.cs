@@ -17,8 +17,7 @@ namespace ZENTALIO.AddIn.AtamanCup
 
 		protected override void PrepareParser(ICabrilloParser parser)
 		{
-			// Exchanges must be parsed in the Ataman format so SentExch carries the Cossack marker
-			// that SWLReferee tests.
+			// QSO lines carry RST and one exchange field each way.
 			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
 		}
 

@@ -16,8 +16,7 @@ namespace ZENTALIO.AddIn.EPCCISDXPSK63
 
     protected override void PrepareParser(ICabrilloParser parser)
     {
-      // Exchange is parsed in the power format, so RcvdExch holds the received power value used as
-      // a multiplier name.
+      // QSO lines carry RST and one exchange field each way.
       parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
     }
 

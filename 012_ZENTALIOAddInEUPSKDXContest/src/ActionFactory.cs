@@ -6,7 +6,7 @@ protected override Type GetRefereeType() {
 return typeof( Referee );
 }
 protected override void PrepareParser( ICabrilloParser parser ) {
-// The received exchange is parsed in the specified format that the referee reads as the area.
+// QSO lines carry RST and one exchange field each way.
 parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
 }
 public override void PrepareTotal( IActionBoxTotal total ) {

@@ -17,8 +17,7 @@ namespace ZENTALIO.AddIn.Jaldavan
         }
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // Received exchange is parsed in grid format; the referee then compares that exchange
-            // text against category codes.
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
         public override void PrepareTotal(IActionBoxTotal total)

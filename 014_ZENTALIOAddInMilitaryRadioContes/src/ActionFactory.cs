@@ -13,13 +13,13 @@ namespace ZENTALIO.AddIn.MilitaryRadioContest
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // Logs are parsed with the province exchange layout.
+            // QSO lines carry RST and two exchange fields each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExchExch2;
         }
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Totals are grouped as provinces, matching the parser format.
+            // The points are multiplied by the mults.
             total.Kind = TotalKindEnum.Multiplication;
         }
     }

@@ -13,7 +13,7 @@ namespace ZENTALIO.AddIn.Nauryz
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // Received exchanges are checked partially rather than in full.
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 

@@ -15,7 +15,7 @@ namespace ZENTALIO.AddIn.Nauryz
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Listener totals use the same partial-check kind as participant totals.
+            // The points are multiplied by the mults.
             total.Kind = TotalKindEnum.Multiplication;
         }
 

@@ -11,12 +11,12 @@ namespace ZENTALIO.AddIn.NauryzDXContest {
 		}
 
 		protected override void PrepareParser(ICabrilloParser parser) {
-			// Exchange fields are read without separators between their parts.
+			// QSO lines carry RST and one exchange field each way.
 			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
 		}
 
 		public override void PrepareTotal(IActionBoxTotal total) {
-			// Multipliers are totalled per band, matching the per-band multiplier keys.
+			// The points are multiplied by the mults.
 			total.Kind = TotalKindEnum.Multiplication;
 		}
 	}

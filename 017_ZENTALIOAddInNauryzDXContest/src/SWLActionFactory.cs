@@ -11,7 +11,7 @@ namespace ZENTALIO.AddIn.NauryzDXContest {
 		}
 
 		public override void PrepareTotal(IActionBoxTotal total) {
-			// Listener totals also count multipliers per band, as for contest logs.
+			// The points are multiplied by the mults.
 			total.Kind = TotalKindEnum.Multiplication;
 		}
 	}

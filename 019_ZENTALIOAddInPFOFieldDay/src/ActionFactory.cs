@@ -13,8 +13,7 @@ namespace ZENTALIO.AddIn.PFOFieldDay
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // The exchange is parsed as four tags, which supplies the tail field read by the
-            // referee.
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 

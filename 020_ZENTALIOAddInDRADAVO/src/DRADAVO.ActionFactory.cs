@@ -11,8 +11,7 @@ namespace ZENTALIO.AddIn.DRADAVO
         }
 
         /// <summary>
-        /// Both the contest log and the listener log use the same exchange format and total kind,
-        /// so a change here belongs in the listener factory too.
+        /// QSO lines carry RST and one exchange field each way.
         /// </summary>
         protected override void PrepareParser(ICabrilloParser parser)
         {

@@ -13,7 +13,7 @@ namespace ZENTALIO.AddIn.R0JVHFUHF
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // Tells the Cabrillo parser to read exchanges in the report-plus-locator layout.
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
@@ -24,7 +24,7 @@ namespace ZENTALIO.AddIn.R0JVHFUHF
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Totals are reported per team.
+            // The points are multiplied by the mults.
             total.Kind = TotalKindEnum.Multiplication;
         }
     }

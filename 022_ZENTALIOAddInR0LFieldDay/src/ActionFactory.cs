@@ -12,8 +12,7 @@ namespace ZENTALIO.AddIn.R0LFieldDay {
         }
 
         protected override void PrepareParser(ICabrilloParser parser) {
-            // The exchange field is parsed as a grid locator, which tryGetLocator reads from
-            // SentExch.
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 

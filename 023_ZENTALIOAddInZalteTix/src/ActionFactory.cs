@@ -22,8 +22,7 @@ namespace ZENTALIO.AddIn.ZalteTix
         /// <param name="parser">obiekt parsera</param>
         protected override void PrepareParser(ZENTALIO.Core.Action.ICabrilloParser parser)
         {
-            // Reads the received exchange as a simple location rather than a numbered or
-            // structured exchange.
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = ZENTALIO.Core.Action.CabrilloExchFormatEnum.RstExch;
         }
         
@@ -33,8 +32,7 @@ namespace ZENTALIO.AddIn.ZalteTix
         /// <param name="total">kalkulator sumy</param>
         public override void PrepareTotal(ZENTALIO.Core.Action.IActionBoxTotal total)
         {
-            // Each accepted contact's points are totalled as location points, with no multipliers
-            // added.
+            // The mults are added to the points.
             total.Kind = ZENTALIO.Core.Action.TotalKindEnum.Adding;
             return;
         }

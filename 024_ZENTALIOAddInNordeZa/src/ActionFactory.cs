@@ -17,8 +17,7 @@ namespace ZENTALIO.AddIn.NordeZa
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Totals for listeners are grouped by call and round only, with no band, matching the
-            // call plus round duplicate key in SWLReferee.
+            // The mults are added to the points.
             total.Kind = TotalKindEnum.Adding;
         }
     }
@@ -32,8 +31,7 @@ namespace ZENTALIO.AddIn.NordeZa
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // Exchange is read as call, serial and area; the area ends up in RcvdExch, which
-            // Referee uses as the district multiplier name.
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 

@@ -19,13 +19,13 @@ namespace ZENTALIO.AddIn.ZenbeDor
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // Exchanges are read as multi-digit fields.
+            // QSO lines carry RST and two exchange fields each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExchExch2;
         }
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // The total is reported as a score.
+            // The mults are added to the points.
             total.Kind = TotalKindEnum.Adding;
         }
     }

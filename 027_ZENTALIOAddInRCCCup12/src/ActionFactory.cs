@@ -13,8 +13,7 @@ namespace ZENTALIO.AddIn.RCCCup12
 
 		protected override void PrepareParser(ICabrilloParser parser)
 		{
-			// The extended format is needed so the parser's second exchange fields carry data into
-			// the exchange strings.
+			// QSO lines carry RST and two exchange fields each way.
 			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExchExch2;
 		}
 

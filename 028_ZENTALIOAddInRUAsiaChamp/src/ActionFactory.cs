@@ -22,7 +22,7 @@ namespace ZENTALIO.AddIn.RUAsiaChamp
 
     protected override void PrepareParser(ICabrilloParser parser)
     {
-      // The exchange is parsed as a single zone-like token that Coordinate then splits.
+      // QSO lines carry RST and one exchange field each way.
       parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
     }
   }

@@ -25,8 +25,7 @@ namespace ZENTALIO.AddIn.RUChampExt
         /// <param name="parser">парсер</param>
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // The exchange is read as fixed sent part, an addon, then the received part; the
-            // received part is what Referee reads as RcvdExch.
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
@@ -36,7 +35,7 @@ namespace ZENTALIO.AddIn.RUChampExt
         /// <param name="total">итоговый бокс</param>
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Totals are grouped by name, band and mode.
+            // The points are multiplied by the mults.
             total.Kind = TotalKindEnum.Multiplication;
         }
     }

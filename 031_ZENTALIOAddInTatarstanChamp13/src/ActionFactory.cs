@@ -20,7 +20,7 @@ namespace ZENTALIO.AddIn.TatarstanChamp13
         /// </summary>
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // Set single mult 'KEY':
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
         /// <summary>

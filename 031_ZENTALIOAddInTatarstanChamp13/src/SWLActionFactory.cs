@@ -18,7 +18,7 @@ namespace ZENTALIO.AddIn.TatarstanChamp13
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Listener results are ranked individually, as contest results are.
+            // The mults are added to the points.
             total.Kind = TotalKindEnum.Adding;
         }
     }

@@ -9,7 +9,7 @@ namespace ZENTALIO.AddIn.TriathlonDXContest {
 	public class ActionFactory : DefaultActionFactory {
 		protected override Type GetRefereeType() { return typeof(Referee); }
 		protected override void PrepareParser(ICabrilloParser parser) {
-			// Log lines are read with the Trio exchange format.
+			// QSO lines carry RST and two exchange fields each way.
 			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExchExch2;
 		}
 		public override void PrepareTotal(IActionBoxTotal total) {

@@ -8,12 +8,12 @@ namespace ZENTALIO.AddIn.UKDXBPSK63 {
         }
         
         protected override void PrepareParser(ICabrilloParser parser) {
-            // Only the minimum exchange format is parsed.
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
         
         public override void PrepareTotal(IActionBoxTotal total) {
-            // The total is points combined with multipliers.
+            // The points are multiplied by the mults.
             total.Kind = TotalKindEnum.Multiplication;
         }
     }

@@ -16,7 +16,7 @@ namespace ZENTALIO.AddIn.URDAContest
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // Exchanges are parsed as alphanumeric because district codes start with two letters.
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 

@@ -20,14 +20,14 @@ public class ActionFactory : DefaultActionFactory{
   }
 
   /// <summary>
-  /// Exchange is read as a locator, which the parser must know before parsing.
+  /// QSO lines carry RST and one exchange field each way.
   /// </summary>
   protected override void PrepareParser(ICabrilloParser parser){
     parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
   }
 
   /// <summary>
-  /// Totals are marked as supplied rather than computed here.
+  /// The mults are added to the points.
   /// </summary>
   public override void PrepareTotal(IActionBoxTotal total){
     total.Kind = TotalKindEnum.Adding;

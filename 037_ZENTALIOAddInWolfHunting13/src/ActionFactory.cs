@@ -10,7 +10,7 @@ namespace ZENTALIO.AddIn.WolfHunting13
 	public class ActionFactory : DefaultActionFactory
 	{
 		/// <summary>
-		/// Reads the exchange column as one code, so the W prefix survives until normalization.
+		/// QSO lines carry RST and one exchange field each way.
 		/// </summary>
 		protected override void PrepareParser(ICabrilloParser parser)
 		{

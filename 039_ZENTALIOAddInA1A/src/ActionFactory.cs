@@ -11,7 +11,7 @@ namespace ZENTALIO.AddIn.A1A
         }
 
         /// <summary>
-        /// Totals are grouped per band, matching the duplicate check, which keys on call and band.
+        /// The points are multiplied by the mults.
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {

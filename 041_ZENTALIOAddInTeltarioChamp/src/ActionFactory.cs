@@ -12,7 +12,7 @@ namespace ZENTALIO.AddIn.TeltarioChamp
 
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			// Totals are computed with the multiplier kind.
+			// The mults are added to the points.
 			total.Kind = TotalKindEnum.Adding;
 		}
 

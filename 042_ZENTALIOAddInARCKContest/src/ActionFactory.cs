@@ -21,13 +21,13 @@ namespace ZENTALIO.AddIn.ARCKContest
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // Exchanges are read in the standard Cabrillo layout before Parser normalizes them.
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Totals are kept per band.
+            // The mults are added to the points.
             total.Kind = TotalKindEnum.Adding;
         }
     }

@@ -193,12 +193,12 @@ namespace ZENTALIO.AddIn.ArckFEChamp
 		/// <param name="parser">Абстрактный анализатор Кабрилло.</param>
 		protected override void PrepareParser(ICabrilloParser parser)
 		{
-            // The exchange is parsed as band plus zone.
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
 		}
 		
         /// <summary>
-        /// Установка способа отображения итогов.
+        /// The mults are added to the points.
         /// </summary>
         /// <param name="total">Итоги.</param>
         public override void PrepareTotal(IActionBoxTotal total)

@@ -15,7 +15,7 @@ namespace ZENTALIO.AddIn.PelroLio
         }
 
         /// <summary>
-        /// Listener totals are kept as the QTC kind rather than as score.
+        /// The mults are added to the points.
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {

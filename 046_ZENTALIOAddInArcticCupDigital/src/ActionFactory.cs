@@ -16,8 +16,7 @@ namespace ZENTALIO.AddIn.ArcticCupDigital
     }
 
     /// <summary>
-    /// Totals use the performance-without-multiplier kind, even though Evaluate still sets Mult on
-    /// each QSO.
+    /// The mults are added to the points.
     /// </summary>
     public override void PrepareTotal(IActionBoxTotal total)
     {

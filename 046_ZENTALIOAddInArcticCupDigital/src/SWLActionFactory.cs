@@ -12,7 +12,7 @@ namespace ZENTALIO.AddIn.ArcticCupDigital
     }
 
     /// <summary>
-    /// Listener logs are totalled the same way as the operator logs.
+    /// The mults are added to the points.
     /// </summary>
     public override void PrepareTotal(IActionBoxTotal total)
     {

@@ -18,8 +18,7 @@ namespace ZENTALIO.AddIn.OBVETIA
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // The total is marked as the non-standard kind, since scoring here is specific to this
-            // contest.
+            // The points are multiplied by the mults.
             total.Kind = TotalKindEnum.Multiplication;
         }
 

@@ -21,7 +21,7 @@ namespace ZENTALIO.AddIn.BSCI
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Does not call the base, so setting the kind is the only preparation applied.
+            // The points are multiplied by the mults.
             total.Kind = TotalKindEnum.Multiplication;
         }
 

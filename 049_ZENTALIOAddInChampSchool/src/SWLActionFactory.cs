@@ -16,7 +16,7 @@ namespace ZENTALIO.AddIn.ChampSchool
 		#endregion
 
 		/// <summary>
-		/// Listener totals use the report layout, like the main factory.
+		/// The mults are added to the points.
 		/// </summary>
 		public override void PrepareTotal(IActionBoxTotal total)
 		{

@@ -12,8 +12,7 @@ namespace ZENTALIO.AddIn.ChampSchool3E
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Contact scores are summed per team. The two regional standings come from the custom
-            // group condition below.
+            // The mults are added to the points.
             total.Kind = TotalKindEnum.Adding;
         }
 

@@ -13,7 +13,7 @@ namespace ZENTALIO.AddIn.ChampSchool3E
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Listener results are summed per team rather than per individual.
+            // The mults are added to the points.
             total.Kind = TotalKindEnum.Adding;
         }
     }

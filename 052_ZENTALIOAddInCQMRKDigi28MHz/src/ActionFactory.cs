@@ -19,7 +19,7 @@ namespace ZENTALIO.AddIn.CQMRKDigi28MHz
         #region 實作 IActionFactory 成員
         public override void PrepareTotal(IActionBoxTotal total) 
         {
-            // Operator totals are counted with multipliers, matching the mult set by Referee.
+            // The points are multiplied by the mults.
             total.Kind = TotalKindEnum.Multiplication;
         }
         #endregion

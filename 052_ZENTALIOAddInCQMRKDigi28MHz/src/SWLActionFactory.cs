@@ -22,7 +22,7 @@ namespace ZENTALIO.AddIn.CQMRKDigi28MHz
         #region 實作 IActionFactory 成員
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Listener totals are counted by contacts, with no multiplier.
+            // The mults are added to the points.
             total.Kind = TotalKindEnum.Adding;
         }
         #endregion

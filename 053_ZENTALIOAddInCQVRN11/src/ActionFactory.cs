@@ -11,7 +11,7 @@ namespace ZENTALIO.AddIn.CQVRN11 {
         }
 
         /// <summary>
-        /// Totals are computed after all contacts are collected.
+        /// The points are multiplied by the mults.
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total) {
             total.Kind = TotalKindEnum.Multiplication;

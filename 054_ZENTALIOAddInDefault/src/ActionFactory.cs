@@ -65,8 +65,7 @@ namespace ZENTALIO.AddIn.Default
 
         public override void PrepareTotal(Core.Action.IActionBoxTotal total)
         {
-            // Listener totals are reported split into single and double contacts, to match the
-            // tags set by SWLReferee.
+            // The mults are added to the points.
             total.Kind = Core.Action.TotalKindEnum.Adding;
         }
     }

@@ -22,15 +22,14 @@ namespace ZENTALIO.AddIn.DOChamp
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // Exchanges are read as serial numbers, which the Parser then strips of leading zeros.
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
         #endregion
         #region AbstractActionFactory
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // The final total is the score sum multiplied by the multiplier count, not added to
-            // it.
+            // The points are multiplied by the mults.
             total.Kind = TotalKindEnum.Multiplication;
         }
         #endregion

@@ -20,13 +20,13 @@ namespace ZENTALIO.AddIn.SelmeRio
 
     protected override void PrepareParser(ICabrilloParser parser)
     {
-      // Reads the exchange as a name field, so member exchanges stay text.
+      // QSO lines carry RST and one exchange field each way.
       parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
     }
 
     public override void PrepareTotal(IActionBoxTotal total)
     {
-      // Selects a multiplier-based total, which uses the Mult values that Referee sets.
+      // The points are multiplied by the mults.
       total.Kind = TotalKindEnum.Multiplication;
     }
 

@@ -8,7 +8,7 @@ namespace ZENTALIO.AddIn.SELMEZO
 		protected override Type GetRefereeType() { return typeof(Referee); }
 		public override void PrepareTotal(IActionBoxTotal total) 
 		{
-			// Totals for this contest use the double total kind.
+			// The points are multiplied by the mults.
 			total.Kind = TotalKindEnum.Multiplication;
 		}
 	}

@@ -9,7 +9,7 @@ namespace ZENTALIO.AddIn.SELMEZO
 		protected override Type GetRefereeType() { return typeof(SWLReferee); }
 		public override void PrepareTotal(IActionBoxTotal total) 
 		{
-			// Listener totals follow the single-or-three scoring that Evaluate assigns.
+			// The mults are added to the points.
 			total.Kind = TotalKindEnum.Adding;
 		}
 	}

@@ -21,13 +21,13 @@ namespace ZENTALIO.AddIn.EPCWWDX
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // Exchange is read as a serial number, so logs are parsed with the serial format.
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            total.Kind = TotalKindEnum.Multiplication; // множители за страны
+            total.Kind = TotalKindEnum.Multiplication;
         }
     }
 }

@@ -13,13 +13,13 @@ namespace ZENTALIO.AddIn.EseninRus
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // Exchange is read as RST plus a received serial number, state or area.
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
         
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Totals are kept as a single-round total.
+            // The points are multiplied by the mults.
             total.Kind = TotalKindEnum.Multiplication;
         }
 

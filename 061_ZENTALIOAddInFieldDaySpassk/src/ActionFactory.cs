@@ -28,7 +28,7 @@ namespace ZENTALIO.AddIn.FieldDaySpassk
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Totals are kept per round.
+            // The mults are added to the points.
             total.Kind = TotalKindEnum.Adding;
         }
     }

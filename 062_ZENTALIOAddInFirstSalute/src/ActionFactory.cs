@@ -14,7 +14,7 @@ public class ActionFactory : DefaultActionFactory
 
 	public override void PrepareTotal(IActionBoxTotal total)
 	{
-		// Totals are not multiplied, which matches the referee always setting Mult to 0.
+		// The mults are added to the points.
 		total.Kind = TotalKindEnum.Adding;
 	}
 

@@ -15,7 +15,7 @@ namespace ZENTALIO.AddIn.FirstSalute10
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Every report for this contest uses total kind Type2.
+            // The points are multiplied by the mults.
             total.Kind = TotalKindEnum.Multiplication;
         }
 

@@ -20,7 +20,7 @@ namespace ZENTALIO.AddIn.GeorgiaContest
 		/// </summary>
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			// Multipliers found by the referee are kept in the total.
+			// The points are multiplied by the mults.
 			total.Kind = TotalKindEnum.Multiplication;
 		}
 		/// <summary>

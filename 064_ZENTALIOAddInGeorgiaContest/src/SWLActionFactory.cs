@@ -22,7 +22,7 @@ namespace ZENTALIO.AddIn.GeorgiaContest
 		/// </summary>
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			// Multipliers are kept in the listener total too.
+			// The points are multiplied by the mults.
 			total.Kind = TotalKindEnum.Multiplication;
 		}
 	}

@@ -16,7 +16,7 @@ namespace ZENTALIO.AddIn.QUAVINOR
         }
 
         /// <summary>
-        /// Cabrillo exchanges for this contest are parsed with the Multiple exchange format.
+        /// QSO lines carry RST and one exchange field each way.
         /// </summary>
         protected override void PrepareParser(ICabrilloParser parser)
         {
@@ -24,7 +24,7 @@ namespace ZENTALIO.AddIn.QUAVINOR
         }
 
         /// <summary>
-        /// Totals for this contest are of the Dynamic kind.
+        /// The points are multiplied by the mults.
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {

@@ -131,7 +131,7 @@ namespace ZENTALIO.AddIn.JRInternal
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // The exchange is read as plain field text.
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 

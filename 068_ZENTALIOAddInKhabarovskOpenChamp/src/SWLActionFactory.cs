@@ -28,8 +28,7 @@ namespace ZENTALIO.AddIn.KhabarovskOpenChamp
     /// <param name="total">Итоги.</param>
     public override void PrepareTotal(IActionBoxTotal total)
     {
-      // Listener totals use the same total kind as the main factory, so both kinds of entry are
-      // summarized alike.
+      // The mults are added to the points.
       total.Kind = TotalKindEnum.Adding;
     }
     #endregion

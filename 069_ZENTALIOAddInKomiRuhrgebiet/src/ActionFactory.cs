@@ -17,7 +17,7 @@ namespace ZENTALIO.AddIn.KomiRuhrgebiet
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Totals are split by band and mode to match the multiplier key used by the referee.
+            // The points are multiplied by the mults.
             total.Kind = TotalKindEnum.Multiplication;
         }
 

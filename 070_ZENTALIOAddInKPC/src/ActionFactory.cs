@@ -20,8 +20,7 @@ namespace ZENTALIO.AddIn.KPC
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // Makes the parser read exchanges in this contest's layout, which Membership later
-            // compares against "KP".
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 

@@ -15,7 +15,7 @@ namespace ZENTALIO.AddIn.KrivbassCup
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Total is points times multipliers, so the box must use the score-times-mult kind.
+            // The points are multiplied by the mults.
             total.Kind = TotalKindEnum.Multiplication;
         }
     }

@@ -10,7 +10,7 @@ namespace ZENTALIO.AddIn.LZDXContest
         }
 
         /// <summary>
-        /// Entrant logs use the aggregated total kind, unlike the distinct kind set for SWL logs.
+        /// The points are multiplied by the mults.
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {

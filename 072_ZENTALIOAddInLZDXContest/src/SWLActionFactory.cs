@@ -11,7 +11,7 @@ namespace ZENTALIO.AddIn.LZDXContest
         }
 
         /// <summary>
-        /// SWL logs use the distinct total kind, unlike the aggregated kind set for entrant logs.
+        /// The mults are added to the points.
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {

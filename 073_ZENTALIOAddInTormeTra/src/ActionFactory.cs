@@ -23,7 +23,7 @@ namespace ZENTALIO.AddIn.TormeTra
 		/// <param name="total">Action box total</param>
 		public override void PrepareTotal(IActionBoxTotal total) 
 		{
-			// Marks the total as a score, matching the Score set per contact by the referee.
+			// The mults are added to the points.
 			total.Kind = TotalKindEnum.Adding;
 		}
 	}

@@ -15,7 +15,7 @@ namespace ZENTALIO.AddIn.LZTRCContest
 
         public override void PrepareTotal(ZENTALIO.Core.Action.IActionBoxTotal total)
         {
-            // Selects which total layout the logging program shows.
+            // The points are multiplied by the mults.
             total.Kind = TotalKindEnum.Multiplication;
         }
 	}

@@ -14,8 +14,7 @@ namespace ZENTALIO.AddIn.PartisanRadio10
 
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			// The total is reported in the score-with-multiplier form, combining the Score and
-			// Mult set per QSO.
+			// The points are multiplied by the mults.
 			total.Kind = TotalKindEnum.Multiplication;
 		}
 

@@ -18,8 +18,7 @@ namespace ZENTALIO.AddIn.PartisanRadio11
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Contacts are totalled as two-way QSOs here; the listener factory sets its own kind
-            // instead.
+            // The points are multiplied by the mults.
             total.Kind = TotalKindEnum.Multiplication;
         }
 

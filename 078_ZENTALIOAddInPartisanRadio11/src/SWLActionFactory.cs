@@ -19,8 +19,7 @@ namespace ZENTALIO.AddIn.PartisanRadio11
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Listener reports are totalled as SWL entries, separate from the QSO totals of the
-            // main factory.
+            // The mults are added to the points.
             total.Kind = TotalKindEnum.Adding;
         }
 

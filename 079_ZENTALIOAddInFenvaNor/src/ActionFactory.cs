@@ -15,7 +15,7 @@ namespace ZENTALIO.AddIn.FenvaNor {
 		}
 
 		/// <summary>
-		/// Totals use the coded-number kind, matching the listener-log factory.
+		/// The points are multiplied by the mults.
 		/// </summary>
 		public override void PrepareTotal( IActionBoxTotal total) {
 			total.Kind = TotalKindEnum.Multiplication;

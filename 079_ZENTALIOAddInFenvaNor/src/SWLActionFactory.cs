@@ -12,7 +12,7 @@ namespace ZENTALIO.AddIn.FenvaNor {
 		}
 
 		/// <summary>
-		/// Same total kind as the main factory, so both kinds of log report alike.
+		/// The points are multiplied by the mults.
 		/// </summary>
 		public override void PrepareTotal( IActionBoxTotal total) {
 			total.Kind = TotalKindEnum.Multiplication;

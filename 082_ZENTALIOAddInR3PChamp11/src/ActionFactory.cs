@@ -17,7 +17,7 @@ namespace ZENTALIO.AddIn.R3PChamp11
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Totals are summed per team rather than per operator.
+            // The points are multiplied by the mults.
             total.Kind = TotalKindEnum.Multiplication;
         }
 

@@ -12,7 +12,7 @@ namespace ZENTALIO.AddIn.R4FOpenChamp11
 
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			// Totals are computed with multipliers, matching the Mult value set per contact.
+			// The points are multiplied by the mults.
 			total.Kind = TotalKindEnum.Multiplication;
 		}
 
@@ -23,7 +23,7 @@ namespace ZENTALIO.AddIn.R4FOpenChamp11
 
 		protected override void PrepareParser(ICabrilloParser parser)
 		{
-			// Received exchanges are parsed as digits.
+			// QSO lines carry RST and one exchange field each way.
 			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
 		}
 	}

@@ -11,7 +11,7 @@ namespace ZENTALIO.AddIn.R4FOpenTest
 
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			// Mix selects the platform's combined total kind for this contest.
+			// The points are multiplied by the mults.
 			total.Kind = TotalKindEnum.Multiplication;
 		}
 	}

@@ -14,8 +14,7 @@ namespace ZENTALIO.AddIn.ZALLERELChamp12
         /// <param name="parser">Cabrillo parser.</param>
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // Tells the parser to read exchanges in this contest's own Cabrillo layout; other
-            // exchange formats would not match these logs.
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
@@ -34,7 +33,7 @@ namespace ZENTALIO.AddIn.ZALLERELChamp12
         /// <param name="total">Report total.</param>
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Multipliers are folded into the score in the final total.
+            // The points are multiplied by the mults.
             total.Kind = TotalKindEnum.Multiplication;
         }
 

@@ -22,7 +22,7 @@ namespace ZENTALIO.AddIn.RDA
 
 		override public void PrepareTotal(IActionBoxTotal total)
 		{
-			total.Kind = TotalKindEnum.Multiplication; // по странам
+			total.Kind = TotalKindEnum.Multiplication;
 		}
 	}
 

@@ -19,7 +19,7 @@ namespace ZENTALIO.AddIn.RTTYCup
 
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			// Totals are summed on singularity change, the same kind the listener factory uses.
+			// The mults are added to the points.
 			total.Kind = TotalKindEnum.Adding;
 		}
 	}

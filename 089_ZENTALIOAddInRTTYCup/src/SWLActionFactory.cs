@@ -18,7 +18,7 @@ namespace ZENTALIO.AddIn.RTTYCup
 
 		public override void PrepareTotal(IActionBoxTotal total)
 		{
-			// Totals are summed on singularity change, the same kind the contact factory uses.
+			// The mults are added to the points.
 			total.Kind = TotalKindEnum.Adding;
 		}
 	}

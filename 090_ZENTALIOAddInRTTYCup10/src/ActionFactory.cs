@@ -11,7 +11,7 @@ namespace ZENTALIO.AddIn.RTTYCup10
         }
 
         /// <summary>
-        /// Totals for this contest are counted by country prefix.
+        /// The mults are added to the points.
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total) {
             total.Kind = TotalKindEnum.Adding;

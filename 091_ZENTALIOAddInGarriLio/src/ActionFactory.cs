@@ -17,7 +17,7 @@ namespace ZENTALIO.AddIn.GarriLio
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            //очки+мульты*сумма
+            // The points are multiplied by the mults.
             total.Kind = TotalKindEnum.Multiplication;
         }
     }

@@ -8,7 +8,7 @@ namespace ZENTALIO.AddIn.StarsOfKuban
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // Logs for this contest are parsed with the EU4 exchange layout.
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 

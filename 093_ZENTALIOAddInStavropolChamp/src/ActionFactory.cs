@@ -15,7 +15,7 @@ namespace ZENTALIO.AddIn.StavropolChamp
         }
 
         /// <summary>
-        /// Tells the total to combine points and multipliers with the Multds kind.
+        /// The points are multiplied by the mults.
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {

@@ -20,7 +20,7 @@ namespace ZENTALIO.AddIn.TAC
 		}
 
 		/// <summary>
-		/// Totals are reported as score combined with multipliers.
+		/// The points are multiplied by the mults.
 		/// </summary>
 		public override void PrepareTotal(IActionBoxTotal total)
 		{

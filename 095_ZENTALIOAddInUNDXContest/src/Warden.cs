@@ -22,8 +22,7 @@ namespace ZENTALIO.AddIn.UNDXContest
         public override void PrepareTotal(
             IActionBoxTotal total)
         {
-            // The log total is reported as points, the contact score multiplied out by the
-            // multipliers the referee hands back.
+            // The points are multiplied by the mults.
             total.Kind = TotalKindEnum.Multiplication;
         }
 

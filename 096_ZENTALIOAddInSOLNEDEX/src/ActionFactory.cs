@@ -12,13 +12,13 @@ namespace ZENTALIO.AddIn.SOLNEDEX
 
 		protected override void PrepareParser( ICabrilloParser parser )
 		{
-			// Logs are parsed with a serial-number exchange.
+			// QSO lines carry RST and one exchange field each way.
 			parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
 		}
 
 		public override void PrepareTotal( IActionBoxTotal total )
 		{
-			// Totals are shown as a state counter.
+			// The mults are added to the points.
 			total.Kind = TotalKindEnum.Adding;
 		}
 	}

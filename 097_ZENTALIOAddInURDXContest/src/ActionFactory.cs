@@ -17,7 +17,7 @@ namespace ZENTALIO.AddIn.URDXContest
         }
 
         /// <summary>
-        /// No total kind is set, so no total of that kind is prepared for this contest.
+        /// The points are multiplied by the mults.
         /// </summary>
         public override void PrepareTotal(IActionBoxTotal total)
         {

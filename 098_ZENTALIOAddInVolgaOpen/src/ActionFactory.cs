@@ -11,7 +11,7 @@ namespace ZENTALIO.AddIn.VolgaOpen
 
         public override void PrepareTotal(Core.Action.IActionBoxTotal total)
         {
-            // Totals for this contest are taken as multiple received.
+            // The points are multiplied by the mults.
             total.Kind = Core.Action.TotalKindEnum.Multiplication;
         }
     }

@@ -50,8 +50,7 @@ namespace ZENTALIO.AddIn.VolgaOpenExtern
         /// <param name="total">The total to be prepared.</param>
         public override void PrepareTotal(IActionBoxTotal total)
         {
-			// Sum totals add contact scores; since the multiplier is always 0, a product would
-			// zero every score.
+			// The mults are added to the points.
 			total.Kind = TotalKindEnum.Adding;
         }
 

@@ -7,8 +7,7 @@ namespace ZENTALIO.AddIn.WolfHunting
     {
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // Logs are parsed with the RSGB exchange format, and the referee reads the fields that
-            // this parse produces.
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
 
@@ -19,7 +18,7 @@ namespace ZENTALIO.AddIn.WolfHunting
 
         public override void PrepareTotal(IActionBoxTotal total)
         {
-            // Totals are reported as hunter points.
+            // The mults are added to the points.
             total.Kind = TotalKindEnum.Adding;
         }
 

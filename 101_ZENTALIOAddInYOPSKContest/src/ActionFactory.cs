@@ -21,7 +21,7 @@ namespace ZENTALIO.AddIn.YOPSKContest
 
         protected override void PrepareParser(ICabrilloParser parser)
         {
-            // Received exchanges are read as labelled fields.
+            // QSO lines carry RST and one exchange field each way.
             parser.CabrilloOptions.ExchFormat = CabrilloExchFormatEnum.RstExch;
         }
     }
