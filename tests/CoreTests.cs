@@ -95,6 +95,21 @@ namespace ZENTALIO.Tests
         }
 
         [Fact]
+        public void PartnerQsoConfirmsOnlyOneOfTwoDuplicates()
+        {
+            Tournament tournament = CreateTournament(
+                Log("UA3AA",
+                    "14000 CW 2026-05-09 1200 UA3AA 599 001 UA3BB 599 001",
+                    "14000 CW 2026-05-09 1201 UA3AA 599 002 UA3BB 599 001"),
+                Log("UA3BB", "14000 CW 2026-05-09 1200 UA3BB 599 001 UA3AA 599 001"));
+
+            IActionBox box = Check(tournament, 0);
+
+            Assert.True(box.QSO[0].ActionArgs.Approved);
+            Assert.False(box.QSO[1].ActionArgs.Approved);
+        }
+
+        [Fact]
         public void QsoOutsideThePeriodIsNotApproved()
         {
             Tournament tournament = CreateTournament(
