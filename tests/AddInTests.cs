@@ -537,6 +537,15 @@ namespace ZENTALIO.Tests
         }
 
         [Fact]
+        public void KPC_GivesNorthAmericaThreePointsAndKPThirty()
+        {
+            string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 KP K1AA 599 001");
+            string b = Log("K1AA", "14000 CW " + D + " 1200 K1AA 599 001 UA3AA 599 KP");
+            Assert.Equal(3, Score("ZENTALIO.AddIn.KPC", a, b).ScoreTotal);
+            Assert.Equal(30, Score("ZENTALIO.AddIn.KPC", b, a).ScoreTotal);
+        }
+
+        [Fact]
         public void KrivbassCup_GivesKrivoyRogDistrictsTwoPoints()
         {
             var total = Score("ZENTALIO.AddIn.KrivbassCup",

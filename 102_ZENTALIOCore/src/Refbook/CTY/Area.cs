@@ -29,6 +29,8 @@ namespace ZENTALIO.Core.Refbook.CTY
 
         UK,
 
-        Greece 
+        Greece,
+
+        NorthAmerica
     }
 }

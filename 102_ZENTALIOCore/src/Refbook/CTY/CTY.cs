@@ -260,7 +260,7 @@ namespace ZENTALIO.Core.Refbook.CTY
 	}
 
 	/// <summary>
-	/// Areas made of CTY entities, named by their primary prefixes.
+	/// Areas made of CTY entities, named by their primary prefixes; North America is the continent NA.
 	/// </summary>
 	public static class Countries
 	{
@@ -292,6 +292,8 @@ namespace ZENTALIO.Core.Refbook.CTY
 
 		public static bool IsArea(ICtyEntity entity, Area area)
 		{
+			if (area == Area.NorthAmerica)
+				return entity != null && "NA".Equals(entity.Continent, StringComparison.OrdinalIgnoreCase);
 			return entity != null && Array.IndexOf(areas[area], entity.PrimaryPrefix.ToUpperInvariant()) >= 0;
 		}
 	}
