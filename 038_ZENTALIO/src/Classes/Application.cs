@@ -3,8 +3,6 @@ using System.Threading;
 using System.Reflection;
 using System.Windows.Forms;
 
-using Common.StrUtils;
-using Common.FileUtils;
 using Common.XForms;
 
 using ZENTALIO.ApplicationSettings;

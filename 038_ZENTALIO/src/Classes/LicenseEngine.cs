@@ -2,7 +2,6 @@ using System;
 
 using ZENTALIO.Actions;
 using ZENTALIO.Commands;
-using Diagnostics;
 using ZENTALIO.Core.Action;
 using ZENTALIO.Core.Action.Reporting;
 using ZENTALIO.Core.Diagnostics;

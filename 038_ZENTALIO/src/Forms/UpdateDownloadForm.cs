@@ -6,7 +6,6 @@ using Common;
 using System.Net;
 using System.ComponentModel;
 using ZENTALIO.Core.Action;
-using Common.Updates;
 using ZENTALIO.Properties;
 using DevExpress.XtraGrid;
 

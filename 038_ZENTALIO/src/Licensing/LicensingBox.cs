@@ -1,6 +1,5 @@
 using System;
 using ZENTALIO.Licenses;
-using Common.Security;
 
 namespace ZENTALIO.Licensing
 {

@@ -4,7 +4,6 @@ namespace ZENTALIO.Params
     using Common.Xml.Dom;
     using Common.Registry;
 
-    using ZENTALIO.Libraries;
 
     /// <summary>
     /// Editor params for file views: line numbers and current-line highlight are on by default.

@@ -4,7 +4,6 @@ namespace ZENTALIO.Params
     using Common.Xml.Dom;
     using Common.Registry;
 
-    using ZENTALIO.Libraries;
 
     /// <summary>
     /// Text view params that only turn on current-line highlight by default.

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using ZENTALIO.Forms;
 using Common;
-using Common.ServiceModel;
 
 namespace ZENTALIO.Repository
 {

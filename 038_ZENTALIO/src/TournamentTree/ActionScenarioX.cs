@@ -5,7 +5,6 @@ using ZENTALIO.Actions;
 using ZENTALIO.Core.Base;
 using ZENTALIO.Core.Action;
 using ZENTALIO.Core.Project;
-using ZENTALIO.Common.Compatible;
 using ZENTALIO.Forms.TreeUtils;
 using ZENTALIO.TournamentTree;
 

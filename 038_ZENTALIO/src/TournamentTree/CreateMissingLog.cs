@@ -4,7 +4,6 @@ namespace ZENTALIO.TournamentTree
 	using ZENTALIO.Core.Project;
 	using System.Windows.Forms;
 	using ZENTALIO.Forms;
-	using Common.Globalization;
 	using System.ComponentModel;
 	using DevExpress.XtraEditors;
 	using DevExpress.XtraEditors.Controls;

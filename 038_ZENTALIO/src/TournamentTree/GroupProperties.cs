@@ -4,7 +4,6 @@ using System.ComponentModel;
 using ZENTALIO.Core.Base;
 using ZENTALIO.Core.Project;
 using ZENTALIO.Props;
-using ZENTALIO.Core.Props;
 using ZENTALIO.Commands;
 using ZENTALIO.Core.Action;
 

@@ -4,10 +4,8 @@ using Common;
 using Common.Win32;
 using ZENTALIO.Messages;
 
-using ZENTALIO.Core.Assert;
 using ZENTALIO.Core.Base;
 using ZENTALIO.Core.Project;
-using ZENTALIO.Core.Props;
 using ZENTALIO.Core.Storage;
 using ZENTALIO.Commands;
 using ZENTALIO.TournamentTree.Menu;
@@ -15,9 +13,7 @@ using ZENTALIO.Messages.Command;
 using ZENTALIO.Messages.View;
 using ZENTALIO.Props;
 using ZENTALIO.Wizards;
-using ZENTALIO.Db;
 using ZENTALIO.Licensing;
-using ZENTALIO.Utility;
 using ZENTALIO.Properties;
 
 namespace ZENTALIO.TournamentTree {

@@ -1,6 +1,5 @@
 using System.IO;
 
-using Common.Api;
 using ZENTALIO.Core.Project;
 using ZENTALIO.Core.Utils;
 using ZENTALIO.Repository;

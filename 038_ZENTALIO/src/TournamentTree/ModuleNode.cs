@@ -1,5 +1,4 @@
 using ZENTALIO.Core.Project;
-using ZENTALIO.Core.Plugins;
 using ZENTALIO.Properties;
 
 namespace ZENTALIO.TournamentTree

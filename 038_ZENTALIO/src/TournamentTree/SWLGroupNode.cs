@@ -7,16 +7,13 @@ using ZENTALIO.Messages;
 using ZENTALIO.Core;
 using ZENTALIO.Core.Base;
 using ZENTALIO.Core.Project;
-using ZENTALIO.Core.Props;
 using ZENTALIO.Core.Storage;
 using ZENTALIO.Commands;
 using ZENTALIO.TournamentTree.Menu;
 using ZENTALIO.Messages.Command;
 using ZENTALIO.Props;
 using ZENTALIO.Wizards;
-using ZENTALIO.Db;
 using ZENTALIO.Licensing;
-using ZENTALIO.Utility;
 using ZENTALIO.Properties;
 using ZENTALIO.Messages.View;
 

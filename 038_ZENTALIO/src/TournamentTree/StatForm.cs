@@ -7,7 +7,6 @@ using Common.XForms;
 using ZENTALIO.Core;
 using ZENTALIO.Core.Project;
 using ZENTALIO.Core.Action;
-using ZENTALIO.Core.Action.Stat;
 
 namespace ZENTALIO.TournamentTree
 {

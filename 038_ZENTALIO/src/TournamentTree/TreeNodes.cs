@@ -5,7 +5,6 @@ using ZENTALIO.Core.Base;
 using ZENTALIO.Core.Project;
 
 using ZENTALIO.Properties;
-using ZENTALIO.Core.Action.Results;
 
 namespace ZENTALIO.TournamentTree { 
     #region NotesNode

@@ -1,5 +1,4 @@
 using ZENTALIO.Actions;
-using Diagnostics;
 
 namespace ZENTALIO.Views
 {

@@ -1,18 +1,12 @@
 using System;
 using System.Windows.Forms;
-using Common.Forms;
-using ZENTALIO.Recovery;
 using ZENTALIO.Forms;
 using Common.Registry;
 using Common;
-using Common.WinLog;
-using ZENTALIO.Forms.ListViews;
-using ZENTALIO.Forms.ListViews.QSOsListsView;
 using Common.Xml;
 using DevExpress.XtraEditors;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
-using Common.Remote;
 
 namespace ZENTALIO.Views
 {

@@ -10,7 +10,6 @@ namespace ZENTALIO.Views
     using ZENTALIO.Core.Action;
     using ZENTALIO.Core.Communications;
     using ZENTALIO.Core.Project;
-    using ZENTALIO.Core.Report;
     using ZENTALIO.Params;
 
     public class MemberDataViewControl : System.Windows.Forms.UserControl

@@ -4,7 +4,6 @@ namespace ZENTALIO.Views
 
     using ZENTALIO.Commands;
     using ZENTALIO.Forms;
-    using ZENTALIO.Libraries;
     using ZENTALIO.Core.Action;
     using ZENTALIO.Core.Action.Reporting;
     using ZENTALIO.Core.Project;

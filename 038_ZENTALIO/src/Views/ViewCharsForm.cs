@@ -7,11 +7,9 @@ namespace ZENTALIO.Views
 	using System.ComponentModel;
 	using System.Data;
 	using System.Windows.Forms;
-	using ZENTALIO.Controls;
 	using ZENTALIO.Forms;
 
 	using Common;
-	using Common.Grid;
 	using Common.Utils;
 	#endregion
 

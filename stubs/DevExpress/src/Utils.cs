@@ -134,6 +134,89 @@ namespace DevExpress.Utils
             return format;
         }
     }
+
+    /// <summary>The images of a collection as a resource holds them.</summary>
+    [Serializable]
+    public class ImageCollectionStreamer
+    {
+        public ImageCollectionStreamer(IEnumerable<Image> images)
+        {
+            Images = new List<Image>(images);
+        }
+
+        public List<Image> Images { get; private set; }
+    }
+
+    /// <summary>Images by index; naming an index the collection lacks adds blank images up to it.</summary>
+    public class ImageCollectionImages : List<Image>
+    {
+        private readonly ImageCollection owner;
+        private readonly Dictionary<int, string> keys = new Dictionary<int, string>();
+
+        internal ImageCollectionImages(ImageCollection owner)
+        {
+            this.owner = owner;
+        }
+
+        public void SetKeyName(int index, string name)
+        {
+            while (Count <= index)
+                Add(new Bitmap(owner.ImageSize.Width, owner.ImageSize.Height));
+            keys[index] = name;
+        }
+
+        public int IndexOfKey(string name)
+        {
+            foreach (KeyValuePair<int, string> pair in keys)
+            {
+                if (pair.Value == name)
+                    return pair.Key;
+            }
+            return -1;
+        }
+    }
+
+    public class ImageCollection : Component, ISupportInitialize
+    {
+        private readonly ImageCollectionImages images;
+
+        public ImageCollection()
+        {
+            ImageSize = new Size(16, 16);
+            images = new ImageCollectionImages(this);
+        }
+
+        public ImageCollection(IContainer container) : this()
+        {
+            container.Add(this);
+        }
+
+        public Size ImageSize { get; set; }
+
+        public ImageCollectionImages Images
+        {
+            get { return images; }
+        }
+
+        public ImageCollectionStreamer ImageStream
+        {
+            get { return new ImageCollectionStreamer(images); }
+            set
+            {
+                images.Clear();
+                if (value != null)
+                    images.AddRange(value.Images);
+            }
+        }
+
+        public void AddImage(Image image)
+        {
+            images.Add(image);
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
 }
 
 namespace DevExpress.Utils.Drawing

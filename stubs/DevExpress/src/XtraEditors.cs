@@ -247,16 +247,18 @@ namespace DevExpress.XtraEditors.Repository
         public AppearanceObject Appearance { get; private set; }
         public bool AutoHeight { get; set; }
 
+        public string Name { get; set; }
+
         public string AccessibleDescription
         {
-            get { return owner.AccessibleDescription; }
-            set { owner.AccessibleDescription = value; }
+            get { return owner == null ? null : owner.AccessibleDescription; }
+            set { if (owner != null) owner.AccessibleDescription = value; }
         }
 
         public string AccessibleName
         {
-            get { return owner.AccessibleName; }
-            set { owner.AccessibleName = value; }
+            get { return owner == null ? null : owner.AccessibleName; }
+            set { if (owner != null) owner.AccessibleName = value; }
         }
 
         public void BeginInit() { }

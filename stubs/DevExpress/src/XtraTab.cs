@@ -4,8 +4,35 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraTab
 {
+    public class TabPageChangedEventArgs : System.EventArgs
+    {
+        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page)
+        {
+            PrevPage = prevPage;
+            Page = page;
+        }
+
+        public XtraTabPage PrevPage { get; private set; }
+        public XtraTabPage Page { get; private set; }
+    }
+
+    public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
+
     public class XtraTabControl : TabControl, ISupportInitialize
     {
+        private XtraTabPage shownPage;
+
+        public event TabPageChangedEventHandler SelectedPageChanged;
+
+        protected override void OnSelectedIndexChanged(System.EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            XtraTabPage previous = shownPage;
+            shownPage = SelectedTabPage;
+            if (SelectedPageChanged != null)
+                SelectedPageChanged(this, new TabPageChangedEventArgs(previous, shownPage));
+        }
+
         public void BeginInit() { }
 
         public void EndInit() { }
@@ -31,5 +58,7 @@ namespace DevExpress.XtraTab
 
     public class XtraTabPage : TabPage
     {
+        public System.Drawing.Image Image { get; set; }
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
     }
 }

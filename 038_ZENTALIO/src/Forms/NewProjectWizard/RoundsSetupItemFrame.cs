@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
-using Common.Localization;
 using ZENTALIO.Properties;
 using ZENTALIO.Core.Setup;
 using ZENTALIO.Forms;
