@@ -21,5 +21,10 @@ namespace ZENTALIO.Commands
         {
             get { return kind; }
         }
+
+        public static Command GetCommand(CommandKind kind)
+        {
+            return new Command(kind);
+        }
     }
 }

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Common;
-using Common.Xml;
-using Common.Xml.Collections;
 using ZENTALIO.Core.Utils;
 using ZENTALIO.Core.Refbook.WAE;
 using ZENTALIO.Core.Refbook.CTY;

@@ -1,7 +1,5 @@
 namespace ZENTALIO.Params
 {
-    using Common.Xml;
-    using Common.Xml.Dom;
     using Common.Registry;
 
 

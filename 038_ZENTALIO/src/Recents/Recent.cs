@@ -29,7 +29,7 @@ namespace ZENTALIO.Recents
             this.maxCount = maxCount;
         }
 
-        public string Identity
+        public virtual string Identity
         {
             get
             {

@@ -1,6 +1,5 @@
 namespace ZENTALIO.Repository
 {
-    using Common.Xml.Dom;
     using ZENTALIO.Core.Project;
 
     /// <summary>

@@ -59,6 +59,11 @@ namespace ZENTALIO.Repository
 			set { isSelectable = value; }
 		}
 
+		public override bool Selectable
+		{
+			get { return isSelectable; }
+		}
+
 		#endregion
 	}
 }

@@ -16,7 +16,7 @@ namespace ZENTALIO.TournamentTree
 	/// Modal dialog that builds one callsign's log from the other members' QSOs on a
 	/// BackgroundWorker.
 	/// </summary>
-	public class CreateMissingLog : BaseForm
+	public class CreateMissingLog : ZENTALIO.Forms.BaseForm
 	{
 		private ZENTALIO.Core.Project.Tournament tournament = null;
 		private IActionSite m_site = null;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ZENTALIO.Forms;
 using Common.Registry;
 using Common;
-using Common.Xml;
 using DevExpress.XtraEditors;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;

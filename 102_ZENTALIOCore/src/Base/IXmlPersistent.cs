@@ -1,0 +1,9 @@
+namespace ZENTALIO.Core.Base
+{
+    /// <summary>
+    /// An object that is kept as XML.
+    /// </summary>
+    public interface IXmlPersistent
+    {
+    }
+}
