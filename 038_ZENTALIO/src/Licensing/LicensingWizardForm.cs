@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using ZENTALIO.Wizards;
 using ZENTALIO.Forms;
-using ZENTALIO.Forms.Mem;
 using ZENTALIO.Properties;
 
 namespace ZENTALIO.Licensing

@@ -15,9 +15,7 @@ using DevExpress.XtraVerticalGrid.Events;
 using ZENTALIO.Core.Base;
 using ZENTALIO.Core.Project;
 using ZENTALIO.Messages;
-using ZENTALIO.Messages.Command;
 using ZENTALIO.Commands;
-using ZENTALIO.Messages.View;
 
 namespace ZENTALIO.Props {
   public class XPropertiesObserverControl : CustomObserverControl {

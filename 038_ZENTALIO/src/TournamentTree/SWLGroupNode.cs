@@ -9,13 +9,10 @@ using ZENTALIO.Core.Base;
 using ZENTALIO.Core.Project;
 using ZENTALIO.Core.Storage;
 using ZENTALIO.Commands;
-using ZENTALIO.TournamentTree.Menu;
-using ZENTALIO.Messages.Command;
 using ZENTALIO.Props;
 using ZENTALIO.Wizards;
 using ZENTALIO.Licensing;
 using ZENTALIO.Properties;
-using ZENTALIO.Messages.View;
 
 namespace ZENTALIO.TournamentTree {
   public class SWLGroupNode : CustomNode {

@@ -7,7 +7,6 @@ using DevExpress.XtraGrid.Columns;
 using ZENTALIO.Core.Action;
 using ZENTALIO.Core.Base;
 using ZENTALIO.Core.Utils;
-using ZENTALIO.Forms.Mem;
 using ZENTALIO.Properties;
 
 namespace ZENTALIO.Views

@@ -10,7 +10,6 @@ using EditorActiveView = Common.SynEdit.Editor.ActiveView;
 using Common.SynEdit.Document;
 using DevExpress.XtraBars;
 using DevExpress.Utils;
-using Common.SynEdit.Editor.Commands;
 using System.Drawing;
 
 namespace ZENTALIO.Views

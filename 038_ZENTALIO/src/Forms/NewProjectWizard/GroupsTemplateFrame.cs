@@ -4,7 +4,6 @@ using Common;
 using ZENTALIO.Core.Storage;
 using ZENTALIO.Forms.NewProjectWizard;
 using Common.Win32;
-using Common.Win32.Fusion;
 
 namespace ZENTALIO.Forms.NewProjectWizard
 {

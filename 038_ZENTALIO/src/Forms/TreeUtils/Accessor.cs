@@ -15,10 +15,15 @@ namespace ZENTALIO.Forms.TreeUtils
         private static HandleRef NullHandleRef = new HandleRef();
 
         /// <summary>
-        /// SetItemW method from the ComctlUnManaged class
+        /// Sets the item's bold state as TVM_SETITEMW would, through WinForms (USER32 is absent
+        /// under Mono); returns nonzero as SendMessage does on success.
         /// </summary>
-        [SuppressUnmanagedCodeSecurity(), DllImport("USER32.DLL", SetLastError = true, CharSet = CharSet.Auto, EntryPoint = "SendMessageW")]
-        private static extern int SetItemW(HandleRef hWnd, Messages msg, int wParam, ref TVITEMEX lParam);
+        private static int SetItemW(HandleRef hWnd, Messages msg, int wParam, ref TVITEMEX lParam)
+        {
+            TreeView treeView = (TreeView)hWnd.Wrapper;
+            TreeNode.FromHandle(treeView, lParam.hItem).NodeFont = new System.Drawing.Font(treeView.Font, (lParam.state & StateFlag.TVIS_BOLD) != 0 ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular);
+            return 1;
+        }
 
         private Accessor()
         {
