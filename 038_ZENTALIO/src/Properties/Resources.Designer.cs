@@ -440,6 +440,10 @@ namespace ZENTALIO.Properties {
             get { return ResourceManager.GetString("TournamentObserver_FolderNotes", resourceCulture); }
         }
 
+        internal static string TournamentObserver_FolderParameters {
+            get { return ResourceManager.GetString("TournamentObserver_FolderParameters", resourceCulture); }
+        }
+
         internal static string TournamentObserver_FolderProperties {
             get { return ResourceManager.GetString("TournamentObserver_FolderProperties", resourceCulture); }
         }

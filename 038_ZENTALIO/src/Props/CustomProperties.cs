@@ -60,5 +60,12 @@ namespace ZENTALIO.Props
 
         public virtual void AssignFrom(object target)
         {}
+
+        /// <summary>
+        /// Shows a properties object as an expandable row of its own properties.
+        /// </summary>
+        public class PropertiesConverter : ExpandableObjectConverter
+        {
+        }
     }
 }

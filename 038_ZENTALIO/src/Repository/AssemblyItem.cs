@@ -2,19 +2,6 @@ using ZENTALIO.Core.Project;
 
 namespace ZENTALIO.Repository
 {
-	/// <summary>
-	/// Descriptor of a module assembly listed in the repository, with the role it plays in a
-	/// project.
-	/// </summary>
-	public interface IAssemblyItem : IRepositoryItem
-	{
-		ModuleRoleEnum Role { get; set; }
-		string AssemblyName { get; set; }
-		string Description { get; set; }
-		string Url { get; set; }
-		bool IsSelectable { get; set; }
-	}
-
 	public class AssemblyItem : RepositoryItem, IAssemblyItem
 	{
 		private ModuleRoleEnum role;

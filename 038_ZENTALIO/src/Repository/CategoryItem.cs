@@ -2,16 +2,6 @@ using ZENTALIO.Core.Project;
 
 namespace ZENTALIO.Repository
 {
-	/// <summary>
-	/// Repository folder node; it holds child items and its own images.
-	/// </summary>
-	public interface ICategoryItem : IRepositoryItem
-	{
-		int ImageIndex { get; set; }
-		int ExpandedImageIndex { get; set; }
-		IRepositoryItems Childs { get; }
-	}
-
 	public class CategoryItem : RepositoryItem, ICategoryItem
 	{
 		private int imageIndex;

@@ -97,7 +97,7 @@ namespace ZENTALIO.TournamentTree
             return new NoteNode(report, observer);
         }
 
-        public PropertiesNode CreatePropertiesNode(Properties properties)
+        public PropertiesNode CreatePropertiesNode(Core.Project.Properties properties)
         {
             return new PropertiesNode(properties, observer);
         }

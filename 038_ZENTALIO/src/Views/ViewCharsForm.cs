@@ -10,7 +10,7 @@ namespace ZENTALIO.Views
 	using ZENTALIO.Forms;
 
 	using Common;
-	using Common.Utils;
+	using static Common.Utils;
 	#endregion
 
 	public class ViewCharsForm : ZENTALIO.Forms.BaseForm
