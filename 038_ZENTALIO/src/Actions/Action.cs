@@ -30,12 +30,29 @@ namespace ZENTALIO.Actions
 
         protected abstract void SetEnabled(bool value);
 
-        public static Action Create(ActionEnum kind, BarButtonItem button)
+        /// <summary>
+        /// A button is shown or hidden; any other bar item, such as a submenu, is enabled or
+        /// disabled.
+        /// </summary>
+        public static Action Create(ActionEnum kind, BarItem item)
         {
-            Action action = new ActionBarButton();
+            Action action = item is BarButtonItem ? (Action)new ActionBarButton() : new ActionBarItem();
             action.kind = kind;
-            action.target = button;
+            action.target = item;
             return action;
+        }
+
+        private class ActionBarItem : Action
+        {
+            protected override bool GetEnabled()
+            {
+                return ((BarItem)this.Target).Enabled;
+            }
+
+            protected override void SetEnabled(bool value)
+            {
+                ((BarItem)this.Target).Enabled = value;
+            }
         }
     }
 }

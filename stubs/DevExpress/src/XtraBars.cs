@@ -15,6 +15,10 @@ namespace DevExpress.XtraBars
     public enum BarButtonStyle { Default, Check, DropDown }
     public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
     public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
+    public enum BarStaticItemSize { None, Content, Spring }
+
+    [Flags]
+    public enum BarLinkUserDefines { None = 0, Caption = 1, Glyph = 2, PaintStyle = 4, Width = 8, KeyTip = 16 }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
     public delegate void ListItemClickEventHandler(object sender, ListItemClickEventArgs e);
@@ -69,6 +73,13 @@ namespace DevExpress.XtraBars
     {
         public LinkPersistInfo(BarItem item) : base(item, false) { }
         public LinkPersistInfo(BarItem item, bool beginGroup) : base(item, beginGroup) { }
+
+        public LinkPersistInfo(BarLinkUserDefines userDefines, BarItem item, string keyTip, bool beginGroup, bool visible, bool mostRecentlyUsed, int width)
+            : base(item, beginGroup)
+        {
+            if ((userDefines & BarLinkUserDefines.Width) != 0 && width > 0 && item is BarEditItem)
+                ((BarEditItem)item).Width = width;
+        }
     }
 
     /// <summary>
@@ -110,6 +121,7 @@ namespace DevExpress.XtraBars
         public string AccessibleName { get; set; }
         public string AccessibleDescription { get; set; }
         public string ShortcutKeyDisplayString { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
 
         public string Caption
         {
@@ -293,12 +305,15 @@ namespace DevExpress.XtraBars
     public class BarStaticItem : BarItem
     {
         public StringAlignment TextAlignment { get; set; }
-        public bool AutoSize { get; set; }
+        public BarStaticItemSize AutoSize { get; set; }
         public int Width { get; set; }
 
         internal override IEnumerable<ToolStripItem> CreateItems(BarItemLink link, bool inMenu)
         {
-            return new ToolStripItem[] { Track(new ToolStripStatusLabel(), inMenu) };
+            ToolStripStatusLabel label = new ToolStripStatusLabel();
+            label.Spring = AutoSize == BarStaticItemSize.Spring;
+            label.TextAlign = TextAlignment == StringAlignment.Near ? ContentAlignment.MiddleLeft : TextAlignment == StringAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleCenter;
+            return new ToolStripItem[] { Track(label, inMenu) };
         }
     }
 
@@ -550,6 +565,7 @@ namespace DevExpress.XtraBars
         public bool AllowCustomization { get; set; }
         public bool AllowQuickCustomization { get; set; }
         public bool AllowShowToolbarsPopup { get; set; }
+        public bool DockingEnabled { get; set; }
         public ToolTipController ToolTipController { get; set; }
         public Docking.DockManager DockManager { get; set; }
 

@@ -38,11 +38,18 @@ namespace DevExpress.XtraEditors
         }
 
         public AppearanceObject Appearance { get; private set; }
+        public BorderStyles ButtonStyle { get; set; }
 
         public ToolTipController ToolTipController
         {
             get { return toolTipController; }
             set { toolTipController = value; }
+        }
+
+        public ImageLocation ImageLocation
+        {
+            get { return ImageAlign == ContentAlignment.MiddleCenter ? ImageLocation.MiddleCenter : ImageLocation.Default; }
+            set { ImageAlign = value == ImageLocation.MiddleCenter ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft; }
         }
     }
 
@@ -55,6 +62,12 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; private set; }
         public ToolTipController ToolTipController { get; set; }
+
+        public new LabelAutoSizeMode AutoSizeMode
+        {
+            get { return AutoSize ? LabelAutoSizeMode.Default : LabelAutoSizeMode.None; }
+            set { AutoSize = value != LabelAutoSizeMode.None; }
+        }
     }
 
     /// <summary>A single-line text editor; EditValue is its text.</summary>
@@ -84,6 +97,12 @@ namespace DevExpress.XtraEditors
         }
 
         public ToolTipController ToolTipController { get; set; }
+
+        public new BorderStyles BorderStyle
+        {
+            get { return properties.BorderStyle; }
+            set { properties.BorderStyle = value; }
+        }
     }
 
     /// <summary>A multi-line text editor.</summary>
@@ -269,10 +288,17 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemTextEdit : RepositoryItem
     {
         private BorderStyles borderStyle;
+        private readonly TextBox settings = new TextBox();
+
+        public RepositoryItemTextEdit() : this(null) { }
 
         public RepositoryItemTextEdit(TextBox owner) : base(owner) { }
 
-        private TextBox Edit { get { return (TextBox)Owner; } }
+        /// <summary>The editor's text box; an item in a grid keeps its settings on a box of its own.</summary>
+        private TextBox Edit { get { return (TextBox)Owner ?? settings; } }
+
+        public Mask.MaskProperties Mask { get; } = new Mask.MaskProperties();
+        public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
 
         public bool ReadOnly
         {
@@ -286,6 +312,18 @@ namespace DevExpress.XtraEditors.Repository
         {
             get { return Edit.MaxLength; }
             set { Edit.MaxLength = value; }
+        }
+
+        public char PasswordChar
+        {
+            get { return Edit.PasswordChar; }
+            set { Edit.PasswordChar = value; }
+        }
+
+        public CharacterCasing CharacterCasing
+        {
+            get { return Edit.CharacterCasing; }
+            set { Edit.CharacterCasing = value; }
         }
 
         public BorderStyles BorderStyle
@@ -332,6 +370,9 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public CheckStyles CheckStyle { get; set; }
+        public object DisplayValueChecked { get; set; }
+        public object DisplayValueGrayed { get; set; }
+        public object DisplayValueUnchecked { get; set; }
         public int RadioGroupIndex { get; set; }
     }
 }

@@ -103,6 +103,20 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    /// <summary>An editor whose drop-down holds a control.</summary>
+    public class PopupContainerEdit : ButtonEdit
+    {
+        public new RepositoryItemPopupContainerEdit Properties
+        {
+            get { return (RepositoryItemPopupContainerEdit)base.Properties; }
+        }
+
+        protected override RepositoryItemTextEdit CreateProperties()
+        {
+            return new RepositoryItemPopupContainerEdit(this);
+        }
+    }
+
     /// <summary>A numeric editor: Value, EditValue and the spin properties map to a NumericUpDown.</summary>
     public class SpinEdit : NumericUpDown
     {
@@ -381,46 +395,6 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class ListBoxItem
-    {
-        public ListBoxItem(object value)
-        {
-            Value = value;
-        }
-
-        public object Value { get; set; }
-
-        public override string ToString()
-        {
-            return Value == null ? string.Empty : Value.ToString();
-        }
-    }
-
-    public class CheckedListBoxItem : ListBoxItem
-    {
-        private readonly CheckedListBoxControl owner;
-
-        internal CheckedListBoxItem(CheckedListBoxControl owner, object value) : base(value)
-        {
-            this.owner = owner;
-        }
-
-        public CheckState CheckState
-        {
-            get
-            {
-                int index = owner.BaseItems.IndexOf(this);
-                return index < 0 ? CheckState.Unchecked : owner.GetItemCheckState(index);
-            }
-            set
-            {
-                int index = owner.BaseItems.IndexOf(this);
-                if (index >= 0)
-                    owner.SetItemCheckState(index, value);
-            }
-        }
-    }
-
     /// <summary>A progress bar: Position is its value, its bounds the Properties' Minimum and Maximum.</summary>
     public class ProgressBarControl : ProgressBar
     {
@@ -610,6 +584,46 @@ namespace DevExpress.XtraEditors.Controls
     {
     }
 
+    public class ListBoxItem
+    {
+        public ListBoxItem(object value)
+        {
+            Value = value;
+        }
+
+        public object Value { get; set; }
+
+        public override string ToString()
+        {
+            return Value == null ? string.Empty : Value.ToString();
+        }
+    }
+
+    public class CheckedListBoxItem : ListBoxItem
+    {
+        private readonly CheckedListBoxControl owner;
+
+        internal CheckedListBoxItem(CheckedListBoxControl owner, object value) : base(value)
+        {
+            this.owner = owner;
+        }
+
+        public CheckState CheckState
+        {
+            get
+            {
+                int index = owner.BaseItems.IndexOf(this);
+                return index < 0 ? CheckState.Unchecked : owner.GetItemCheckState(index);
+            }
+            set
+            {
+                int index = owner.BaseItems.IndexOf(this);
+                if (index >= 0)
+                    owner.SetItemCheckState(index, value);
+            }
+        }
+    }
+
     public class ImageComboBoxItem
     {
         public ImageComboBoxItem(string description, object value, int imageIndex)
@@ -641,6 +655,13 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public TextEditStyles TextEditStyle { get; set; }
+    }
+
+    public class RepositoryItemPopupContainerEdit : RepositoryItemButtonEdit
+    {
+        public RepositoryItemPopupContainerEdit(TextBox owner) : base(owner) { }
+
+        public bool ShowPopupCloseButton { get; set; }
     }
 
     public class RepositoryItemSpinEdit : RepositoryItem
@@ -715,9 +736,9 @@ namespace DevExpress.XtraEditors.Repository
 
         public EditorButtonCollection Buttons { get { return buttons; } }
 
-        public ComboBox.ObjectCollection Items
+        public ComboBoxItemCollection Items
         {
-            get { return Combo.Items; }
+            get { return new ComboBoxItemCollection(Combo); }
         }
 
         public TextEditStyles TextEditStyle
@@ -729,6 +750,26 @@ namespace DevExpress.XtraEditors.Repository
                 Combo.DropDownStyle = value == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
             }
         }
+    }
+
+    /// <summary>The items of a combo box, changed in one update.</summary>
+    public class ComboBoxItemCollection
+    {
+        private readonly ComboBox combo;
+
+        internal ComboBoxItemCollection(ComboBox combo)
+        {
+            this.combo = combo;
+        }
+
+        public int Count { get { return combo.Items.Count; } }
+        public object this[int index] { get { return combo.Items[index]; } }
+        public int Add(object item) { return combo.Items.Add(item); }
+        public void AddRange(object[] items) { combo.Items.AddRange(items); }
+        public void Clear() { combo.Items.Clear(); }
+        public int IndexOf(object item) { return combo.Items.IndexOf(item); }
+        public void BeginUpdate() { combo.BeginUpdate(); }
+        public void EndUpdate() { combo.EndUpdate(); }
     }
 
     public class RepositoryItemRadioGroup : RepositoryItem

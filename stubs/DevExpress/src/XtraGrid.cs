@@ -366,8 +366,8 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsBehavior
     {
         public bool Editable { get; set; }
-        public bool AllowAddRows { get; set; }
-        public bool AllowDeleteRows { get; set; }
+        public DefaultBoolean AllowAddRows { get; set; }
+        public DefaultBoolean AllowDeleteRows { get; set; }
     }
 
     public class GridOptionsView

@@ -59,6 +59,5 @@ namespace DevExpress.XtraTab
     public class XtraTabPage : TabPage
     {
         public System.Drawing.Image Image { get; set; }
-        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
     }
 }
