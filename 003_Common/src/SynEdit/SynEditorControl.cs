@@ -307,6 +307,7 @@ namespace Common.SynEdit.Syntax
         HTML,
         Cab,
         CBR = Cab,
+        Cabrillo = Cab,
         ADI,
         ADIF = ADI,
         Ediii,

@@ -82,7 +82,7 @@ namespace ZENTALIO.Forms {
 				int selectedIndex = -1;
 				this.comboBoxRole.Properties.Items.Clear();
 				foreach (ModuleRoleEnum role in Enum.GetValues(typeof(ModuleRoleEnum))) {
-					if (role != ModuleRoleEnum.Unassigned) {
+					if (role != ModuleRoleEnum.Empty) {
 						int currentIndex = this.comboBoxRole.Properties.Items.Add(new RoleComboItem(role));
 						if (role == selectedRole) {
 							selectedIndex = currentIndex;
@@ -117,7 +117,7 @@ namespace ZENTALIO.Forms {
 					return ModuleKindEnum.SourceCodeVB;
 				}
 				else {
-					return ModuleKindEnum.Unassigned;
+					return ModuleKindEnum.Empty;
 				}
 			}
 			set {
@@ -135,7 +135,7 @@ namespace ZENTALIO.Forms {
 					return ((RoleComboItem)this.comboBoxRole.SelectedItem).Role;
 				}
 				else {
-					return ModuleRoleEnum.Unassigned;
+					return ModuleRoleEnum.Empty;
 				}
 			}
 		}

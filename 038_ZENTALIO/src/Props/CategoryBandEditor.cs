@@ -162,7 +162,7 @@ namespace ZENTALIO.Props
 
                 foreach (CategoryBandEnum value in bands)
                 {
-                    if (value != CategoryBandEnum.Unknown)
+                    if (value != CategoryBandEnum.Empty)
                     {
                         this.checkedListBox.Items.Add(value, categoryBands.Contains(value));
                     }

@@ -71,7 +71,7 @@ namespace ZENTALIO.Props
 
         CategoryModeEnum[] pseudoCategoryModeEnumValues = (CategoryModeEnum[])Enum.GetValues(typeof(CategoryModeEnum));
         foreach (CategoryModeEnum pseudoCategoryMode in pseudoCategoryModeEnumValues)
-          if (pseudoCategoryMode != CategoryModeEnum.Nothing)
+          if (pseudoCategoryMode != CategoryModeEnum.Empty)
             checkedListBox.Items.Add(pseudoCategoryMode, categoryModes.Contains(pseudoCategoryMode));
       }
       finally

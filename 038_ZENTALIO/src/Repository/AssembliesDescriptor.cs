@@ -53,7 +53,7 @@ namespace ZENTALIO.Repository
 
         /// <summary>
         /// Central factory for catalogue entries; the role is a parameter here even though addChild
-        /// always passes ModuleRoleEnum.Action.
+        /// always passes ModuleRoleEnum.ActionFactory.
         /// </summary>
         private AssemblyItem createAssembly(ModuleRoleEnum role, string name, string assemblyName, string description, string url, bool isSelectable)
         {
@@ -73,7 +73,7 @@ namespace ZENTALIO.Repository
         /// </summary>
         private void addChild(CategoryItem parent, string name, string assemblyName, string description, string url, bool isSelectable)
         {
-            AssemblyItem child = createAssembly(ModuleRoleEnum.Action, name, assemblyName, description, url, isSelectable);
+            AssemblyItem child = createAssembly(ModuleRoleEnum.ActionFactory, name, assemblyName, description, url, isSelectable);
             parent.Childs.Add(child);
         }
 

@@ -140,7 +140,7 @@ namespace ZENTALIO.TournamentTree
 
             // Member must be a TournamentItem; the category filter is built from its parent.
             ICategoryFilter filter = actionFactory.CreateCategoryFilter( ((TournamentItem)member).Parent );
-            DefaultActionContext context = DefaultActionContext.Create( ActionPrecisionEnum.Full, filter );
+            DefaultActionContext context = DefaultActionContext.Create( ActionPrecisionEnum.Exact, filter );
 
             // Licence restrictions are applied after scoring, so their effect reaches every file
             // written below.

@@ -287,14 +287,14 @@ namespace ZENTALIO.TournamentTree
         private CategorizeMode getCategorizeMode()
         {
             string categorizeModeValue = (string)radioGroupMode.EditValue;
-            // Only "P", in any letter case, selects Person; every other value gives Route. A null
+            // Only "P", in any letter case, selects Processing; every other value gives Emulate. A null
             // EditValue throws here.
             if (categorizeModeValue.Equals("P", StringComparison.OrdinalIgnoreCase))
             {
-                return CategorizeMode.Person;
+                return CategorizeMode.Processing;
             }
             else
-                return CategorizeMode.Route;
+                return CategorizeMode.Emulate;
         }
 
         private void simpleButtonStart_Click(object sender, EventArgs e)

@@ -31,14 +31,14 @@ namespace ZENTALIO.TournamentTree
 			if (Target != null)
 			{
 				Text = Target.Name;
-				// Image indices point into the tree's image list: 6 for VBScript, 7 for
-				// JavaScript, 10 for any other language.
+				// Image indices point into the tree's image list: 6 for C#, 7 for
+				// VB, 10 for any other language.
 				switch (Target.Language)
 				{
-					case ModuleLanguageEnum.MLE_VbScript: 
+					case ModuleLanguageEnum.CSharp: 
 						SetImageIndex(6);
 						break;
-					case ModuleLanguageEnum.MLE_JavaScript:
+					case ModuleLanguageEnum.VB:
 						SetImageIndex(7);
 						break;
 					default:

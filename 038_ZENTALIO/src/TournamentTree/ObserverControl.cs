@@ -871,8 +871,8 @@ namespace ZENTALIO.TournamentTree
 
 						if (moduleFile != null)
 						{
-							// The source file is copied for NativeAssembly, PlainText and
-							// RemoteAssembly. Configuration gets a ModuleFileAssembly entry, but
+							// The source file is copied for Assembly, SourceCodeCSharp and
+							// SourceCodeVB. CommonAssembly gets a ModuleFileAssembly entry, but
 							// its file is not copied.
 							if (isCopySourceFile(descriptor))
 								TournamentStorage.CopyItemFile(descriptor.FileName, moduleNode.Target as ITournamentItem);
@@ -1117,22 +1117,22 @@ namespace ZENTALIO.TournamentTree
 		private bool isCopySourceFile(ModuleDescriptor descriptor)
 		{
 			return
-				(descriptor.Kind == ModuleKindEnum.NativeAssembly) ||
-				(descriptor.Kind == ModuleKindEnum.PlainText) ||
-				(descriptor.Kind == ModuleKindEnum.RemoteAssembly);
+				(descriptor.Kind == ModuleKindEnum.Assembly) ||
+				(descriptor.Kind == ModuleKindEnum.SourceCodeCSharp) ||
+				(descriptor.Kind == ModuleKindEnum.SourceCodeVB);
 		}
 
 		private ModuleFile createModuleFile(ModuleDescriptor descriptor)
 		{
 			ModuleFile moduleFile = null;
 
-			// NativeAssembly and Configuration map to an assembly entry, PlainText and
-			// RemoteAssembly to a code entry. Any other kind gets no file entry and returns null.
-			if ((descriptor.Kind == ModuleKindEnum.NativeAssembly) ||
-			(descriptor.Kind == ModuleKindEnum.Configuration))
+			// Assembly and CommonAssembly map to an assembly entry, SourceCodeCSharp and
+			// SourceCodeVB to a code entry. Any other kind gets no file entry and returns null.
+			if ((descriptor.Kind == ModuleKindEnum.Assembly) ||
+			(descriptor.Kind == ModuleKindEnum.CommonAssembly))
 				moduleFile = new ModuleFileAssembly();
-			else if ((descriptor.Kind == ModuleKindEnum.PlainText) ||
-			(descriptor.Kind == ModuleKindEnum.RemoteAssembly))
+			else if ((descriptor.Kind == ModuleKindEnum.SourceCodeCSharp) ||
+			(descriptor.Kind == ModuleKindEnum.SourceCodeVB))
 				moduleFile = new ModuleFileCode();
 
 			if (moduleFile != null)
@@ -1566,7 +1566,7 @@ namespace ZENTALIO.TournamentTree
         #region barReportBugs
         private void barReportBugs_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            openReportHandler(ReportKind.Bugs);
+            openReportHandler(ReportKind.Bugreport);
         }
         #endregion barReportBugs
 

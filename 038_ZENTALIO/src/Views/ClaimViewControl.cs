@@ -156,7 +156,7 @@ namespace ZENTALIO.Views
 					if(customActionEngine != null)
 					{
 						// Создаем контекст выполнения
-						DefaultActionContext context = DefaultActionContext.Create(ActionModeEnum.Run, ActionPrecisionEnum.Best, GetCategoryFilter(actionSite));
+						DefaultActionContext context = DefaultActionContext.Create(ActionModeEnum.Claim, ActionPrecisionEnum.Exact, GetCategoryFilter(actionSite));
 						// Применяем инструментарий
 						customActionEngine.Fight(actionBox, context);
 

@@ -481,7 +481,7 @@ namespace ZENTALIO.Views
 				{
 					// The sorted text replaces the editor content but is only marked modified, not
 					// saved; the user still has to save it.
-					fileViewControl.Text = parser_.GetPreparedContent(fileViewControl.Text, ParserContentPreparingEnum.SortQSOByTime);
+					fileViewControl.Text = parser_.GetPreparedContent(fileViewControl.Text, ParserContentPreparingEnum.SortByTime);
 					fileViewControl.Modified = true;
 					return;
 				}

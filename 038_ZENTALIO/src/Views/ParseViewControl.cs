@@ -134,7 +134,7 @@ namespace ZENTALIO.Views
           ICustomActionEngine actionEngine = GetActionEngine(actionSite);
           if( actionEngine != null )
           {
-            DefaultActionContext actionContext = DefaultActionContext.Create(ActionModeEnum.Full, ActionPrecisionEnum.Second, GetCategoryFilter(actionSite));
+            DefaultActionContext actionContext = DefaultActionContext.Create(ActionModeEnum.Fight, ActionPrecisionEnum.Draft, GetCategoryFilter(actionSite));
 
             // Order matters: the engine runs first, restrictions are applied to the checked box,
             // and only then are the defects read for display.
@@ -271,9 +271,9 @@ namespace ZENTALIO.Views
     {
       switch( priority )
       {
-        case DefectPriority.High:
+        case DefectPriority.Critical:
           return II_ERROR;
-        case DefectPriority.Normal:
+        case DefectPriority.Information:
           return II_WARNING;
         default:
           return (int)priority;

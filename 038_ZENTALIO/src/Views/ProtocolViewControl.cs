@@ -120,7 +120,7 @@ namespace ZENTALIO.Views
                     if (actionEngine != null)
                     {
                         // Выясняем с каким фильтром категорий будут выполняться работы
-                        DefaultActionContext actionContext = DefaultActionContext.Create( ActionPrecisionEnum.Value, base.GetCategoryFilter(actionSite));
+                        DefaultActionContext actionContext = DefaultActionContext.Create( ActionPrecisionEnum.Exact, base.GetCategoryFilter(actionSite));
 
                         // Запускаем игновзрывное устройство на выполнение работ
                         actionEngine.Fight(actionBox, actionContext);

@@ -207,7 +207,7 @@ namespace ZENTALIO.Views {
 
         private void logActionEnvironment(IActionSite site) { // +
             if(site.ActionFactory != null) {
-                Log.WriteInfo(string.Format("{0}: {1} ({2})", Module.GetRoleName(ModuleRoleEnum.Action), site.ActionFactory.GetType().ToString(), site.ActionFactory.Version));
+                Log.WriteInfo(string.Format("{0}: {1} ({2})", Module.GetRoleName(ModuleRoleEnum.ActionFactory), site.ActionFactory.GetType().ToString(), site.ActionFactory.Version));
             } // if
         } // logActionEnvironment
 

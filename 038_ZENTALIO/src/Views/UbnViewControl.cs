@@ -98,7 +98,7 @@ namespace ZENTALIO.Views
 	                if (actionEngine != null)
 	                {
 	                    DefaultActionContext context = DefaultActionContext.Create(
-	                        ActionPrecisionEnum.LetterUbn,
+	                        ActionPrecisionEnum.Exact,
 	                        this.GetCategoryFilter(actionSite)
 	                    );
 	                    // Order matters: scoring fills the box, the licence limits are applied
