@@ -54,7 +54,7 @@ namespace ZENTALIO.Classes
 
 		private void handleGuidedException(Exception e)
 		{
-			Dialog.WarningDlg(e.Message);
+			Common.XForms.Dialog.WarningDlg(e.Message);
 		}
 
 		private void handleGuidedInternalException(Exception e)

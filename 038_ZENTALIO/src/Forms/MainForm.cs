@@ -330,12 +330,12 @@ namespace ZENTALIO.Forms
 
                 case ApplicationLicenseStatus.Expired:
                     this.barSubItemUnregistered.Visibility = BarItemVisibility.Always;
-                    this.barSubItemUnregistered.Caption = Properties.Resources.MainForm_ApplicationLicenseExpired;
+                    this.barSubItemUnregistered.Caption = ZENTALIO.Properties.Resources.MainForm_ApplicationLicenseExpired;
                     break;
 
                 default:
                     this.barSubItemUnregistered.Visibility = BarItemVisibility.Always;
-                    this.barSubItemUnregistered.Caption = Properties.Resources.MainForm_ApplicationLicenseEmpty;
+                    this.barSubItemUnregistered.Caption = ZENTALIO.Properties.Resources.MainForm_ApplicationLicenseEmpty;
                     break;
             }
         }
@@ -369,7 +369,7 @@ namespace ZENTALIO.Forms
             }
             else
             {
-                throw new GuidedException(string.Format(Properties.Resources.MainForm_RecentItem_FileNotFound, fileName));
+                throw new GuidedException(string.Format(ZENTALIO.Properties.Resources.MainForm_RecentItem_FileNotFound, fileName));
             }
         }
 
@@ -382,8 +382,8 @@ namespace ZENTALIO.Forms
         {
             using (OpenFileDialog openFileDialog = new OpenFileDialog())
             {
-                openFileDialog.Filter = Properties.Resources.MainForm_OpenDlg_Filter;
-                openFileDialog.Title = Properties.Resources.MainForm_OpenDlg_Title;
+                openFileDialog.Filter = ZENTALIO.Properties.Resources.MainForm_OpenDlg_Filter;
+                openFileDialog.Title = ZENTALIO.Properties.Resources.MainForm_OpenDlg_Title;
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
                     CommandOpenFile command = new CommandOpenFile();
@@ -416,7 +416,7 @@ namespace ZENTALIO.Forms
             {
                 ZENTALIO.EventLog.Log.Clear();
 
-                ZENTALIO.EventLog.Log.WriteInfo(string.Format(Properties.Resources.RefbookInfo_Fmt, name, info.Entities, info.Identities));
+                ZENTALIO.EventLog.Log.WriteInfo(string.Format(ZENTALIO.Properties.Resources.RefbookInfo_Fmt, name, info.Entities, info.Identities));
 
                 if (info.HasDiagnose)
                 {
@@ -758,7 +758,7 @@ namespace ZENTALIO.Forms
                     string file = TournamentStorage.GetTournamentFileName(descriptor);
 
                     if (File.Exists(file))
-                        doCreate = Dialog.WarningConfirm(string.Format(Properties.Resources.NewProjectForm_ReplaceExistingFile, file));
+                        doCreate = Dialog.WarningConfirm(string.Format(ZENTALIO.Properties.Resources.NewProjectForm_ReplaceExistingFile, file));
 
                     if (doCreate)
                     {
@@ -794,7 +794,7 @@ namespace ZENTALIO.Forms
         {
             try
             {
-                Status.WriteInfo(Properties.Resources.MainForm_OpeningTournament_Msg);
+                Status.WriteInfo(ZENTALIO.Properties.Resources.MainForm_OpeningTournament_Msg);
 
                 this.tournamentObserver.Open(fileName);
 
@@ -810,7 +810,7 @@ namespace ZENTALIO.Forms
         {
             try
             {
-                Status.WriteInfo(Properties.Resources.MainForm_OpeningTournament_Msg);
+                Status.WriteInfo(ZENTALIO.Properties.Resources.MainForm_OpeningTournament_Msg);
 
                 this.tournamentObserver.Open(tournament);
 
@@ -918,7 +918,7 @@ namespace ZENTALIO.Forms
 
                         if ((form.DownloadComplete) && File.Exists(form.DownloadFileName))
                         {
-                            if (Dialog.Confirm(string.Format(Properties.Resources.UpdateInfo_ConfirmInstallFmt, form.UpdateInfo.LatestVersion), form.DownloadFileName))
+                            if (Dialog.Confirm(string.Format(ZENTALIO.Properties.Resources.UpdateInfo_ConfirmInstallFmt, form.UpdateInfo.LatestVersion), form.DownloadFileName))
                             {
                                 try
                                 {
@@ -941,7 +941,7 @@ namespace ZENTALIO.Forms
             }
             else
             {
-                Dialog.ErrorDlg(Properties.Resources.UpdateInfo_ServiceNotAvailable);
+                Dialog.ErrorDlg(ZENTALIO.Properties.Resources.UpdateInfo_ServiceNotAvailable);
             }
         }
 

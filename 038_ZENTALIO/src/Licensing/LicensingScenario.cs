@@ -25,7 +25,7 @@ namespace ZENTALIO.Licensing {
     /// </summary>
     public override IWizardScene GetNextScene(IWizardScene scene) {
       if(scene.Frame is StartFrame) {
-        return ((StartFrame)scene.Frame).Mode == StartMode.Purchase ?
+        return ((StartFrame)scene.Frame).Mode == LicensingMode.LicenseRequest ?
           GetScene(typeof(GetOwnerFrame)) : GetScene(typeof(EnterLicenseFrame));
       }
       return base.GetNextScene(scene);

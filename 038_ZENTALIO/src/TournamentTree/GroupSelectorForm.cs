@@ -90,7 +90,7 @@ namespace ZENTALIO.TournamentTree
 
 		private void initialize()
 		{
-			TreeUtils.Helper.ExtendTreeView(treeView);
+			Forms.TreeUtils.Helper.ExtendTreeView(treeView);
 			treeView.ImageList = ObserverImages.ImageList;
 			// Entering the tree and changing the selection both refresh the OK button.
 			treeView.Enter += delegate(object sender, EventArgs e)

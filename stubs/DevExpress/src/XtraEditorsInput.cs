@@ -202,10 +202,10 @@ namespace DevExpress.XtraEditors
             ShowUpDown = true;
         }
 
-        public TimeSpan Time
+        public DateTime Time
         {
-            get { return Value.TimeOfDay; }
-            set { Value = Value.Date + value; }
+            get { return Value; }
+            set { Value = value; }
         }
     }
 

@@ -359,6 +359,15 @@ namespace DevExpress.XtraGrid.Views.Base
     }
 }
 
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    public class GridHitInfo
+    {
+        public bool InRow { get; internal set; }
+        public int RowHandle { get; internal set; }
+    }
+}
+
 namespace DevExpress.XtraGrid.Views.Grid
 {
     public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
@@ -503,6 +512,19 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public void BestFitColumns() { }
+
+        /// <summary>What lies at a point of the grid control.</summary>
+        public ViewInfo.GridHitInfo CalcHitInfo(Point point)
+        {
+            ViewInfo.GridHitInfo info = new ViewInfo.GridHitInfo();
+            if (Grid != null)
+            {
+                DataGridView.HitTestInfo hit = Grid.HitTest(point.X, point.Y);
+                info.RowHandle = hit.RowIndex;
+                info.InRow = hit.Type == DataGridViewHitTestType.Cell && hit.RowIndex >= 0;
+            }
+            return info;
+        }
 
         internal void RaiseKeyDown(KeyEventArgs e)
         {

@@ -1,0 +1,33 @@
+using System.Data;
+using System.Diagnostics;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace ZENTALIO.Forms
+{
+	/// <summary>
+	/// Helpers the forms share: the home page and the rows of a grid.
+	/// </summary>
+	public static class Helper
+	{
+		/// <summary>
+		/// The program's site, as the add-in catalogue gives it for the Default module.
+		/// </summary>
+		private const string HOMEPAGE_URL = "http://www.contest-tool.example";
+
+		public static void OpenHomepage()
+		{
+			Process.Start(HOMEPAGE_URL);
+		}
+
+		public static bool GridViewMouseInRow(GridView view)
+		{
+			return view.CalcHitInfo(view.GridControl.PointToClient(Control.MousePosition)).InRow;
+		}
+
+		public static DataRow GridViewCurrentDataRow(GridView view)
+		{
+			return view.GetDataRow(view.FocusedRowHandle);
+		}
+	}
+}
