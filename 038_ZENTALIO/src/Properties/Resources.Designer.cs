@@ -276,6 +276,10 @@ namespace ZENTALIO.Properties {
             get { return ResourceManager.GetString("MemberView_QSONotFound", resourceCulture); }
         }
 
+        internal static string CabDataViewControl_UndefinedParser {
+            get { return ResourceManager.GetString("CabDataViewControl_UndefinedParser", resourceCulture); }
+        }
+
         internal static string NewModule_Open_Assembly_Filter {
             get { return ResourceManager.GetString("NewModule_Open_Assembly_Filter", resourceCulture); }
         }

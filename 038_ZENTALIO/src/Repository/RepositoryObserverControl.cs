@@ -49,7 +49,7 @@ namespace ZENTALIO.Repository
 			treeView.Nodes.Clear();
 			RepositoryNode root = factory.CreateAssembliesNode();
 			treeView.Nodes.Add(root);
-			foreach (IRepositoryItem item in new AssembliesDescriptor().Items)
+			foreach (IRepositoryItem item in RepositoryAssemblies.Items)
 				root.Nodes.Add(createNode(factory, item));
 			root.ExpandAll();
 			treeView.EndUpdate();

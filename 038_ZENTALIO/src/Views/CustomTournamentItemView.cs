@@ -42,6 +42,15 @@ namespace ZENTALIO.Views
 			get { return tournamentItem; }
 		}
 
+		/// <summary>
+		/// Marks the item's tournament as changed, so it is saved.
+		/// </summary>
+		protected void SetTournamentModified()
+		{
+			if (tournamentItem != null && tournamentItem.Tournament != null)
+				tournamentItem.Tournament.Modified = true;
+		}
+
 		public virtual void SetTournamentItem(ITournamentItem item)
 		{
 			tournamentItem = item;

@@ -606,9 +606,9 @@ namespace ZENTALIO.Views
             {
                 CTY.Invalidate();
             }
-            else if (FileName.Equals(Region.FileName))
+            else if (FileName.Equals(Core.Refbook.RussiaRegion.Region.FileName))
             {
-                Region.Invalidate();
+                Core.Refbook.RussiaRegion.Region.Invalidate();
             }
             else if (FileName.Equals(WAE.FileName))
             {

@@ -53,7 +53,7 @@ namespace ZENTALIO.Views {
 
       labelControlDescription.Text = assemblyDescriptor.Description;
 
-      Text = Module.GetKindName( ModuleKindEnum.Assembly );
+      Text = ZENTALIO.Core.Project.Module.GetKindName( ModuleKindEnum.Assembly );
     }
 
     private void linkLabelUrl_Click( object sender, EventArgs e ) {

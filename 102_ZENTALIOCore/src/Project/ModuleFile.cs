@@ -9,6 +9,7 @@ namespace ZENTALIO.Core.Project
 	public class ModuleFile : TournamentItem, INamedObject, IRelativeFileItem
 	{
 		string file;
+		string name;
 
 		public string File
 		{
@@ -16,9 +17,13 @@ namespace ZENTALIO.Core.Project
 			set { file = value; }
 		}
 
+		/// <summary>
+		/// The file's name unless another is given.
+		/// </summary>
 		public string Name
 		{
-			get { return File; }
+			get { return string.IsNullOrEmpty(name) ? File : name; }
+			set { name = value; }
 		}
 	}
 
@@ -34,5 +39,20 @@ namespace ZENTALIO.Core.Project
 	/// </summary>
 	public class ModuleFileCode : ModuleFile
 	{
+		string description;
+
+		/// <summary>
+		/// The language of the source, told by the file's extension.
+		/// </summary>
+		public ModuleLanguageEnum Language
+		{
+			get { return File.EndsWith(".vb", StringComparison.OrdinalIgnoreCase) ? ModuleLanguageEnum.VB : ModuleLanguageEnum.CSharp; }
+		}
+
+		public string Description
+		{
+			get { return description ?? String.Empty; }
+			set { description = value; }
+		}
 	}
 }

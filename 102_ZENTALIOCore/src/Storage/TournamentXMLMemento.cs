@@ -45,7 +45,11 @@ namespace ZENTALIO.Core.Storage
 				for (int j = 0; j < module.Files.Count; j++)
 				{
 					ModuleFile file = module.Files[j];
-					addElement(element, file is ModuleFileCode ? "ModuleFileCode" : "ModuleFileAssembly", file.Uid).SetAttribute("File", file.File);
+					XmlElement fileElement = addElement(element, file is ModuleFileCode ? "ModuleFileCode" : "ModuleFileAssembly", file.Uid);
+					fileElement.SetAttribute("File", file.File);
+					fileElement.SetAttribute("Name", file.Name);
+					if (file is ModuleFileCode)
+						fileElement.SetAttribute("Description", ((ModuleFileCode)file).Description);
 				}
 			}
 			XmlElement notes = addContainer(root, "Notes", tournament.Notes.Uid, tournament.Notes.Folder);
@@ -221,6 +225,9 @@ namespace ZENTALIO.Core.Storage
 					ModuleFile file = child.Name == "ModuleFileCode" ? (ModuleFile)module.Files.AddCode() : module.Files.AddAssembly();
 					file.Uid = getUid(child);
 					file.File = child.GetAttribute("File");
+					file.Name = child.GetAttribute("Name");
+					if (file is ModuleFileCode)
+						((ModuleFileCode)file).Description = child.GetAttribute("Description");
 				}
 			}
 		}
