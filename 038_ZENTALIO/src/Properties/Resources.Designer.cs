@@ -695,5 +695,37 @@ namespace ZENTALIO.Properties {
         internal static global::System.Drawing.Bitmap zentalio {
             get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("zentalio", resourceCulture); }
         }
+
+        internal static string NewProjectWizard_Caption {
+            get { return ResourceManager.GetString("NewProjectWizard_Caption", resourceCulture); }
+        }
+
+        internal static string NewProjectWizard_ProjectTitleFrame_Caption {
+            get { return ResourceManager.GetString("NewProjectWizard_ProjectTitleFrame_Caption", resourceCulture); }
+        }
+
+        internal static string NewProjectWizard_ProjectLocationFrame_Caption {
+            get { return ResourceManager.GetString("NewProjectWizard_ProjectLocationFrame_Caption", resourceCulture); }
+        }
+
+        internal static string NewProjectWizard_RoundsSetupItemFrame_Caption {
+            get { return ResourceManager.GetString("NewProjectWizard_RoundsSetupItemFrame_Caption", resourceCulture); }
+        }
+
+        internal static string NewProjectWizard_TimeDiffSetupItemFrame_Caption {
+            get { return ResourceManager.GetString("NewProjectWizard_TimeDiffSetupItemFrame_Caption", resourceCulture); }
+        }
+
+        internal static string NewProjectWizard_GroupsTemplateFrame_Caption {
+            get { return ResourceManager.GetString("NewProjectWizard_GroupsTemplateFrame_Caption", resourceCulture); }
+        }
+
+        internal static string NewProjectWizard_ApproveMissingSetupItemFrame_Caption {
+            get { return ResourceManager.GetString("NewProjectWizard_ApproveMissingSetupItemFrame_Caption", resourceCulture); }
+        }
+
+        internal static string NewProjectWizard_ApprovePartnerMistakesSetupItemFrame_Caption {
+            get { return ResourceManager.GetString("NewProjectWizard_ApprovePartnerMistakesSetupItemFrame_Caption", resourceCulture); }
+        }
     }
 }
