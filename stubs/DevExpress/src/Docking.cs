@@ -99,13 +99,17 @@ namespace DevExpress.XtraBars.Docking
             }
             if (children.Count < 2)
                 return;
+            // The first panel stands on top, the last one takes the rest.
             header.Visible = false;
             int height = Math.Max(1, ClientSize.Height / children.Count);
-            for (int i = 0; i < children.Count; i++)
+            for (int i = children.Count - 2; i >= 0; i--)
             {
                 children[i].Height = height;
-                ((Control)children[i]).Dock = i == 0 ? System.Windows.Forms.DockStyle.Fill : System.Windows.Forms.DockStyle.Top;
+                ((Control)children[i]).Dock = System.Windows.Forms.DockStyle.Top;
+                children[i].SendToBack();
             }
+            ((Control)children[children.Count - 1]).Dock = System.Windows.Forms.DockStyle.Fill;
+            children[children.Count - 1].BringToFront();
         }
     }
 

@@ -209,8 +209,8 @@ namespace DevExpress.XtraBars
             item.Enabled = enabled;
             item.Visible = visibility == BarItemVisibility.Always || visibility == BarItemVisibility.OnlyInRuntime;
             item.Image = GetImage();
-            item.DisplayStyle = inMenu || PaintStyle == BarItemPaintStyle.CaptionGlyph || item.Image == null
-                ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
+            // Glyphs are blank placeholders here, so tool bars show the caption beside them.
+            item.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
             ToolStripMenuItem menuItem = item as ToolStripMenuItem;
             if (menuItem != null && shortcut.Key != Keys.None && ToolStripManager.IsValidShortcut(shortcut.Key))
                 menuItem.ShortcutKeys = shortcut.Key;
