@@ -1,4 +1,7 @@
+using System;
+using System.Drawing;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 using ZENTALIO.Classes;
 using ZENTALIO.Core.Action;
@@ -35,6 +38,36 @@ namespace ZENTALIO.Tests
             Assert.All(Enumerable.Range(50, 10), i => Assert.True(box.QSO[i].ActionArgs.Excluded));
             Assert.Single(((IDiagnozable)box.QSO[50]).Diagnosis.GetDiagnoses());
             Assert.True(((IDiagnozable)box.QSO[51]).Diagnosis.IsEmpty);
+        }
+
+        /// <summary>
+        /// Starts the program as Program.Main does, twice: the first run resizes the main window
+        /// and closes it, the second finds that size again.
+        /// </summary>
+        [Fact]
+        public void TheMainWindowOpensThroughTheProgramsStartAndItsSizeComesBack()
+        {
+            Size? shown = null;
+            int run = 0;
+            EventHandler idle = null;
+            idle = (sender, e) =>
+            {
+                Form main = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ZENTALIO.Forms.MainForm);
+                if (main == null || !main.Visible)
+                    return;
+                System.Windows.Forms.Application.Idle -= idle;
+                if (run == 0)
+                    main.Size = new Size(900, 640);
+                else
+                    shown = main.Size;
+                main.Close();
+            };
+            for (run = 0; run < 2; run++)
+            {
+                System.Windows.Forms.Application.Idle += idle;
+                Common.Application.Run(typeof(ZENTALIO.Classes.Application), new string[0]);
+            }
+            Assert.Equal(new Size(900, 640), shown);
         }
     }
 }

@@ -445,7 +445,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class GroupControl : GroupBox
+    public class GroupControl : GroupBox, ISupportInitialize
     {
         public GroupControl()
         {
@@ -453,6 +453,9 @@ namespace DevExpress.XtraEditors
         }
 
         public AppearanceObject Appearance { get; private set; }
+
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
     public class SplitGroupPanel : Panel
