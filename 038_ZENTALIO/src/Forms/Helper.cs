@@ -11,9 +11,9 @@ namespace ZENTALIO.Forms
 	public static class Helper
 	{
 		/// <summary>
-		/// The program's site, as the add-in catalogue gives it for the Default module.
+		/// The program's site, as the core writes it into the setup files it saves.
 		/// </summary>
-		private const string HOMEPAGE_URL = "http://www.contest-tool.example";
+		private const string HOMEPAGE_URL = "http://studio.example";
 
 		public static void OpenHomepage()
 		{

@@ -89,7 +89,7 @@ namespace DevExpress.XtraBars.Docking
             stack();
         }
 
-        private void stack()
+        internal void stack()
         {
             List<DockPanel> children = new List<DockPanel>();
             foreach (Control control in Controls)
@@ -231,6 +231,8 @@ namespace DevExpress.XtraBars.Docking
                     }
                 }
             }
+            foreach (DockPanel panel in panels)
+                panel.stack();
         }
     }
 }
