@@ -41,14 +41,11 @@ namespace ZENTALIO.Tests
         }
 
         /// <summary>
-        /// Starts the program as Program.Main does, twice: the first run resizes the main window
-        /// and closes it, the second finds that size again.
+        /// Starts the program as Program.Main does; once its main window shows, whileOpen runs
+        /// with it and the window closes.
         /// </summary>
-        [Fact]
-        public void TheMainWindowOpensThroughTheProgramsStartAndItsSizeComesBack()
+        public static void RunProgram(Action<Form> whileOpen)
         {
-            Size? shown = null;
-            int run = 0;
             EventHandler idle = null;
             idle = (sender, e) =>
             {
@@ -56,17 +53,22 @@ namespace ZENTALIO.Tests
                 if (main == null || !main.Visible)
                     return;
                 System.Windows.Forms.Application.Idle -= idle;
-                if (run == 0)
-                    main.Size = new Size(900, 640);
-                else
-                    shown = main.Size;
+                whileOpen(main);
                 main.Close();
             };
-            for (run = 0; run < 2; run++)
-            {
-                System.Windows.Forms.Application.Idle += idle;
-                Common.Application.Run(typeof(ZENTALIO.Classes.Application), new string[0]);
-            }
+            System.Windows.Forms.Application.Idle += idle;
+            Common.Application.Run(typeof(ZENTALIO.Classes.Application), new string[0]);
+        }
+
+        /// <summary>
+        /// The first run resizes the main window, the second finds that size again.
+        /// </summary>
+        [Fact]
+        public void TheMainWindowOpensThroughTheProgramsStartAndItsSizeComesBack()
+        {
+            Size? shown = null;
+            RunProgram(main => main.Size = new Size(900, 640));
+            RunProgram(main => shown = main.Size);
             Assert.Equal(new Size(900, 640), shown);
         }
     }

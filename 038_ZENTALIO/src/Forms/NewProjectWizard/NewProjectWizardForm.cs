@@ -30,6 +30,10 @@ namespace ZENTALIO.Forms.NewProjectWizard
             labelControlHeader.Font = new Font(Font, FontStyle.Bold);
             wizardConrtol.Location = new Point(12, 40);
             wizardConrtol.Size = new Size(496, 310);
+            simpleButtonPrev.Name = "simpleButtonPrev";
+            simpleButtonNext.Name = "simpleButtonNext";
+            simpleButtonCancel.Name = "simpleButtonCancel";
+            labelControlHeader.Name = "labelControlHeader";
             simpleButtonPrev.Text = "< Back";
             simpleButtonPrev.Location = new Point(262, 362);
             simpleButtonNext.Location = new Point(343, 362);
