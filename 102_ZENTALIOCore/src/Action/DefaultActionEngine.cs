@@ -10,7 +10,7 @@ namespace ZENTALIO.Core.Action
     /// <summary>
     /// exact engine
     /// </summary>
-    public class DefaultActionEngine : CustomActionEngine
+    public class DefaultActionEngine : CustomActionEngine, IActionEngine
     {
          #region claim & fight
 

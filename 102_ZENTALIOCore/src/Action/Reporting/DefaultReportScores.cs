@@ -52,6 +52,10 @@ namespace ZENTALIO.Core.Action.Reporting
             return Array.ConvertAll<object, IReportScoreItem>(items, delegate(object item) { return (IReportScoreItem)item; });
         }
 
+        /// <summary>
+        /// Every log is checked here; the totals are taken in Finalization, after the AfterBuild
+        /// handlers (the licence restriction) have had their say on the checked logs.
+        /// </summary>
         protected override void Build()
         {
             scores.Clear();
@@ -67,13 +71,21 @@ namespace ZENTALIO.Core.Action.Reporting
                 actionEngine.Fight(box, DefaultActionContext.Create(ActionPrecisionEnum.Exact, GetCategoryFilter(box)));
                 ReportScoreItem item = new ReportScoreItem();
                 item.ActionBox = box;
-                item.Total = actionEngine.GetTotal(box);
                 scores.Add(item);
                 pm.Update(i);
                 if (IsCancelationEnsure())
                 {
                     break;
                 }
+            }
+        }
+
+        protected override void Finalization()
+        {
+            ICustomActionEngine actionEngine = GetActionEngine();
+            foreach (ReportScoreItem item in scores)
+            {
+                item.Total = actionEngine.GetTotal(item.ActionBox);
             }
             scores.Sort(Comparison);
             customGroupValues = null;
