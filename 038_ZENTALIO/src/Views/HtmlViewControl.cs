@@ -6,8 +6,8 @@ using ZENTALIO.Commands;
 namespace ZENTALIO.Views
 {
 	/// <summary>
-	/// Shows an HTML report in the platform's browser control; where the platform has none, the
-	/// report's text without its tags is shown instead.
+	/// Shows an HTML report in the platform's browser control; where the platform has none (Mono
+	/// ships no browser engine), the report's text without its tags is shown instead.
 	/// </summary>
 	public class HtmlViewControl : UserControl
 	{
@@ -18,6 +18,8 @@ namespace ZENTALIO.Views
 		{
 			try
 			{
+				if (Type.GetType("Mono.Runtime") != null)
+					throw new PlatformNotSupportedException();
 				browser = new WebBrowser();
 				browser.Dock = DockStyle.Fill;
 				Controls.Add(browser);
@@ -41,7 +43,9 @@ namespace ZENTALIO.Views
 				browser.DocumentText = text ?? string.Empty;
 				return;
 			}
-			string plain = Regex.Replace(text ?? string.Empty, @"<(br|/p|/tr|/h\d)[^>]*>", Environment.NewLine, RegexOptions.IgnoreCase);
+			string plain = Regex.Replace(text ?? string.Empty, @"<(style|script|head)[^>]*>.*?</\1>", string.Empty, RegexOptions.IgnoreCase | RegexOptions.Singleline);
+			plain = Regex.Replace(plain, @"<(br|/p|/tr|/h\d)[^>]*>", Environment.NewLine, RegexOptions.IgnoreCase);
+			plain = Regex.Replace(plain, @"</t[dh]>", "\t", RegexOptions.IgnoreCase);
 			textBox.Text = System.Net.WebUtility.HtmlDecode(Regex.Replace(plain, "<[^>]*>", string.Empty));
 		}
 
