@@ -15,9 +15,16 @@ namespace ZENTALIO.Forms
 		/// </summary>
 		private const string HOMEPAGE_URL = "http://studio.example";
 
+		/// <summary>
+		/// Opens the site through the platform's opener; on Unix that is xdg-open, which Mono's
+		/// shell execute doesn't find for an address.
+		/// </summary>
 		public static void OpenHomepage()
 		{
-			Process.Start(HOMEPAGE_URL);
+			if (System.Environment.OSVersion.Platform == System.PlatformID.Unix)
+				Process.Start("xdg-open", HOMEPAGE_URL);
+			else
+				Process.Start(HOMEPAGE_URL);
 		}
 
 		public static bool GridViewMouseInRow(GridView view)
