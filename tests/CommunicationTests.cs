@@ -64,5 +64,46 @@ namespace ZENTALIO.Tests
                 sink.Stop();
             }
         }
+    
+        /// <summary>
+        /// Serves updates.xml naming the given version from 127.0.0.1 and runs the program's check
+        /// against it.
+        /// </summary>
+        private static Forms.UpdateInfo check(string latestVersion)
+        {
+            System.Net.HttpListener server = new System.Net.HttpListener();
+            int port = new Random().Next(20000, 40000);
+            server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            server.Start();
+            server.BeginGetContext(result =>
+            {
+                System.Net.HttpListenerContext context = server.EndGetContext(result);
+                byte[] body = System.Text.Encoding.UTF8.GetBytes("<UpdateInfo LatestVersion=\"" + latestVersion + "\" FileName=\"zentalio.zip\" DeclaredSize=\"1024\"/>");
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            }, null);
+            try
+            {
+                Engine.Application.Settings.UpdateAddress = "http://127.0.0.1:" + port;
+                Forms.UpdateInfo info = new Forms.UpdateInfo();
+                Assert.True(info.CheckForUpdates());
+                return info;
+            }
+            finally
+            {
+                Engine.Application.Settings.UpdateAddress = string.Empty;
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void TheUpdateCheckFindsANewerVersionAndNotTheSameOne()
+        {
+            ProgramTests.RunProgram(main => { });
+            Forms.UpdateInfo newer = check("1.0.1.0");
+            Assert.True(newer.NeedForUpdate());
+            Assert.EndsWith("/zentalio.zip", newer.UpdateUrl);
+            Assert.False(check("1.0.0.0").NeedForUpdate());
+        }
     }
 }

@@ -8,6 +8,7 @@ namespace ZENTALIO.ApplicationSettings
 		private string newProjectLocation = string.Empty;
 		private bool autoCheckUpdates = true;
 		private string downloadLocation = string.Empty;
+		private string updateAddress = string.Empty;
 
 		public string NewProjectLocation
 		{
@@ -49,6 +50,22 @@ namespace ZENTALIO.ApplicationSettings
 		/// <summary>
 		/// Copies all three values. A null source leaves this instance unchanged.
 		/// </summary>
+		/// <summary>
+		/// Where the update check looks for updates.xml and the files it names; empty means the
+		/// program's own update site.
+		/// </summary>
+		public string UpdateAddress
+		{
+			get
+			{
+				return updateAddress;
+			}
+			set
+			{
+				updateAddress = value;
+			}
+		}
+
 		public void Assign(AppSettings settings)
 		{
 			if (settings != null)
@@ -56,6 +73,7 @@ namespace ZENTALIO.ApplicationSettings
 				newProjectLocation = settings.NewProjectLocation;
 				downloadLocation = settings.DownloadLocation;
 				autoCheckUpdates = settings.AutoCheckUpdates;
+				updateAddress = settings.UpdateAddress;
 			}
 		}
 

@@ -21,6 +21,18 @@ namespace ZENTALIO.Forms
 
        private string currentVersion;
 
+       /// <summary>
+       /// The update site: the address the settings give, else the program's own.
+       /// </summary>
+       private static string Address
+       {
+           get
+           {
+               string address = Engine.Application == null ? null : Engine.Application.Settings.UpdateAddress;
+               return string.IsNullOrEmpty(address) ? UPDATE_URL : address.TrimEnd('/');
+           }
+       }
+
        public bool CheckForUpdates()
        {
            if (NetworkInterface.GetIsNetworkAvailable())
@@ -31,7 +43,7 @@ namespace ZENTALIO.Forms
                    string data;
                    using (WaitCursor wait = new WaitCursor())
                    {
-                       data = client.DownloadString(UPDATE_URL + "/" + VERSION_FILE);
+                       data = client.DownloadString(Address + "/" + VERSION_FILE);
                        loadFromXml(data);
                    }
 
@@ -122,7 +134,7 @@ namespace ZENTALIO.Forms
            get
            {
                if (!string.IsNullOrEmpty(fileName))
-                   return UPDATE_URL + "/" + fileName;
+                   return Address + "/" + fileName;
 
                return string.Empty;
            }
