@@ -12,11 +12,6 @@ namespace ZENTALIO.Tests
     /// </summary>
     public class ApplicationTests
     {
-        private static T find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
         [Fact]
         public void RegistrationRefusesAnyLicenceValueAndTheProgramStaysUnlicensed()
         {
@@ -25,11 +20,11 @@ namespace ZENTALIO.Tests
                 using (LicensingWizardForm wizard = new LicensingWizardForm())
                 {
                     wizard.Show();
-                    find<CheckBox>(wizard, "checkEditEnterLicense").Checked = true;
-                    find<Button>(wizard, "simpleButtonNext").PerformClick();
-                    find<TextBox>(wizard, "memoEditLicense").Text = "OWNER=UA3AA;EXPIRES=2099-12-31;SIGN=00FF";
-                    find<Button>(wizard, "simpleButtonNext").PerformClick();
-                    string shown = find<TextBox>(wizard, "memoEditCheckLicense").Text;
+                    ProjectTests.find<CheckBox>(wizard, "checkEditEnterLicense").Checked = true;
+                    ProjectTests.find<Button>(wizard, "simpleButtonNext").PerformClick();
+                    ProjectTests.find<TextBox>(wizard, "memoEditLicense").Text = "OWNER=UA3AA;EXPIRES=2099-12-31;SIGN=00FF";
+                    ProjectTests.find<Button>(wizard, "simpleButtonNext").PerformClick();
+                    string shown = ProjectTests.find<TextBox>(wizard, "memoEditCheckLicense").Text;
                     Assert.DoesNotContain("OWNER", shown);
                     Assert.False(string.IsNullOrWhiteSpace(shown));
                 }
@@ -47,7 +42,7 @@ namespace ZENTALIO.Tests
             using (Forms.AboutForm about = new Forms.AboutForm())
             {
                 about.Show();
-                Assert.Contains("ZENTALIO 1.0.0.0", find<TextBox>(about, "memoInfo").Text);
+                Assert.Contains("ZENTALIO 1.0.0.0", ProjectTests.find<TextBox>(about, "memoInfo").Text);
             }
         }
 

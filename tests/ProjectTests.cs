@@ -16,7 +16,7 @@ namespace ZENTALIO.Tests
     /// </summary>
     public class ProjectTests
     {
-        private static T find<T>(Control parent, string name) where T : Control
+        internal static T find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
         }
