@@ -19,6 +19,8 @@ namespace ZENTALIO.TournamentTree
 			this.textEditFolder = new DevExpress.XtraEditors.TextEdit();
 			this.labelControlDescription = new DevExpress.XtraEditors.LabelControl();
 			this.memoEditDescription = new DevExpress.XtraEditors.MemoEdit();
+			this.labelControlFolder.AutoSize = true;
+			this.labelControlDescription.AutoSize = true;
 			this.labelControlFolder.Text = "Folder:";
 			this.labelControlFolder.Location = new Point(12, 12);
 			this.textEditFolder.Location = new Point(12, 30);

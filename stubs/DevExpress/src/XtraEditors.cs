@@ -397,18 +397,28 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             set { provider.ContainerControl = value; }
         }
 
+        private readonly System.Collections.Generic.Dictionary<Control, string> errors = new System.Collections.Generic.Dictionary<Control, string>();
+
         public string GetError(Control control)
         {
-            return provider.GetError(control);
+            string text;
+            return errors.TryGetValue(control, out text) ? text : string.Empty;
         }
 
+        /// <summary>
+        /// Mono's error provider puts its icon into the control's parent, which a tab control
+        /// refuses; the error of a tab page is kept without an icon.
+        /// </summary>
         public void SetError(Control control, string text)
         {
-            provider.SetError(control, text);
+            errors[control] = text ?? string.Empty;
+            if (!(control.Parent is TabControl))
+                provider.SetError(control, text);
         }
 
         private void ClearErrors(bool force)
         {
+            errors.Clear();
             provider.Clear();
         }
 
