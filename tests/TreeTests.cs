@@ -1,0 +1,84 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using ZENTALIO.Commands;
+using ZENTALIO.Core.Project;
+using ZENTALIO.Core.Storage;
+using ZENTALIO.TournamentTree;
+
+namespace ZENTALIO.Tests
+{
+    /// <summary>
+    /// The Tournament Explorer's commands on a tournament made by the test, then the saved project
+    /// read back.
+    /// </summary>
+    public class TreeTests
+    {
+        const string D = "2026-05-09";
+
+        /// <summary>
+        /// Runs the command on the named node; answer handles the modal form it opens.
+        /// </summary>
+        private static void command<T>(ObserverControl observer, string node, CommandKind kind, Action<T> answer) where T : Form
+        {
+            TreeView tree = ProjectTests.find<TreeView>(observer, "treeView");
+            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(all).First(n => n.Text == node);
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (form != null && form.Visible)
+                {
+                    timer.Stop();
+                    answer(form);
+                }
+            };
+            timer.Start();
+            observer.ProcessCommand(Command.GetCommand(kind));
+            timer.Stop();
+            observer.ProcessCommand(Command.GetCommand(CommandKind.Save));
+        }
+
+        private static System.Collections.Generic.IEnumerable<TreeNode> all(TreeNode node)
+        {
+            return new[] { node }.Concat(node.Nodes.Cast<TreeNode>().SelectMany(all));
+        }
+
+        private static ObserverControl open(Tournament tournament)
+        {
+            ProgramTests.RunProgram(main => { });
+            ObserverControl observer = new ObserverControl();
+            observer.Open(tournament);
+            return observer;
+        }
+
+        [Fact]
+        public void ANewFolderIsSavedWithTheProject()
+        {
+            Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new string[0], null);
+            ObserverControl observer = open(tournament);
+            command<GroupPropertiesForm>(observer, "Members", CommandKind.AddFolder, form =>
+            {
+                ProjectTests.find<TextBox>(form, "textEditFolder").Text = "Single";
+                ProjectTests.find<Button>(form, "buttonOk").PerformClick();
+            });
+            Tournament opened = TournamentStorage.CreateTournamentFromFile(tournament.FileName);
+            Assert.Equal("Single", ((Group)opened.Members[0]).Folder);
+        }
+
+        [Fact]
+        public void ADeletedMemberIsGoneFromTheSavedProject()
+        {
+            Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new[] {
+                AddInCheck.Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001"),
+                AddInCheck.Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 001 UA3AA 599 001") }, null);
+            tournament.Members.ToArray()[0].Callsign = "UA3AA";
+            tournament.Members.ToArray()[1].Callsign = "UA3BB";
+            ObserverControl observer = open(tournament);
+            command<Common.XForms.MessageDialogForm>(observer, "UA3AA", CommandKind.Delete, form => form.DialogResult = DialogResult.Yes);
+            Tournament opened = TournamentStorage.CreateTournamentFromFile(tournament.FileName);
+            Assert.Equal(new[] { "UA3BB" }, opened.Members.ToArray().Select(m => m.Callsign).ToArray());
+        }
+    }
+}
