@@ -10,6 +10,7 @@ namespace ZENTALIO.Repository
 	public class RepositoryObserverControl : UserControl
 	{
 		private readonly TreeView treeView = new TreeView();
+		private IRepositoryItem selectedItem;
 
 		public event EventHandler SelectionChanged;
 		public event EventHandler SelectAndExit;
@@ -20,6 +21,8 @@ namespace ZENTALIO.Repository
 			treeView.HideSelection = false;
 			treeView.AfterSelect += delegate
 			{
+				RepositoryNode node = treeView.SelectedNode as RepositoryNode;
+				selectedItem = node == null ? null : node.Target;
 				if (SelectionChanged != null)
 					SelectionChanged(this, EventArgs.Empty);
 			};
@@ -32,13 +35,12 @@ namespace ZENTALIO.Repository
 			Controls.Add(treeView);
 		}
 
+		/// <summary>
+		/// The item chosen last; it stays after the tree is closed.
+		/// </summary>
 		public IRepositoryItem SelectedItem
 		{
-			get
-			{
-				RepositoryNode node = treeView.SelectedNode as RepositoryNode;
-				return node == null ? null : node.Target;
-			}
+			get { return selectedItem; }
 		}
 
 		public void Open()
