@@ -80,5 +80,20 @@ namespace ZENTALIO.Tests
             Tournament opened = TournamentStorage.CreateTournamentFromFile(tournament.FileName);
             Assert.Equal(new[] { "UA3BB" }, opened.Members.ToArray().Select(m => m.Callsign).ToArray());
         }
+    
+        [Fact]
+        public void AModuleNamingAnAddInIsSavedAndItsFactoryComesFromThatAddIn()
+        {
+            Tournament tournament = TournamentStorage.CreateTournamentFromFile(AddInCheck.Create("ZENTALIO.AddIn.Default", new string[0], null).FileName);
+            ObserverControl observer = open(tournament);
+            command<Forms.NewModuleForm>(observer, "Modules", CommandKind.AddModule, form =>
+            {
+                ProjectTests.find<CheckBox>(form, "checkEditCommonAssembly").Checked = true;
+                ProjectTests.find<TextBox>(form, "buttonEditFileName").Text = "ZENTALIO.AddIn.A1A.dll";
+                ProjectTests.find<Button>(form, "buttonOk").PerformClick();
+            });
+            Tournament opened = TournamentStorage.CreateTournamentFromFile(tournament.FileName);
+            Assert.Equal("ZENTALIO.AddIn.A1A", opened.GetActionSite().ActionFactory.GetType().Assembly.GetName().Name);
+        }
     }
 }
