@@ -95,5 +95,41 @@ namespace ZENTALIO.Tests
             Tournament opened = TournamentStorage.CreateTournamentFromFile(tournament.FileName);
             Assert.Equal("ZENTALIO.AddIn.A1A", opened.GetActionSite().ActionFactory.GetType().Assembly.GetName().Name);
         }
+    
+        [Fact]
+        public void AFolderLinkToAnotherFolderIsSaved()
+        {
+            Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new string[0], null);
+            Group single = tournament.ItemFactory.CreateGroup();
+            single.Folder = single.Name = "Single";
+            Group multi = tournament.ItemFactory.CreateGroup();
+            multi.Folder = multi.Name = "Multi";
+            tournament.Members.Add(single);
+            tournament.Members.Add(multi);
+            ObserverControl observer = open(tournament);
+            command<GroupSelectorForm>(observer, "Multi", CommandKind.AddFolderLink, form =>
+            {
+                TreeView groups = ProjectTests.find<TreeView>(form, "treeView");
+                groups.SelectedNode = groups.Nodes.Cast<TreeNode>().SelectMany(all).First(n => n.Text == "Single");
+                ProjectTests.find<Button>(form, "simpleButtonOk").PerformClick();
+            });
+            Tournament opened = TournamentStorage.CreateTournamentFromFile(tournament.FileName);
+            GroupLink link = (GroupLink)((Group)opened.Members[1]).Members[0];
+            Assert.Equal("Single", link.GetLinkedGroup().Folder);
+        }
+
+        [Fact]
+        public void AnExcludedMemberLeavesTheProjectButNotTheDisk()
+        {
+            Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new[] {
+                AddInCheck.Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001") }, null);
+            Member member = tournament.Members.ToArray()[0];
+            member.Callsign = "UA3AA";
+            string file = TournamentStorage.GetPath(member);
+            ObserverControl observer = open(tournament);
+            command<Common.XForms.MessageDialogForm>(observer, "UA3AA", CommandKind.Exclude, form => form.DialogResult = DialogResult.Yes);
+            Assert.Empty(TournamentStorage.CreateTournamentFromFile(tournament.FileName).Members.ToArray());
+            Assert.True(System.IO.File.Exists(file));
+        }
     }
 }

@@ -127,13 +127,19 @@ namespace ZENTALIO.TournamentTree
 			}
 		}
 
+		/// <summary>
+		/// The group chosen last; kept apart from the tree, whose selection Mono drops when the
+		/// closed dialog's tree loses its handle.
+		/// </summary>
 		public ZENTALIO.Core.Project.CustomGroup SelectedGroup
 		{
 			get
 			{
-				return this.getSelectedGroup();
+				return this.selectedGroup;
 			}
 		}
+
+		private ZENTALIO.Core.Project.CustomGroup selectedGroup;
 
 		private ZENTALIO.Core.Project.CustomGroup getSelectedGroup()
 		{
@@ -206,6 +212,8 @@ namespace ZENTALIO.TournamentTree
 
 		private void selectedNodeChanged()
 		{
+			if (this.Visible)
+				this.selectedGroup = this.getSelectedGroup();
 			setActionsState();
 		}
 
