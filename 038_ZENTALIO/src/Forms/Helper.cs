@@ -15,16 +15,21 @@ namespace ZENTALIO.Forms
 		/// </summary>
 		private const string HOMEPAGE_URL = "http://studio.example";
 
-		/// <summary>
-		/// Opens the site through the platform's opener; on Unix that is xdg-open, which Mono's
-		/// shell execute doesn't find for an address.
-		/// </summary>
 		public static void OpenHomepage()
 		{
+			Open(HOMEPAGE_URL);
+		}
+
+		/// <summary>
+		/// Opens an address, a file or a folder through the platform's opener; on Unix that is
+		/// xdg-open, which Mono's shell execute doesn't reach.
+		/// </summary>
+		public static void Open(string target)
+		{
 			if (System.Environment.OSVersion.Platform == System.PlatformID.Unix)
-				Process.Start("xdg-open", HOMEPAGE_URL);
+				Process.Start("xdg-open", "\"" + target + "\"");
 			else
-				Process.Start(HOMEPAGE_URL);
+				Process.Start(target);
 		}
 
 		public static bool GridViewMouseInRow(GridView view)

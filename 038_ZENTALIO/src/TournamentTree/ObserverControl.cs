@@ -1444,6 +1444,14 @@ namespace ZENTALIO.TournamentTree
             {
                 FileInfo pathInfo = new FileInfo(path);
 
+                // Explorer is Windows' own; elsewhere the platform's opener shows the folder (a
+                // file's own folder).
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    Forms.Helper.Open((pathInfo.Attributes & FileAttributes.Directory) != 0 ? path : pathInfo.DirectoryName);
+                    return;
+                }
+
                 // "/n,/e," opens a folder in a new Explorer window. "/select," opens the parent
                 // folder with the file highlighted.
                 if ((pathInfo.Attributes & FileAttributes.Directory) != 0)
@@ -1455,10 +1463,9 @@ namespace ZENTALIO.TournamentTree
 
         private void openWithAssociateProgram(string path)
         {
-            // Process.Start with a bare path opens it through the shell, so the program associated
-            // with its extension handles it.
+            // The platform's opener hands the file to the program associated with its extension.
             if (!string.IsNullOrEmpty(path))
-                Process.Start(path);
+                Forms.Helper.Open(path);
         }
         #endregion Shared
 
