@@ -20,19 +20,23 @@ namespace ZENTALIO.Tests
         /// <summary>
         /// Runs the command on the named node; answer handles the modal form it opens.
         /// </summary>
-        private static void command<T>(ObserverControl observer, string node, CommandKind kind, Action<T> answer) where T : Form
+        private static void command<T>(ObserverControl observer, string node, CommandKind kind, Action<T> answer, bool thenConfirm = false) where T : Form
         {
             TreeView tree = ProjectTests.find<TreeView>(observer, "treeView");
             tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(all).First(n => n.Text == node);
             Timer timer = new Timer { Interval = 50 };
+            bool answered = false;
             timer.Tick += delegate
             {
                 T form = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (form != null && form.Visible)
+                Form confirmation = Application.OpenForms.OfType<Common.XForms.MessageDialogForm>().FirstOrDefault();
+                if (!answered && form != null && form.Visible)
                 {
-                    timer.Stop();
+                    answered = true;
                     answer(form);
                 }
+                else if (answered && thenConfirm && confirmation != null && confirmation.Visible)
+                    confirmation.DialogResult = DialogResult.Yes;
             };
             timer.Start();
             observer.ProcessCommand(Command.GetCommand(kind));
@@ -130,6 +134,26 @@ namespace ZENTALIO.Tests
             command<Common.XForms.MessageDialogForm>(observer, "UA3AA", CommandKind.Exclude, form => form.DialogResult = DialogResult.Yes);
             Assert.Empty(TournamentStorage.CreateTournamentFromFile(tournament.FileName).Members.ToArray());
             Assert.True(System.IO.File.Exists(file));
+        }
+    
+        [Fact]
+        public void ClearingAFolderOfItsMembersKeepsItsSubfolders()
+        {
+            Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new[] {
+                AddInCheck.Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001") }, null);
+            tournament.Members.ToArray()[0].Callsign = "UA3AA";
+            Group single = tournament.ItemFactory.CreateGroup();
+            single.Folder = single.Name = "Single";
+            tournament.Members.Add(single);
+            ObserverControl observer = open(tournament);
+            command<ClearMembersForm>(observer, "Members", CommandKind.Delete, form =>
+            {
+                ProjectTests.find<CheckBox>(form, "checkEditMembersOnly").Checked = true;
+                ProjectTests.find<Button>(form, "simpleButtonOk").PerformClick();
+            }, true);
+            Tournament opened = TournamentStorage.CreateTournamentFromFile(tournament.FileName);
+            Assert.Empty(opened.Members.ToArray());
+            Assert.Equal("Single", ((Group)opened.Members[0]).Folder);
         }
     }
 }
