@@ -22,6 +22,48 @@ namespace ZENTALIO.Tests
         /// </summary>
         private static void command<T>(ObserverControl observer, string node, CommandKind kind, Action<T> answer, bool thenConfirm = false) where T : Form
         {
+            run(observer, node, () => observer.ProcessCommand(Command.GetCommand(kind)), answer, thenConfirm);
+        }
+
+        /// <summary>
+        /// Clicks the item of the tree's context menu that has the caption.
+        /// </summary>
+        private static void menu<T>(ObserverControl observer, string node, string caption, Action<T> answer) where T : Form
+        {
+            TreeView tree = ProjectTests.find<TreeView>(observer, "treeView");
+            run(observer, node, () =>
+            {
+                tree.ContextMenuStrip.Show(tree, System.Drawing.Point.Empty);
+                ToolStripItem item = find(tree.ContextMenuStrip.Items, caption);
+                tree.ContextMenuStrip.Close();
+                item.PerformClick();
+            }, answer, false);
+        }
+
+        /// <summary>
+        /// The menu item with the caption, looked for in the submenus too (opening them fills them).
+        /// </summary>
+        private static ToolStripItem find(ToolStripItemCollection items, string caption)
+        {
+            foreach (ToolStripItem item in items.Cast<ToolStripItem>().ToArray())
+            {
+                if (item.Text == caption)
+                    return item;
+                ToolStripDropDownItem submenu = item as ToolStripDropDownItem;
+                if (submenu != null && submenu.HasDropDownItems)
+                {
+                    submenu.ShowDropDown();
+                    ToolStripItem found = find(submenu.DropDownItems, caption);
+                    submenu.HideDropDown();
+                    if (found != null)
+                        return found;
+                }
+            }
+            return null;
+        }
+
+        private static void run<T>(ObserverControl observer, string node, Action act, Action<T> answer, bool thenConfirm) where T : Form
+        {
             TreeView tree = ProjectTests.find<TreeView>(observer, "treeView");
             tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(all).First(n => n.Text == node);
             Timer timer = new Timer { Interval = 50 };
@@ -39,7 +81,7 @@ namespace ZENTALIO.Tests
                     confirmation.DialogResult = DialogResult.Yes;
             };
             timer.Start();
-            observer.ProcessCommand(Command.GetCommand(kind));
+            act();
             timer.Stop();
             observer.ProcessCommand(Command.GetCommand(CommandKind.Save));
         }
@@ -154,6 +196,29 @@ namespace ZENTALIO.Tests
             Tournament opened = TournamentStorage.CreateTournamentFromFile(tournament.FileName);
             Assert.Empty(opened.Members.ToArray());
             Assert.Equal("Single", ((Group)opened.Members[0]).Folder);
+        }
+    
+        [Fact]
+        public void AMemberMovedToAFolderIsSavedThere()
+        {
+            Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new[] {
+                AddInCheck.Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001") }, null);
+            tournament.Members.ToArray()[0].Callsign = "UA3AA";
+            Group single = tournament.ItemFactory.CreateGroup();
+            single.Folder = single.Name = "Single";
+            tournament.Members.Add(single);
+            TournamentStorage.EnsureFolder(single);
+            ObserverControl observer = open(tournament);
+            menu<GroupSelectorForm>(observer, "UA3AA", "Move To", form =>
+            {
+                TreeView groups = ProjectTests.find<TreeView>(form, "treeView");
+                groups.SelectedNode = groups.Nodes.Cast<TreeNode>().SelectMany(all).First(n => n.Text == "Single");
+                ProjectTests.find<Button>(form, "simpleButtonOk").PerformClick();
+            });
+            observer.ProcessCommand(Command.GetCommand(CommandKind.Save));
+            Tournament opened = TournamentStorage.CreateTournamentFromFile(tournament.FileName);
+            Assert.Equal(new[] { "UA3AA" }, ((Group)opened.Members[0]).Members.ToArray().Select(m => m.Callsign).ToArray());
+            Assert.Empty(opened.Members.ToArray().Where(m => m.Parent == opened.Members));
         }
     }
 }
