@@ -28,7 +28,7 @@ namespace ZENTALIO.Tests
         /// <summary>
         /// Clicks the item of the tree's context menu that has the caption.
         /// </summary>
-        private static void menu<T>(ObserverControl observer, string node, string caption, Action<T> answer) where T : Form
+        private static void menu<T>(ObserverControl observer, string node, string caption, Action<T> answer, bool thenConfirm = false) where T : Form
         {
             TreeView tree = ProjectTests.find<TreeView>(observer, "treeView");
             run(observer, node, () =>
@@ -37,7 +37,7 @@ namespace ZENTALIO.Tests
                 ToolStripItem item = find(tree.ContextMenuStrip.Items, caption);
                 tree.ContextMenuStrip.Close();
                 item.PerformClick();
-            }, answer, false);
+            }, answer, thenConfirm);
         }
 
         /// <summary>
@@ -219,6 +219,26 @@ namespace ZENTALIO.Tests
             Tournament opened = TournamentStorage.CreateTournamentFromFile(tournament.FileName);
             Assert.Equal(new[] { "UA3AA" }, ((Group)opened.Members[0]).Members.ToArray().Select(m => m.Callsign).ToArray());
             Assert.Empty(opened.Members.ToArray().Where(m => m.Parent == opened.Members));
+        }
+    
+        [Fact]
+        public void ACategoryFilterSetOnAFolderIsSaved()
+        {
+            Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new string[0], null);
+            Group single = tournament.ItemFactory.CreateGroup();
+            single.Folder = single.Name = "Single";
+            tournament.Members.Add(single);
+            ObserverControl observer = open(tournament);
+            menu<SetCategoryFilterForm>(observer, "Single", "Set Category Filter", form =>
+            {
+                DevExpress.XtraEditors.CheckedListBoxControl bands = ProjectTests.find<DevExpress.XtraEditors.CheckedListBoxControl>(ProjectTests.find<Control>(form, "categoryBandEditor"), "checkedListBox");
+                for (int i = 0; i < bands.Items.Count; i++)
+                    if (ZENTALIO.Core.Action.CategoryBandEnum.HF20M.Equals(bands.Items[i].Value))
+                        bands.Items[i].CheckState = CheckState.Checked;
+                ProjectTests.find<Button>(form, "simpleButtonOk").PerformClick();
+            }, true);
+            Tournament opened = TournamentStorage.CreateTournamentFromFile(tournament.FileName);
+            Assert.True(((Group)opened.Members[0]).CategoryBands.Contains(ZENTALIO.Core.Action.CategoryBandEnum.HF20M));
         }
     }
 }
