@@ -91,6 +91,15 @@ namespace ZENTALIO.Tests
             return new[] { node }.Concat(node.Nodes.Cast<TreeNode>().SelectMany(all));
         }
 
+        private static Group folder(Tournament tournament, string name)
+        {
+            Group group = tournament.ItemFactory.CreateGroup();
+            group.Folder = group.Name = name;
+            tournament.Members.Add(group);
+            TournamentStorage.EnsureFolder(group);
+            return group;
+        }
+
         private static ObserverControl open(Tournament tournament)
         {
             ProgramTests.RunProgram(main => { });
@@ -184,9 +193,7 @@ namespace ZENTALIO.Tests
             Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new[] {
                 AddInCheck.Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001") }, null);
             tournament.Members.ToArray()[0].Callsign = "UA3AA";
-            Group single = tournament.ItemFactory.CreateGroup();
-            single.Folder = single.Name = "Single";
-            tournament.Members.Add(single);
+            folder(tournament, "Single");
             ObserverControl observer = open(tournament);
             command<ClearMembersForm>(observer, "Members", CommandKind.Delete, form =>
             {
@@ -204,10 +211,7 @@ namespace ZENTALIO.Tests
             Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new[] {
                 AddInCheck.Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001") }, null);
             tournament.Members.ToArray()[0].Callsign = "UA3AA";
-            Group single = tournament.ItemFactory.CreateGroup();
-            single.Folder = single.Name = "Single";
-            tournament.Members.Add(single);
-            TournamentStorage.EnsureFolder(single);
+            folder(tournament, "Single");
             ObserverControl observer = open(tournament);
             menu<GroupSelectorForm>(observer, "UA3AA", "Move To", form =>
             {
@@ -225,9 +229,7 @@ namespace ZENTALIO.Tests
         public void ACategoryFilterSetOnAFolderIsSaved()
         {
             Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new string[0], null);
-            Group single = tournament.ItemFactory.CreateGroup();
-            single.Folder = single.Name = "Single";
-            tournament.Members.Add(single);
+            folder(tournament, "Single");
             ObserverControl observer = open(tournament);
             menu<SetCategoryFilterForm>(observer, "Single", "Set Category Filter", form =>
             {
