@@ -242,5 +242,27 @@ namespace ZENTALIO.Tests
             Tournament opened = TournamentStorage.CreateTournamentFromFile(tournament.FileName);
             Assert.True(((Group)opened.Members[0]).CategoryBands.Contains(ZENTALIO.Core.Action.CategoryBandEnum.HF20M));
         }
+    
+        [Fact]
+        public void CategorizingPutsEachLogIntoTheFolderOfItsCategory()
+        {
+            string source = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "zentalio-categorize-" + Guid.NewGuid().ToString("N"));
+            string destination = source + "-out";
+            System.IO.Directory.CreateDirectory(source);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(source, "ua3aa.log"), AddInCheck.Log("UA3AA").Replace("NAME:", "CATEGORY: SINGLE-OP\r\nNAME:"));
+            System.IO.File.WriteAllText(System.IO.Path.Combine(source, "ua3bb.log"), AddInCheck.Log("UA3BB"));
+            Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new string[0], null);
+            ObserverControl observer = open(tournament);
+            menu<CategorizeForm>(observer, "Members", "Categorize", form =>
+            {
+                ProjectTests.find<TextBox>(form, "buttonEditSource").Text = source;
+                ProjectTests.find<TextBox>(form, "buttonEditDestination").Text = destination;
+                ProjectTests.find<DevExpress.XtraEditors.RadioGroup>(form, "radioGroupMode").EditValue = "P";
+                ProjectTests.find<Button>(form, "simpleButtonStart").PerformClick();
+                form.Close();
+            });
+            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(destination, "SINGLE-OP", "ua3aa.log")));
+            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(destination, "UNKNOWN", "ua3bb.log")));
+        }
     }
 }
