@@ -264,5 +264,39 @@ namespace ZENTALIO.Tests
             Assert.True(System.IO.File.Exists(System.IO.Path.Combine(destination, "SINGLE-OP", "ua3aa.log")));
             Assert.True(System.IO.File.Exists(System.IO.Path.Combine(destination, "UNKNOWN", "ua3bb.log")));
         }
+    
+        /// <summary>
+        /// Picks the file in the platform's open-file dialog.
+        /// </summary>
+        private static void pick(Form dialog, string file)
+        {
+            Control[] all = dialog.Controls.Cast<Control>().SelectMany(everything).ToArray();
+            all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+            all.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> everything(Control control)
+        {
+            return new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(everything));
+        }
+
+        [Fact]
+        public void ANoteAndAnSwlLogAddedFromFilesAreSaved()
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "zentalio-files-" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            string note = System.IO.Path.Combine(folder, "rules.txt");
+            string swl = System.IO.Path.Combine(folder, "r3swl.log");
+            System.IO.File.WriteAllText(note, "Rules of the contest");
+            System.IO.File.WriteAllText(swl, AddInCheck.Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001"));
+            Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new string[0], null);
+            ObserverControl observer = open(tournament);
+            menu<Form>(observer, "Notes", "Add Note", dialog => pick(dialog, note));
+            menu<Form>(observer, "SWL members", "Add Existing Member File", dialog => pick(dialog, swl));
+            observer.ProcessCommand(Command.GetCommand(CommandKind.Save));
+            Tournament opened = TournamentStorage.CreateTournamentFromFile(tournament.FileName);
+            Assert.Equal("rules.txt", opened.Notes[0].File);
+            Assert.Equal("R3SWL", opened.SWLMembers.ToArray().Single().Callsign);
+        }
     }
 }
