@@ -298,5 +298,40 @@ namespace ZENTALIO.Tests
             Assert.Equal("rules.txt", opened.Notes[0].File);
             Assert.Equal("R3SWL", opened.SWLMembers.ToArray().Single().Callsign);
         }
+    
+        /// <summary>
+        /// Sets a property of the named node as the Properties panel's grid does.
+        /// </summary>
+        private static void edit(ObserverControl observer, string node, string property, object value)
+        {
+            TreeView tree = ProjectTests.find<TreeView>(observer, "treeView");
+            object properties = ((CustomNode)tree.Nodes.Cast<TreeNode>().SelectMany(all).First(n => n.Text == node)).PropertiesAdapter;
+            System.ComponentModel.TypeDescriptor.GetProperties(properties)[property].SetValue(properties, value);
+        }
+
+        [Fact]
+        public void EditsInTheNodesPropertiesAreSaved()
+        {
+            Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new[] {
+                AddInCheck.Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001") }, null);
+            tournament.Members.ToArray()[0].Callsign = "UA3AA";
+            folder(tournament, "Single");
+            ObserverControl observer = open(tournament);
+            edit(observer, "UA3AA", "EMail", "ua3aa@example.org");
+            edit(observer, "UA3AA", "TimeShift", 60);
+            edit(observer, "Single", "Description", "Single operator");
+            edit(observer, tree(observer).Nodes[0].Nodes.Cast<TreeNode>().First(n => n is ModulesNode).Nodes[0].Text, "Active", false);
+            observer.ProcessCommand(Command.GetCommand(CommandKind.Save));
+            Tournament opened = TournamentStorage.CreateTournamentFromFile(tournament.FileName);
+            Assert.Equal("ua3aa@example.org", opened.Members.ToArray()[0].EMail);
+            Assert.Equal(60, opened.Members.ToArray()[0].TimeShift);
+            Assert.Equal("Single operator", ((Group)opened.Members[1]).Description);
+            Assert.False(opened.Modules[0].Active);
+        }
+
+        private static TreeView tree(ObserverControl observer)
+        {
+            return ProjectTests.find<TreeView>(observer, "treeView");
+        }
     }
 }
