@@ -14,15 +14,15 @@ namespace ZENTALIO.Views
 	/// </summary>
 	public class NoteView : CustomTournamentItemView
 	{
-		private TextViewControl textViewControl;
+		private FileViewControl textViewControl;
 
 		public NoteView()
 		{
-			textViewControl = new TextViewControl();
+			textViewControl = new FileViewControl();
 			textViewControl.Dock = DockStyle.Fill;
 			textViewControl.Name = "textViewControl";
 			Controls.Add(textViewControl);
-			textViewControl.SetParams(ParamsFactory.GetParams(typeof(TextViewParams)));
+			textViewControl.SetParams(ParamsFactory.GetParams(typeof(FileViewParams)));
 			textViewControl.ModifiedChanged += (c, e) => setText();
 			FormClosing += formClosingHandler;
 		}

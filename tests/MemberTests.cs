@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using ZENTALIO.Commands;
+using ZENTALIO.Core.Project;
+using ZENTALIO.TournamentTree;
+using ZENTALIO.Views;
+
+namespace ZENTALIO.Tests
+{
+    /// <summary>
+    /// A member's log in the editor, and the jobs on a checked tournament.
+    /// </summary>
+    public class MemberTests
+    {
+        const string D = "2026-05-09";
+
+        /// <summary>
+        /// Runs the command; the editor's prompt that opens gets the values.
+        /// </summary>
+        private static void prompt(FileViewControl view, CommandKind kind, params string[] values)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.AcceptButton != null && !(f is Forms.MainForm));
+                if (form == null)
+                    return;
+                timer.Stop();
+                TextBox[] boxes = form.Controls.OfType<TextBox>().ToArray();
+                for (int i = 0; i < values.Length; i++)
+                    boxes[i].Text = values[i];
+                ((Button)form.AcceptButton).PerformClick();
+            };
+            timer.Start();
+            view.ProcessCommand(Command.GetCommand(kind));
+            timer.Stop();
+        }
+
+        [Fact]
+        public void TheEditorReplacesTextAndGoesToALine()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "zentalio-edit-" + Guid.NewGuid().ToString("N") + ".log");
+            File.WriteAllText(file, AddInCheck.Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001"));
+            using (Form host = new Form())
+            using (FileViewControl view = new FileViewControl())
+            {
+                host.Controls.Add(view);
+                host.Show();
+                view.SetFileName(file);
+                view.Open();
+                prompt(view, CommandKind.FindReplace, "UA3BB", "UA3CC");
+                Assert.Contains("UA3AA 599 001 UA3CC 599 001", view.Text);
+                Assert.DoesNotContain("UA3BB", view.Text);
+                prompt(view, CommandKind.GoToLine, "4");
+                RichTextBox box = ProjectTests.find<Common.SynEdit.SynEditorControl>(view, "synEditorControl").Controls.OfType<RichTextBox>().Single();
+                Assert.Equal(3, box.GetLineFromCharIndex(box.SelectionStart));
+            }
+        }
+    }
+}
