@@ -59,5 +59,39 @@ namespace ZENTALIO.Tests
                 Assert.Equal(3, box.GetLineFromCharIndex(box.SelectionStart));
             }
         }
+    
+        private static Tournament twoLogs()
+        {
+            Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new[] {
+                AddInCheck.Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001", "14000 CW " + D + " 1210 UA3AA 599 002 UA3CC 599 005"),
+                AddInCheck.Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 001 UA3AA 599 001") }, null);
+            tournament.Members.ToArray()[0].Callsign = "UA3AA";
+            tournament.Members.ToArray()[1].Callsign = "UA3BB";
+            return tournament;
+        }
+
+        [Fact]
+        public void TheBatchJobWritesTheClaimProtocolAndUbnOfEveryMember()
+        {
+            string destination = Path.Combine(Path.GetTempPath(), "zentalio-batch-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(destination);
+            ObserverControl observer = TreeTests.open(twoLogs());
+            TreeTests.menu<BatchJobForm>(observer, "Members", "Batch Job", form =>
+            {
+                ProjectTests.find<TextBox>(form, "buttonEditDestinationFolder").Text = destination;
+                foreach (string part in new[] { "checkEditUBN", "checkEditProtocol", "checkEditClaim" })
+                    ProjectTests.find<CheckBox>(form, part).Checked = true;
+                ProjectTests.find<Button>(form, "btnStart").PerformClick();
+                for (int i = 0; i < 100 && Directory.GetFiles(destination).Length < 6; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+                form.Close();
+            }, true);
+            string[] files = Directory.GetFiles(destination).Select(Path.GetFileName).OrderBy(f => f).ToArray();
+            Assert.Equal(new[] { "UA3AA Claim.txt", "UA3AA Protocol.txt", "UA3AA UBN.txt", "UA3BB Claim.txt", "UA3BB Protocol.txt", "UA3BB UBN.txt" }, files);
+            Assert.Contains("UA3CC", File.ReadAllText(Path.Combine(destination, "UA3AA Claim.txt")));
+        }
     }
 }

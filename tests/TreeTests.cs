@@ -28,7 +28,7 @@ namespace ZENTALIO.Tests
         /// <summary>
         /// Clicks the item of the tree's context menu that has the caption.
         /// </summary>
-        private static void menu<T>(ObserverControl observer, string node, string caption, Action<T> answer, bool thenConfirm = false) where T : Form
+        internal static void menu<T>(ObserverControl observer, string node, string caption, Action<T> answer, bool thenConfirm = false) where T : Form
         {
             TreeView tree = ProjectTests.find<TreeView>(observer, "treeView");
             run(observer, node, () =>
@@ -100,7 +100,7 @@ namespace ZENTALIO.Tests
             return group;
         }
 
-        private static ObserverControl open(Tournament tournament)
+        internal static ObserverControl open(Tournament tournament)
         {
             ProgramTests.RunProgram(main => { });
             ObserverControl observer = new ObserverControl();
