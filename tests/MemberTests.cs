@@ -93,5 +93,34 @@ namespace ZENTALIO.Tests
             Assert.Equal(new[] { "UA3AA Claim.txt", "UA3AA Protocol.txt", "UA3AA UBN.txt", "UA3BB Claim.txt", "UA3BB Protocol.txt", "UA3BB UBN.txt" }, files);
             Assert.Contains("UA3CC", File.ReadAllText(Path.Combine(destination, "UA3AA Claim.txt")));
         }
+    
+        /// <summary>
+        /// Lets the form's background work run until the condition holds.
+        /// </summary>
+        private static void waitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 100 && !done(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+        }
+
+        [Fact]
+        public void FindMemberListsTheMemberWithTheCallsign()
+        {
+            ObserverControl observer = TreeTests.open(twoLogs());
+            System.Data.DataTable found = null;
+            TreeTests.menu<FindMemberForm>(observer, "Members", "Find Member", form =>
+            {
+                ProjectTests.find<TextBox>(form, "textEditCallsign").Text = "UA3BB";
+                ProjectTests.find<Button>(form, "simpleButtonSearch").PerformClick();
+                DevExpress.XtraGrid.GridControl grid = ProjectTests.find<DevExpress.XtraGrid.GridControl>(form, "gridControlMembers");
+                waitFor(() => grid.DataSource is System.Data.DataTable);
+                found = grid.DataSource as System.Data.DataTable;
+                form.Close();
+            });
+            Assert.Equal(new[] { "UA3BB" }, found.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["Callsign"]).ToArray());
+        }
     }
 }
