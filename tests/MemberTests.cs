@@ -107,6 +107,23 @@ namespace ZENTALIO.Tests
         }
 
         [Fact]
+        public void FindMentionsListsTheLogsThatWorkedTheCallsign()
+        {
+            ObserverControl observer = TreeTests.open(twoLogs());
+            System.Data.DataTable found = null;
+            TreeTests.menu<FindMentionsForm>(observer, "Members", "Find Mentions", form =>
+            {
+                ProjectTests.find<TextBox>(form, "textEditCallsign").Text = "UA3CC";
+                ProjectTests.find<Button>(form, "simpleButtonSearch").PerformClick();
+                DevExpress.XtraGrid.GridControl grid = ProjectTests.find<DevExpress.XtraGrid.GridControl>(form, "gridControlMembers");
+                waitFor(() => grid.DataSource is System.Data.DataTable);
+                found = grid.DataSource as System.Data.DataTable;
+                form.Close();
+            });
+            Assert.Equal(new[] { "UA3AA" }, found.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["Callsign"]).ToArray());
+        }
+
+        [Fact]
         public void FindMemberListsTheMemberWithTheCallsign()
         {
             ObserverControl observer = TreeTests.open(twoLogs());
