@@ -106,38 +106,35 @@ namespace ZENTALIO.Tests
             }
         }
 
-        [Fact]
-        public void FindMentionsListsTheLogsThatWorkedTheCallsign()
+        /// <summary>
+        /// Searches the callsign in the form the context menu's item opens; the callsigns listed.
+        /// </summary>
+        private static string[] search<T>(string caption, string callsign) where T : Form
         {
             ObserverControl observer = TreeTests.open(twoLogs());
             System.Data.DataTable found = null;
-            TreeTests.menu<FindMentionsForm>(observer, "Members", "Find Mentions", form =>
+            TreeTests.menu<T>(observer, "Members", caption, form =>
             {
-                ProjectTests.find<TextBox>(form, "textEditCallsign").Text = "UA3CC";
+                ProjectTests.find<TextBox>(form, "textEditCallsign").Text = callsign;
                 ProjectTests.find<Button>(form, "simpleButtonSearch").PerformClick();
                 DevExpress.XtraGrid.GridControl grid = ProjectTests.find<DevExpress.XtraGrid.GridControl>(form, "gridControlMembers");
                 waitFor(() => grid.DataSource is System.Data.DataTable);
                 found = grid.DataSource as System.Data.DataTable;
                 form.Close();
             });
-            Assert.Equal(new[] { "UA3AA" }, found.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["Callsign"]).ToArray());
+            return found.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["Callsign"]).ToArray();
+        }
+
+        [Fact]
+        public void FindMentionsListsTheLogsThatWorkedTheCallsign()
+        {
+            Assert.Equal(new[] { "UA3AA" }, search<FindMentionsForm>("Find Mentions", "UA3CC"));
         }
 
         [Fact]
         public void FindMemberListsTheMemberWithTheCallsign()
         {
-            ObserverControl observer = TreeTests.open(twoLogs());
-            System.Data.DataTable found = null;
-            TreeTests.menu<FindMemberForm>(observer, "Members", "Find Member", form =>
-            {
-                ProjectTests.find<TextBox>(form, "textEditCallsign").Text = "UA3BB";
-                ProjectTests.find<Button>(form, "simpleButtonSearch").PerformClick();
-                DevExpress.XtraGrid.GridControl grid = ProjectTests.find<DevExpress.XtraGrid.GridControl>(form, "gridControlMembers");
-                waitFor(() => grid.DataSource is System.Data.DataTable);
-                found = grid.DataSource as System.Data.DataTable;
-                form.Close();
-            });
-            Assert.Equal(new[] { "UA3BB" }, found.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["Callsign"]).ToArray());
+            Assert.Equal(new[] { "UA3BB" }, search<FindMemberForm>("Find Member", "UA3BB"));
         }
     }
 }
