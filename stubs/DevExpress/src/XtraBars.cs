@@ -184,12 +184,11 @@ namespace DevExpress.XtraBars
         {
             ToolStripItem item = inMenu ? (ToolStripItem)new ToolStripMenuItem() : new ToolStripButton();
             item.Click += delegate { OnClick(link); };
-            return new ToolStripItem[] { Track(item, inMenu) };
+            return new ToolStripItem[] { Track(item) };
         }
 
-        protected ToolStripItem Track(ToolStripItem item, bool inMenu)
+        protected ToolStripItem Track(ToolStripItem item)
         {
-            item.Tag = inMenu;
             views.Add(item);
             Apply(item);
             return item;
@@ -201,9 +200,14 @@ namespace DevExpress.XtraBars
                 Apply(item);
         }
 
+        /// <summary>A button pressed down or an item checked shows checked.</summary>
+        protected virtual bool IsChecked
+        {
+            get { return false; }
+        }
+
         protected virtual void Apply(ToolStripItem item)
         {
-            bool inMenu = (bool)item.Tag;
             item.Text = caption;
             item.ToolTipText = string.IsNullOrEmpty(Hint) ? caption : Hint;
             item.Enabled = enabled;
@@ -214,6 +218,10 @@ namespace DevExpress.XtraBars
             ToolStripMenuItem menuItem = item as ToolStripMenuItem;
             if (menuItem != null && shortcut.Key != Keys.None && ToolStripManager.IsValidShortcut(shortcut.Key))
                 menuItem.ShortcutKeys = shortcut.Key;
+            if (menuItem != null)
+                menuItem.Checked = IsChecked;
+            else if (item is ToolStripButton)
+                ((ToolStripButton)item).Checked = IsChecked;
         }
     }
 
@@ -253,16 +261,12 @@ namespace DevExpress.XtraBars
             ToolStripSplitButton button = new ToolStripSplitButton();
             button.ButtonClick += delegate { OnClick(link); };
             button.DropDown = DropDownControl.CreateStrip();
-            return new ToolStripItem[] { Track(button, false) };
+            return new ToolStripItem[] { Track(button) };
         }
 
-        protected override void Apply(ToolStripItem item)
+        protected override bool IsChecked
         {
-            base.Apply(item);
-            if (item is ToolStripMenuItem)
-                ((ToolStripMenuItem)item).Checked = down;
-            else if (item is ToolStripButton)
-                ((ToolStripButton)item).Checked = down;
+            get { return down; }
         }
     }
 
@@ -292,13 +296,9 @@ namespace DevExpress.XtraBars
             base.OnClick(link);
         }
 
-        protected override void Apply(ToolStripItem item)
+        protected override bool IsChecked
         {
-            base.Apply(item);
-            if (item is ToolStripMenuItem)
-                ((ToolStripMenuItem)item).Checked = isChecked;
-            else if (item is ToolStripButton)
-                ((ToolStripButton)item).Checked = isChecked;
+            get { return isChecked; }
         }
     }
 
@@ -313,7 +313,7 @@ namespace DevExpress.XtraBars
             ToolStripStatusLabel label = new ToolStripStatusLabel();
             label.Spring = AutoSize == BarStaticItemSize.Spring;
             label.TextAlign = TextAlignment == StringAlignment.Near ? ContentAlignment.MiddleLeft : TextAlignment == StringAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleCenter;
-            return new ToolStripItem[] { Track(label, inMenu) };
+            return new ToolStripItem[] { Track(label) };
         }
     }
 
@@ -340,7 +340,7 @@ namespace DevExpress.XtraBars
                 item.AutoSize = false;
             if (Width > 0)
                 item.Width = Width;
-            return new ToolStripItem[] { Track(item, inMenu) };
+            return new ToolStripItem[] { Track(item) };
         }
 
         protected override void Apply(ToolStripItem item)
@@ -390,7 +390,7 @@ namespace DevExpress.XtraBars
                     Popup(this, EventArgs.Empty);
                 Links.Fill(item.DropDownItems, links, true);
             };
-            return new ToolStripItem[] { Track(item, inMenu) };
+            return new ToolStripItem[] { Track(item) };
         }
     }
 
