@@ -34,14 +34,22 @@ namespace ZENTALIO.Core.Action.SWL
 			}
 		}
 
-		protected override void InternalFight(IActionBox actionBox, IActionContext context)
+		/// <summary>
+		/// The factory's SWL referee; without one the log gets the engine's diagnosis.
+		/// </summary>
+		private ISWLReferee createReferee(IActionBox actionBox, IActionContext context)
 		{
 			ISWLReferee referee = ActionFactory.CreateReferee(this, context) as ISWLReferee;
 			if (referee == null)
-			{
 				actionBox.Diagnosis.Add(ActionDiagnose.Create(ActionDiagnoseKind.Engine, Resources.ActionDiagnose_UndefinedReferee));
+			return referee;
+		}
+
+		protected override void InternalFight(IActionBox actionBox, IActionContext context)
+		{
+			ISWLReferee referee = createReferee(actionBox, context);
+			if (referee == null)
 				return;
-			}
 			referee.BeforeFight(actionBox);
 			Hashtable knownReviews = new Hashtable();
 			foreach (IQSO observer in actionBox.QSO)
@@ -113,12 +121,9 @@ namespace ZENTALIO.Core.Action.SWL
 		/// </summary>
 		protected override void InternalClaim(IActionBox actionBox, IActionContext context)
 		{
-			ISWLReferee referee = ActionFactory.CreateReferee(this, context) as ISWLReferee;
+			ISWLReferee referee = createReferee(actionBox, context);
 			if (referee == null)
-			{
-				actionBox.Diagnosis.Add(ActionDiagnose.Create(ActionDiagnoseKind.Engine, Resources.ActionDiagnose_UndefinedReferee));
 				return;
-			}
 			referee.BeforeFight(actionBox);
 			foreach (IQSO observer in actionBox.QSO)
 			{
