@@ -86,7 +86,7 @@ namespace ZENTALIO.Tests
             observer.ProcessCommand(Command.GetCommand(CommandKind.Save));
         }
 
-        private static System.Collections.Generic.IEnumerable<TreeNode> all(TreeNode node)
+        internal static System.Collections.Generic.IEnumerable<TreeNode> all(TreeNode node)
         {
             return new[] { node }.Concat(node.Nodes.Cast<TreeNode>().SelectMany(all));
         }
@@ -268,14 +268,14 @@ namespace ZENTALIO.Tests
         /// <summary>
         /// Picks the file in the platform's open-file dialog.
         /// </summary>
-        private static void pick(Form dialog, string file)
+        internal static void pick(Form dialog, string file)
         {
             Control[] all = dialog.Controls.Cast<Control>().SelectMany(everything).ToArray();
             all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
             all.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
         }
 
-        private static System.Collections.Generic.IEnumerable<Control> everything(Control control)
+        internal static System.Collections.Generic.IEnumerable<Control> everything(Control control)
         {
             return new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(everything));
         }

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraTabbedMdi
@@ -106,6 +107,8 @@ namespace DevExpress.XtraTabbedMdi
                     PageAdded(this, new MdiTabPageEventArgs(page));
             }
             tabs.SelectedIndex = index;
+            // Windows raises Enter on the MDI child that becomes active; Mono raises only Activated.
+            typeof(Control).GetMethod("OnEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(child, new object[] { EventArgs.Empty });
         }
 
         public void BeginInit() { }
