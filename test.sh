@@ -6,7 +6,8 @@ dotnet build ZENTALIO.sln -nologo -v:q -clp:ErrorsOnly
 runner=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export MONO_IOMAP=all
 set +e
-xvfb-run -a mono "$runner" bin/ZENTALIO.Tests.dll -noshadow -parallel none | tee bin/tests.log
+# A home of its own: the run starts from no settings (Mono's registry, the file dialog's last folder) and leaves the user's alone.
+HOME=$(mktemp -d) xvfb-run -a mono "$runner" bin/ZENTALIO.Tests.dll -noshadow -parallel none | tee bin/tests.log
 rc=${PIPESTATUS[0]}
 set -e
 # The plain closing line: "N passed, N failed".
