@@ -159,6 +159,27 @@ namespace ZENTALIO.Core.Action
         }
 
         ///<summary>
+        ///Appends the start of a QSO line: its index, the <paramref name="fields"/> values, each
+        ///followed by a tab, then its score and mult, each followed by a tab
+        ///</summary>
+        ///<param name="qso">The QSO</param>
+        ///<param name="fields">The fields, the same for every line</param>
+        protected void AppendQSOFields(IQSO qso, string[] fields)
+        {
+            Append(String.Format("QSO {0,3} : ", qso.Index));
+            foreach (string field in fields)
+            {
+                Append(qso.GetField(field));
+                Append("\t");
+            }
+            Append("::\t");
+            Append(ScoreToString(qso.ActionArgs.Score));
+            Append("\t");
+            Append(ScoreToString(qso.ActionArgs.Mult, string.Empty));
+            Append("\t");
+        }
+
+        ///<summary>
         /// Clears the internal variables state
         ///</summary>
         public virtual void Clear()

@@ -53,19 +53,7 @@ namespace ZENTALIO.Core.Action
 
             foreach (IQSO qso in actionBox.QSO)
             {
-                Append(string.Format("QSO {0,3} : ", qso.Index));
-
-                foreach (string field in fields)
-                {
-                    Append(qso.GetField(field));
-                    Append("\t");
-                }
-
-                Append("::\t");
-                Append(ScoreToString(qso.ActionArgs.Score));
-                Append("\t");
-                Append(ScoreToString(qso.ActionArgs.Mult, string.Empty));
-                Append("\t");
+                AppendQSOFields(qso, fields);
 
                 if (!qso.Diagnosis.IsEmpty)
                 {

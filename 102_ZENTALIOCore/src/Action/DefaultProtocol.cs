@@ -26,17 +26,7 @@ namespace ZENTALIO.Core.Action
             string[] fields = actionBox.QSO.GetFields();
             foreach (IQSO qso in actionBox.QSO)
             {
-                Append(String.Format("QSO {0,3} : ", qso.Index));
-                foreach (string field in fields)
-                {
-                    Append(qso.GetField(field));
-                    Append("\t");
-                }
-                Append("::\t");
-                Append(ScoreToString(qso.ActionArgs.Score));
-                Append("\t");
-                Append(ScoreToString(qso.ActionArgs.Mult, string.Empty));
-                Append("\t");
+                AppendQSOFields(qso, fields);
                 Append(Diagnosis.ToStringJoined(qso.Diagnosis.GetDiagnoses(), ", "));
                 AppendLine();
             }
