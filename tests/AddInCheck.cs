@@ -49,14 +49,14 @@ namespace ZENTALIO.Tests
             return tournament;
         }
 
-        static void add(Tournament tournament, CustomMembers members, string[] logs)
+        internal static void add(Tournament tournament, CustomMembers members, string[] logs)
         {
             foreach (string log in logs)
             {
                 string file = Path.Combine(tournament.FolderName.Length > 0 ? tournament.FolderName : Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".log");
                 File.WriteAllText(file, log);
                 CustomMember member = members.AddMember();
-                member.File = Path.GetFileName(TournamentStorage.CopyItemFile(file, members));
+                member.File = Path.GetFileName(TournamentStorage.CopyItemFile(file, members.Holder ?? members));
             }
         }
 

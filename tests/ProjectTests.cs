@@ -57,12 +57,17 @@ namespace ZENTALIO.Tests
                 find<TextBox>(wizard, "textEditProjectFileName").Text = "spring";
                 find<TextBox>(wizard, "buttonEditLocation").Text = location;
                 while (wizard.DialogResult != DialogResult.OK)
+                {
+                    foreach (Control frame in wizard.Controls.Find("ApprovePartnerMistakesSetupItemFrame", true))
+                        find<CheckBox>(frame, "checkEditApprove").Checked = true;
                     Assert.Null(next(wizard));
+                }
             }
             Tournament created = TournamentStorage.CreateNewTournament(descriptor);
             Tournament opened = TournamentStorage.CreateTournamentFromFile(TournamentStorage.GetTournamentFileName(descriptor));
             Assert.Equal("Spring Cup", opened.Name);
             Assert.Equal(created.Uid, opened.Uid);
+            Assert.True(opened.GetActionSite().Settings.ApprovePartnerMistakes.Value);
             Assert.True(File.Exists(Path.Combine(location, "spring", "spring.xml")));
         }
 

@@ -123,15 +123,19 @@ namespace ZENTALIO.Tests
         }
 
         [Fact]
-        public void ADeletedMemberIsGoneFromTheSavedProject()
+        public void DeletedMembersAreGoneFromTheSavedProjectInAFolderToo()
         {
             Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new[] {
                 AddInCheck.Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001"),
                 AddInCheck.Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 001 UA3AA 599 001") }, null);
             tournament.Members.ToArray()[0].Callsign = "UA3AA";
             tournament.Members.ToArray()[1].Callsign = "UA3BB";
+            Group single = folder(tournament, "Single");
+            AddInCheck.add(tournament, single.Members, new[] { AddInCheck.Log("UA3CC", "14000 CW " + D + " 1200 UA3CC 599 001 UA3BB 599 001") });
+            single.Members.ToCustomArray()[0].Callsign = "UA3CC";
             ObserverControl observer = open(tournament);
             command<Common.XForms.MessageDialogForm>(observer, "UA3AA", CommandKind.Delete, form => form.DialogResult = DialogResult.Yes);
+            command<Common.XForms.MessageDialogForm>(observer, "UA3CC", CommandKind.Delete, form => form.DialogResult = DialogResult.Yes);
             Tournament opened = TournamentStorage.CreateTournamentFromFile(tournament.FileName);
             Assert.Equal(new[] { "UA3BB" }, opened.Members.ToArray().Select(m => m.Callsign).ToArray());
         }

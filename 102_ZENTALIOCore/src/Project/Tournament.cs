@@ -219,11 +219,17 @@ namespace ZENTALIO.Core.Project
         }
 
         /// <summary>
-        /// Items of any other type are ignored without error.
+        /// An item inside a folder is taken from that folder; items of any other type are ignored
+        /// without error.
         /// </summary>
         public void Remove( object item )
         {
-            if( item is Member || item is Group || item is GroupLink )
+            ITournamentItem parent = item is TournamentItem ? ( (TournamentItem)item ).Parent : null;
+            if( parent is Group )
+                ( (Group)parent ).Members.Remove( (TournamentItem)item );
+            else if( parent is SWLGroup )
+                ( (SWLGroup)parent ).Members.Remove( (TournamentItem)item );
+            else if( item is Member || item is Group || item is GroupLink )
                 members.Remove( (TournamentItem)item );
             else if( item is SWLMember || item is SWLGroup )
                 swlMembers.Remove( (TournamentItem)item );

@@ -131,6 +131,10 @@ namespace ZENTALIO.Core.Storage
             mi.RefCount = descriptor.RefCount;
             result.Add(mi);
 			//
+            ApprovePartnerMistakesSetupItem pi = new ApprovePartnerMistakesSetupItem();
+            pi.Value = descriptor.ApprovePartnerMistakes;
+            result.Add(pi);
+			//
 			return result;
 		}
 		#endregion
