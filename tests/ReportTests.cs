@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading;
 using Xunit;
 using ZENTALIO.Classes;
 using ZENTALIO.Core.Action.Reporting;
@@ -14,9 +15,9 @@ namespace ZENTALIO.Tests
     {
         const string D = "2026-05-09";
 
-        private static Report build(Tournament tournament, ReportKind kind)
+        private static Report build(Tournament tournament, ReportKind kind, ITournamentItem item = null)
         {
-            Report report = (Report)ReportFactory.CreateReport(new ReportDescriptor { Kind = kind, TournamentItem = tournament.Members });
+            Report report = (Report)ReportFactory.CreateReport(new ReportDescriptor { Kind = kind, TournamentItem = item ?? tournament.Members });
             report.PerformInitialization();
             report.PerformBuild();
             LicenseEngine.ApplyRestrictions(report);
@@ -37,6 +38,47 @@ namespace ZENTALIO.Tests
             string text = build(twoLogsAndAMissingOne(), ReportKind.Scores).GetText();
             Assert.Matches(@"UA3BB\t\t1/1\t\t1/0/1", text);
             Assert.Matches(@"UA3AA\t\t2/1\t\t1/0/1", text);
+        }
+
+        [Fact]
+        public void SWLMembersAreScoredByTheAddInsSWLFactory()
+        {
+            string a = AddInCheck.Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UN7AA 599 K");
+            string b = AddInCheck.Log("UN7AA", "14000 CW " + D + " 1200 UN7AA 599 K UA3AA 599 001");
+            Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.AtamanCup", new[] { a, b },
+                new[] { AddInCheck.Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 UN7AA 599 K") });
+            string text = build(tournament, ReportKind.Scores, tournament.SWLMembers).GetText();
+            Assert.Matches(@"R3SWL\t\t1/1\t\t3/0/3", text);
+        }
+
+        /// <summary>
+        /// Runs what a background worker posts at once, on the worker: its progress and
+        /// completion come in order.
+        /// </summary>
+        private class AtOnce : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                d(state);
+            }
+        }
+
+        [Fact]
+        public void AScoresReportCancelledAfterItsFirstLogSaysSo()
+        {
+            IReport report = ReportFactory.CreateReport(new ReportDescriptor { Kind = ReportKind.Scores, TournamentItem = twoLogsAndAMissingOne().Members });
+            ManualResetEvent completed = new ManualResetEvent(false);
+            int progress = 0;
+            // The first progress is the initialization's, the second comes after the first log.
+            report.ProgressChanged += (sender, e) => { if (++progress == 2) report.CancelAsync(); };
+            report.Completed += (sender, e) => completed.Set();
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new AtOnce());
+            report.RunAsync();
+            SynchronizationContext.SetSynchronizationContext(context);
+            Assert.True(completed.WaitOne(10000));
+            Assert.True(report.IsCancelled);
+            Assert.EndsWith("Cancelled", report.GetText().TrimEnd());
         }
 
         [Fact]

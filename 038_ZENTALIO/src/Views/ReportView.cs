@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Diagnostics;
 using System.Text;
 using System.Windows.Forms;
@@ -206,8 +206,9 @@ namespace ZENTALIO.Views {
         //---------------------------------------------------------------
 
         private void logActionEnvironment(IActionSite site) { // +
-            if(site.ActionFactory != null) {
-                Log.WriteInfo(string.Format("{0}: {1} ({2})", Module.GetRoleName(ModuleRoleEnum.ActionFactory), site.ActionFactory.GetType().ToString(), site.ActionFactory.Version));
+            ICustomActionFactory actionFactory = ReportFactory.GetActionFactory(site, this.Descriptor.TournamentItem);
+            if(actionFactory != null) {
+                Log.WriteInfo(string.Format("{0}: {1} ({2})", Module.GetRoleName(ModuleRoleEnum.ActionFactory), actionFactory.GetType().ToString(), actionFactory.Version));
             } // if
         } // logActionEnvironment
 

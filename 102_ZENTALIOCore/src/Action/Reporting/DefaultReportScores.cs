@@ -183,6 +183,12 @@ namespace ZENTALIO.Core.Action.Reporting
         {
             StringBuilder sb = new StringBuilder();
             sb.AppendLine(string.Format("{0}: \"{1}\"", GetKindName(ReportKind.Scores), GetFolderNamePath()));
+            // A cancelled or failed run skipped Finalization, so its items have no totals.
+            if (IsCancelled || IsError)
+            {
+                sb.AppendLine(IsError ? Resources.Report_Txt_Error : Resources.Report_Txt_Cancelled);
+                return sb.ToString();
+            }
             if (scores.Count == 0)
             {
                 sb.AppendLine(Resources.Report_ParticipantsNotFound);
