@@ -126,6 +126,17 @@ namespace ZENTALIO.Tests
         }
 
         [Fact]
+        public void Teldevia_GivesBAExchangesFourPointsAndARegionMult()
+        {
+            // "BA12": 4 points, its region and the prefix UA3 are two mults; "05": 1 point: 5 * 2.
+            var total = Score("ZENTALIO.AddIn.Teldevia",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 BA12", "14000 CW " + D + " 1210 UA3AA 599 002 UA3CC 599 05"),
+                Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 BA12 UA3AA 599 001"),
+                Log("UA3CC", "14000 CW " + D + " 1210 UA3CC 599 05 UA3AA 599 002"));
+            Assert.Equal(10, total.ScoreTotal);
+        }
+
+        [Fact]
         public void PFOFieldDay_ScoresByContinentWithPrefixMults()
         {
             var total = Score("ZENTALIO.AddIn.PFOFieldDay",

@@ -136,7 +136,7 @@ namespace ZENTALIO.Tests
         /// <summary>
         /// Runs act; answer gets the form of type T that it opens.
         /// </summary>
-        private static void answered<T>(Action act, Action<T> answer) where T : Form
+        internal static void answered<T>(Action act, Action<T> answer) where T : Form
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate

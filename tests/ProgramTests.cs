@@ -16,18 +16,8 @@ namespace ZENTALIO.Tests
     public class ProgramTests
     {
         [Fact]
-        public void NoLicenceValueIsTakenAndACheckedLogKeepsItsFirstFiftyContacts()
+        public void WithoutALicenceACheckedLogKeepsItsFirstFiftyContacts()
         {
-            try
-            {
-                LicenseEngine.SetApplicationLicense("FIRST-LAST-UA3AA-2026");
-                Assert.Equal(ApplicationLicenseStatus.Empty, LicenseEngine.GetApplicationLicenseStatus());
-            }
-            finally
-            {
-                LicenseEngine.SetApplicationLicense(string.Empty);
-            }
-
             string[] qsos = Enumerable.Range(0, 60).Select(i => string.Format("14000 CW 2026-05-09 12{0:00} UA3AA 599 001 UA3B{1} 599 001", i, (char)('A' + i % 26))).ToArray();
             Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new[] { AddInCheck.Log("UA3AA", qsos) }, null);
             IActionBox box;

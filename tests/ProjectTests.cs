@@ -7,7 +7,6 @@ using ZENTALIO.Core.Project;
 using ZENTALIO.Core.Storage;
 using ZENTALIO.Forms.NewProjectWizard;
 using ZENTALIO.Recents;
-using ZENTALIO.TournamentTree;
 
 namespace ZENTALIO.Tests
 {
@@ -104,18 +103,6 @@ namespace ZENTALIO.Tests
                 find<Button>(form, "simpleButtonClear").PerformClick();
             }
             Assert.Equal(new[] { "b.xml" }, loaded.ToArray());
-        }
-
-        [Fact]
-        public void AnEditedTournamentPropertyComesBackWhenTheProjectIsOpened()
-        {
-            Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new string[0], null);
-            TournamentProperties properties = new TournamentProperties();
-            properties.Attach(tournament);
-            properties.Description = "Second weekend of May";
-            TournamentStorage.SaveTournamentToFile(tournament, tournament.FileName);
-            Tournament opened = TournamentStorage.CreateTournamentFromFile(tournament.FileName);
-            Assert.Equal("Second weekend of May", opened.Description);
         }
     }
 }

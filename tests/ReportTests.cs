@@ -1,15 +1,16 @@
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
-using ZENTALIO.Classes;
 using ZENTALIO.Core.Action.Reporting;
 using ZENTALIO.Core.Project;
+using ZENTALIO.Views;
 
 namespace ZENTALIO.Tests
 {
     /// <summary>
-    /// The reports the Run command and the report menu open, built as ReportView builds them:
-    /// through the tournament's factory, with the licence restriction applied after the build.
+    /// The reports the Run command and the report menu open, made through the tournament's
+    /// factory as ReportView makes them; the licence restriction through ReportView itself.
     /// </summary>
     public class ReportTests
     {
@@ -20,7 +21,6 @@ namespace ZENTALIO.Tests
             Report report = (Report)ReportFactory.CreateReport(new ReportDescriptor { Kind = kind, TournamentItem = item ?? tournament.Members });
             report.PerformInitialization();
             report.PerformBuild();
-            LicenseEngine.ApplyRestrictions(report);
             report.PerformFinalization();
             return report;
         }
@@ -95,9 +95,18 @@ namespace ZENTALIO.Tests
             Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new[] { AddInCheck.Log("UA3AA", qsos) }, null);
             tournament.GetActionSite().Settings.ApproveMissing.Approve = true;
             tournament.GetActionSite().Settings.ApproveMissing.RefCount = 1;
-            Report report = build(tournament, ReportKind.Scores);
-            Assert.True(report.IsRestricted);
-            Assert.Matches(@"UA3AA\t\t50/50\t\t50/0/50", report.GetText());
+            string text = null;
+            bool warned = false;
+            ProgramTests.RunProgram(main =>
+            {
+                Form view = (Form)ViewFactory.OpenReportView(new ReportDescriptor { Kind = ReportKind.Scores, TournamentItem = tournament.Members }, main);
+                TextViewControl textView = ProjectTests.find<TextViewControl>(view, "textViewControl");
+                // The view marks its text modified once the report has completed, then warns.
+                MemberTests.answered<Common.XForms.MessageDialogForm>(() => { while (!textView.Modified) Application.DoEvents(); }, dialog => { warned = true; dialog.Close(); });
+                text = textView.Text;
+            });
+            Assert.True(warned);
+            Assert.Matches(@"UA3AA\t\t50/50\t\t50/0/50", text);
         }
 
         [Fact]

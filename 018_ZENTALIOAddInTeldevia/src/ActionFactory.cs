@@ -8,7 +8,7 @@ using ZENTALIO.Core.Refbook.RussiaRegion;
 namespace ZENTALIO.AddIn.Teldevia
 {
 	/// <summary>
-	/// Wires this contest's referee, ARRL-style Cabrillo exchange parsing, region scoring totals
+	/// Wires this contest's referee, RST-and-exchange Cabrillo parsing, multiplied totals
 	/// and district-grouped score report into the default pipeline.
 	/// </summary>
 	public class ActionFactory : DefaultActionFactory

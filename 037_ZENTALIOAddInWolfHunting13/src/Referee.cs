@@ -74,8 +74,7 @@ namespace ZENTALIO.AddIn.WolfHunting13
 
 		internal static string GetNormalizeExch(string value)
 		{
-			// The character right after W is skipped. For example, "W005" becomes "W" plus the
-			// trimmed "05", giving "W5".
+			// The number after W loses its leading zeros: "W005" becomes "W5".
 			if(value.StartsWith("W", StringComparison.OrdinalIgnoreCase) && value.Length>1)
 			{
 				string wnum = StrUtils.TrimLeadingZeros(value.Substring(1));

@@ -47,7 +47,7 @@ namespace ZENTALIO.AddIn.GeorgiaContest
 				this.Append("\t");
 				if (!qso.Diagnosis.IsEmpty)
 				{
-					// Only diagnoses with default visibility are listed, joined with commas.
+					// Only diagnoses with protocol visibility are listed, joined with commas.
 					IDiagnose[] diagnoses = qso.Diagnosis.GetDiagnoses(ActionDiagnoseCondition.Create(ActionDiagnoseVisibility.Protocol));
 					this.Append(Diagnosis.ToStringJoined(diagnoses, ", "));
 				}

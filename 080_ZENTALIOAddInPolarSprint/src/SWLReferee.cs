@@ -49,7 +49,7 @@ namespace ZENTALIO.AddIn.PolarSprint
             {
                 score = 3;
 
-                // In the Local scope there is one multiplier per arctic station per band, and mode
+                // In the Band scope there is one multiplier per arctic station per band, and mode
                 // is ignored.
                 if (MULTIPLIER_SCOPE == MultiplierScopeEnum.Band)
                 {

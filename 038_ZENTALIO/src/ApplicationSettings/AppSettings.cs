@@ -48,9 +48,6 @@ namespace ZENTALIO.ApplicationSettings
 
 
 		/// <summary>
-		/// Copies all three values. A null source leaves this instance unchanged.
-		/// </summary>
-		/// <summary>
 		/// Where the update check looks for updates.xml and the files it names; empty means the
 		/// program's own update site.
 		/// </summary>
@@ -66,6 +63,9 @@ namespace ZENTALIO.ApplicationSettings
 			}
 		}
 
+		/// <summary>
+		/// Copies all four values. A null source leaves this instance unchanged.
+		/// </summary>
 		public void Assign(AppSettings settings)
 		{
 			if (settings != null)

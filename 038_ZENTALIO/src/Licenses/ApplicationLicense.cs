@@ -9,12 +9,48 @@ namespace ZENTALIO.Licenses
 	/// </summary>
 	public class ApplicationLicense : License
 	{
-		public string FirstName { get; set; }
-		public string LastName { get; set; }
-		public string Callsign { get; set; }
-		public DateTime Since { get; set; }
-		public bool Expiration { get; set; }
-		public DateTime Expire { get; set; }
+		private string firstName;
+		private string lastName;
+		private string callsign;
+		private DateTime since;
+		private bool expiration;
+		private DateTime expire;
+
+		public string FirstName
+		{
+			get { return firstName; }
+			set { firstName = value; }
+		}
+
+		public string LastName
+		{
+			get { return lastName; }
+			set { lastName = value; }
+		}
+
+		public string Callsign
+		{
+			get { return callsign; }
+			set { callsign = value; }
+		}
+
+		public DateTime Since
+		{
+			get { return since; }
+			set { since = value; }
+		}
+
+		public bool Expiration
+		{
+			get { return expiration; }
+			set { expiration = value; }
+		}
+
+		public DateTime Expire
+		{
+			get { return expire; }
+			set { expire = value; }
+		}
 
 		public bool IsExpired(DateTime date)
 		{

@@ -7,12 +7,54 @@ namespace ZENTALIO.Licenses
 	/// </summary>
 	public class ApplicationLicenseRequest
 	{
-		public string FirstName { get; set; }
-		public string LastName { get; set; }
-		public string Callsign { get; set; }
-		public string Address { get; set; }
-		public string EMail { get; set; }
-		public string Phone { get; set; }
-		public DateTime SendDate { get; set; }
+		private string firstName;
+		private string lastName;
+		private string callsign;
+		private string address;
+		private string eMail;
+		private string phone;
+		private DateTime sendDate;
+
+		public string FirstName
+		{
+			get { return firstName; }
+			set { firstName = value; }
+		}
+
+		public string LastName
+		{
+			get { return lastName; }
+			set { lastName = value; }
+		}
+
+		public string Callsign
+		{
+			get { return callsign; }
+			set { callsign = value; }
+		}
+
+		public string Address
+		{
+			get { return address; }
+			set { address = value; }
+		}
+
+		public string EMail
+		{
+			get { return eMail; }
+			set { eMail = value; }
+		}
+
+		public string Phone
+		{
+			get { return phone; }
+			set { phone = value; }
+		}
+
+		public DateTime SendDate
+		{
+			get { return sendDate; }
+			set { sendDate = value; }
+		}
 	}
 }

@@ -264,7 +264,7 @@ namespace ZENTALIO.Views
 
     /// <summary>
     /// Maps a defect priority to an index into imageCollection: 0 error icon, 1 warning icon, 2
-    /// info icon. High and Normal are mapped explicitly; any other priority passes through as its
+    /// info icon. Critical and Information are mapped explicitly; any other priority passes through as its
     /// raw enum value, so that value must also be a valid image index.
     /// </summary>
     private int getImageIndex(DefectPriority priority)

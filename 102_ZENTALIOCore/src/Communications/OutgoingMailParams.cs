@@ -5,8 +5,26 @@ namespace ZENTALIO.Core.Communications
     /// </summary>
     public class OutgoingMailParams : IOutgoingMailParams
     {
-        public string ToAddress { get; set; }
-        public string Subject { get; set; }
-        public string BodyText { get; set; }
+        private string toAddress;
+        private string subject;
+        private string bodyText;
+
+        public string ToAddress
+        {
+            get { return toAddress; }
+            set { toAddress = value; }
+        }
+
+        public string Subject
+        {
+            get { return subject; }
+            set { subject = value; }
+        }
+
+        public string BodyText
+        {
+            get { return bodyText; }
+            set { bodyText = value; }
+        }
     }
 }

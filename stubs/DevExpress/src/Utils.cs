@@ -50,12 +50,6 @@ namespace DevExpress.Utils
             update(control);
         }
 
-        public string GetToolTip(Control control)
-        {
-            string text;
-            return texts.TryGetValue(control, out text) ? text : null;
-        }
-
         private void update(Control control)
         {
             string title, text;
@@ -77,7 +71,6 @@ namespace DevExpress.Utils
         public bool UseBackColor { get; set; }
         public bool UseForeColor { get; set; }
         public bool UseFont { get; set; }
-        public bool UseImage { get; set; }
     }
 
     public class TextOptions
@@ -164,16 +157,6 @@ namespace DevExpress.Utils
                 Add(new Bitmap(owner.ImageSize.Width, owner.ImageSize.Height));
             keys[index] = name;
         }
-
-        public int IndexOfKey(string name)
-        {
-            foreach (KeyValuePair<int, string> pair in keys)
-            {
-                if (pair.Value == name)
-                    return pair.Key;
-            }
-            return -1;
-        }
     }
 
     public class ImageCollection : Component, ISupportInitialize
@@ -207,11 +190,6 @@ namespace DevExpress.Utils
                 if (value != null)
                     images.AddRange(value.Images);
             }
-        }
-
-        public void AddImage(Image image)
-        {
-            images.Add(image);
         }
 
         public void BeginInit() { }

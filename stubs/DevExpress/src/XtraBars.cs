@@ -239,7 +239,6 @@ namespace DevExpress.XtraBars
 
         public BarButtonStyle ButtonStyle { get; set; }
         public PopupMenu DropDownControl { get; set; }
-        public int GroupIndex { get; set; }
 
         public bool Down
         {
@@ -373,13 +372,6 @@ namespace DevExpress.XtraBars
             get { return links; }
         }
 
-        public BarItemLink AddItem(BarItem item)
-        {
-            BarItemLink link = new BarItemLink(item, false);
-            links.Add(link);
-            return link;
-        }
-
         internal override IEnumerable<ToolStripItem> CreateItems(BarItemLink link, bool inMenu)
         {
             ToolStripDropDownItem item = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
@@ -485,7 +477,6 @@ namespace DevExpress.XtraBars
         public int DockCol { get; set; }
         public int DockRow { get; set; }
         public BarDockStyle DockStyle { get; set; }
-        public Point FloatLocation { get; set; }
         public int Offset { get; set; }
         public BarCanDockStyle CanDockStyle { get; set; }
         public bool FloatVertical { get; set; }
@@ -509,15 +500,6 @@ namespace DevExpress.XtraBars
                 if (Strip != null)
                     Strip.Visible = value;
             }
-        }
-
-        public BarItemLink AddItem(BarItem item)
-        {
-            BarItemLink link = new BarItemLink(item, false);
-            links.Add(link);
-            if (Strip != null)
-                Links.Fill(Strip.Items, links, false);
-            return link;
         }
     }
 
@@ -633,18 +615,6 @@ namespace DevExpress.XtraBars
         public List<BarItemLink> LinksPersistInfo
         {
             get { return links; }
-        }
-
-        public BarItemLink AddItem(BarItem item)
-        {
-            BarItemLink link = new BarItemLink(item, false);
-            links.Add(link);
-            return link;
-        }
-
-        public void ClearLinks()
-        {
-            links.Clear();
         }
 
         internal ContextMenuStrip CreateStrip()

@@ -421,11 +421,6 @@ namespace DevExpress.XtraEditors
             get { return Position; }
             set { Position = value == null ? Minimum : Convert.ToInt32(value); }
         }
-
-        public void PerformStep()
-        {
-            Position = Value + Step;
-        }
     }
 
     /// <summary>A progress bar that runs without a known end.</summary>
@@ -475,11 +470,6 @@ namespace DevExpress.XtraEditors
         {
             get { return SplitterDistance; }
             set { if (value > 0) SplitterDistance = value; }
-        }
-
-        public SplitterPanel Panel1Control
-        {
-            get { return Panel1; }
         }
     }
 }
@@ -814,7 +804,6 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public bool ShowTitle { get; set; }
-        public bool PercentView { get; set; }
         public ProgressViewStyle ProgressViewStyle { get; set; }
     }
 

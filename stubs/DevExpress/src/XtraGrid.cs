@@ -253,7 +253,6 @@ namespace DevExpress.XtraGrid.Columns
     public class OptionsColumn
     {
         public bool FixedWidth { get; set; }
-        public bool AllowEdit { get; set; }
         public bool ReadOnly { get; set; }
     }
 
@@ -414,7 +413,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsSelection
     {
         public bool EnableAppearanceFocusedCell { get; set; }
-        public bool MultiSelect { get; set; }
     }
 
     /// <summary>The columns, options and rows of a grid; row handles are the shown rows' indexes.</summary>
@@ -474,23 +472,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return view == null ? null : view.Row;
         }
 
-        public DataRow GetFocusedDataRow()
-        {
-            return GetDataRow(FocusedRowHandle);
-        }
-
-        public int[] GetSelectedRows()
-        {
-            List<int> rows = new List<int>();
-            if (Grid != null)
-            {
-                foreach (DataGridViewRow row in Grid.SelectedRows)
-                    rows.Add(row.Index);
-                rows.Sort();
-            }
-            return rows.ToArray();
-        }
-
         public object GetRowCellValue(int rowHandle, string fieldName)
         {
             object row = GetRow(rowHandle);
@@ -504,14 +485,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             return GetRowCellValue(rowHandle, column.FieldName);
         }
-
-        public void RefreshData()
-        {
-            if (GridControl != null)
-                GridControl.Bind();
-        }
-
-        public void BestFitColumns() { }
 
         /// <summary>What lies at a point of the grid control.</summary>
         public ViewInfo.GridHitInfo CalcHitInfo(Point point)

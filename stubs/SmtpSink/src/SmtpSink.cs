@@ -1,6 +1,7 @@
 // Stand-in for an outgoing mail (SMTP) server, which no machine here offers: it listens on
 // 127.0.0.1, takes each message a client sends and writes it, as received, to a folder
-// (message-1.eml, message-2.eml, ...). Usage: mono SmtpSink.exe <port> <folder>
+// (message-1.eml, message-2.eml, ...). Usage: mono SmtpSink.exe <port> <folder>; it runs until
+// its process is ended (Ctrl+C, kill).
 using System;
 using System.IO;
 using System.Net;
@@ -91,9 +92,8 @@ namespace SmtpSink
         {
             Sink sink = new Sink(int.Parse(args[0]), args[1]);
             sink.Start();
-            Console.WriteLine("SMTP sink on 127.0.0.1:{0}, writing to {1}; Enter stops it.", sink.Port, args[1]);
-            Console.ReadLine();
-            sink.Stop();
+            Console.WriteLine("SMTP sink on 127.0.0.1:{0}, writing to {1}; it runs until its process is ended.", sink.Port, args[1]);
+            Thread.Sleep(Timeout.Infinite);
         }
     }
 }

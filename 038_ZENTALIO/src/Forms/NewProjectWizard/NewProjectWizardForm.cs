@@ -18,6 +18,7 @@ namespace ZENTALIO.Forms.NewProjectWizard
         private readonly DevExpress.XtraEditors.SimpleButton simpleButtonPrev = new DevExpress.XtraEditors.SimpleButton();
         private readonly DevExpress.XtraEditors.SimpleButton simpleButtonNext = new DevExpress.XtraEditors.SimpleButton();
         private readonly DevExpress.XtraEditors.SimpleButton simpleButtonCancel = new DevExpress.XtraEditors.SimpleButton();
+        private ProjectDescriptor descriptor;
 
         public NewProjectWizardForm()
         {
@@ -47,7 +48,11 @@ namespace ZENTALIO.Forms.NewProjectWizard
             wizardConrtol.FrameChanged = delegate { performFrameChange(); };
         }
 
-        public ProjectDescriptor Descriptor { get; set; }
+        public ProjectDescriptor Descriptor
+        {
+            get { return descriptor; }
+            set { descriptor = value; }
+        }
 
         protected override void OnLoad(EventArgs e)
         {
