@@ -50,6 +50,27 @@ namespace ZENTALIO.Tests
             Common.Application.Run(typeof(ZENTALIO.Classes.Application), new string[0]);
         }
 
+        [Fact]
+        public void TheWindowsMenuListsTheOpenLogsAndSwitchesBetweenThem()
+        {
+            Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new[] { AddInCheck.Log("UA3AA"), AddInCheck.Log("UA3BB") }, null);
+            RunProgram(main =>
+            {
+                foreach (Member member in tournament.Members.ToArray())
+                    Commands.Dispatcher.ProcessBroadcast(new Commands.CommandOpenTournamentItem(member));
+                ToolStripDropDownItem windows = main.MainMenuStrip.Items.OfType<ToolStripDropDownItem>().Single(i => i.Text == "Windows");
+                windows.ShowDropDown();
+                ToolStripItem[] items = windows.DropDownItems.Cast<ToolStripItem>().ToArray();
+                windows.HideDropDown();
+                Assert.Equal(main.MdiChildren.Select(child => child.Text), items.Select(item => item.Text));
+                Assert.Equal(2, items.Length);
+                items[0].PerformClick();
+                Assert.Same(main.MdiChildren[0], main.ActiveMdiChild);
+                foreach (Form child in main.MdiChildren)
+                    child.Close();
+            });
+        }
+
         /// <summary>
         /// The first run resizes the main window, the second finds that size again.
         /// </summary>

@@ -24,6 +24,7 @@ namespace DevExpress.XtraBars.Docking
     {
         private readonly Panel header = new Panel();
         private readonly Label caption = new Label();
+        private readonly List<DockPanel> stacked = new List<DockPanel>();
         private DockingStyle dock = DockingStyle.Left;
 
         public DockPanel()
@@ -74,11 +75,16 @@ namespace DevExpress.XtraBars.Docking
             Visibility = DockVisibility.Visible;
         }
 
-        /// <summary>Panels inside a panel share its height, one above the other.</summary>
+        /// <summary>
+        /// Panels inside a panel share its height, one above the other in the order they were
+        /// added, whatever their z-order becomes.
+        /// </summary>
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);
             header.SendToBack();
+            if (e.Control is DockPanel && !stacked.Contains((DockPanel)e.Control))
+                stacked.Add((DockPanel)e.Control);
             if (e.Control is DockPanel)
                 stack();
         }
@@ -91,12 +97,7 @@ namespace DevExpress.XtraBars.Docking
 
         internal void stack()
         {
-            List<DockPanel> children = new List<DockPanel>();
-            foreach (Control control in Controls)
-            {
-                if (control is DockPanel)
-                    children.Add((DockPanel)control);
-            }
+            List<DockPanel> children = stacked.FindAll(delegate (DockPanel panel) { return panel.Parent == this; });
             if (children.Count < 2)
                 return;
             // The first panel stands on top, the last one takes the rest.

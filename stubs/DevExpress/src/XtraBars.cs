@@ -83,19 +83,29 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>
-    /// Builds tool strip items for a list of item links, a separator before each group.
+    /// Builds tool strip items for a list of item links, a separator before each group that
+    /// follows a shown item and shows an item itself.
     /// </summary>
     internal static class Links
     {
         internal static void Fill(ToolStripItemCollection target, IEnumerable<BarItemLink> links, bool inMenu)
         {
             target.Clear();
+            bool shown = false, group = false;
             foreach (BarItemLink link in links)
             {
-                if (link.BeginGroup && target.Count > 0)
-                    target.Add(new ToolStripSeparator());
+                group |= link.BeginGroup;
                 foreach (ToolStripItem item in link.Item.CreateItems(link, inMenu))
+                {
+                    if (item.Available && group && shown)
+                        target.Add(new ToolStripSeparator());
+                    if (item.Available)
+                    {
+                        shown = true;
+                        group = false;
+                    }
                     target.Add(item);
+                }
             }
         }
     }
@@ -426,25 +436,29 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>
-    /// The MDI children of the manager's form, one menu item each; a click activates the child.
+    /// A menu under its caption that lists the MDI children of the manager's form when it opens,
+    /// one item each; a click activates the child.
     /// </summary>
     public class BarMdiChildrenListItem : BarItem
     {
         internal override IEnumerable<ToolStripItem> CreateItems(BarItemLink link, bool inMenu)
         {
-            List<ToolStripItem> items = new List<ToolStripItem>();
-            Form form = Manager == null ? null : Manager.Form as Form;
-            if (form == null)
-                return items;
-            foreach (Form child in form.MdiChildren)
+            ToolStripDropDownItem item = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
+            item.DropDownItems.Add(new ToolStripSeparator());
+            item.DropDownOpening += delegate
             {
-                Form target = child;
-                ToolStripMenuItem item = new ToolStripMenuItem(child.Text);
-                item.Checked = child == form.ActiveMdiChild;
-                item.Click += delegate { target.Activate(); };
-                items.Add(item);
-            }
-            return items;
+                item.DropDownItems.Clear();
+                Form form = Manager == null ? null : Manager.Form as Form;
+                foreach (Form child in form == null ? new Form[0] : form.MdiChildren)
+                {
+                    Form target = child;
+                    ToolStripMenuItem window = new ToolStripMenuItem(child.Text);
+                    window.Checked = child == form.ActiveMdiChild;
+                    window.Click += delegate { target.Activate(); };
+                    item.DropDownItems.Add(window);
+                }
+            };
+            return new ToolStripItem[] { Track(item) };
         }
     }
 
