@@ -40,8 +40,9 @@ namespace ZENTALIO.Tests
         }
 
         [Fact]
-        public void TheEditorReplacesTextAndGoesToALine()
+        public void TheEditorReplacesTextUndoesAndRedoesItAndGoesToALine()
         {
+            ProgramTests.RunProgram(main => { });
             string file = Path.Combine(Path.GetTempPath(), "zentalio-edit-" + Guid.NewGuid().ToString("N") + ".log");
             File.WriteAllText(file, AddInCheck.Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001"));
             using (Form host = new Form())
@@ -51,9 +52,15 @@ namespace ZENTALIO.Tests
                 host.Show();
                 view.SetFileName(file);
                 view.Open();
+                string loaded = view.Text;
                 prompt(view, CommandKind.FindReplace, "UA3BB", "UA3CC");
-                Assert.Contains("UA3AA 599 001 UA3CC 599 001", view.Text);
-                Assert.DoesNotContain("UA3BB", view.Text);
+                string replaced = view.Text;
+                Assert.Contains("UA3AA 599 001 UA3CC 599 001", replaced);
+                Assert.DoesNotContain("UA3BB", replaced);
+                view.ProcessCommand(Command.GetCommand(CommandKind.Undo));
+                Assert.Equal(loaded, view.Text);
+                view.ProcessCommand(Command.GetCommand(CommandKind.Redo));
+                Assert.Equal(replaced, view.Text);
                 prompt(view, CommandKind.GoToLine, "4");
                 RichTextBox box = editor(view);
                 Assert.Equal(3, box.GetLineFromCharIndex(box.SelectionStart));

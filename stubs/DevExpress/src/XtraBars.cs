@@ -385,7 +385,10 @@ namespace DevExpress.XtraBars
         internal override IEnumerable<ToolStripItem> CreateItems(BarItemLink link, bool inMenu)
         {
             ToolStripDropDownItem item = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
-            item.DropDownItems.Add(new ToolStripSeparator());
+            // Filled at once too, so that the items' shortcut keys work before the menu is opened.
+            Links.Fill(item.DropDownItems, links, true);
+            if (item.DropDownItems.Count == 0)
+                item.DropDownItems.Add(new ToolStripSeparator());
             item.DropDownOpening += delegate
             {
                 if (Popup != null)
