@@ -100,6 +100,18 @@ namespace ZENTALIO.Tests
             return group;
         }
 
+        /// <summary>
+        /// One member, UA3AA, and an empty folder "Single".
+        /// </summary>
+        private static Tournament ua3aaAndAFolder()
+        {
+            Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new[] {
+                AddInCheck.Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001") }, null);
+            tournament.Members.ToArray()[0].Callsign = "UA3AA";
+            folder(tournament, "Single");
+            return tournament;
+        }
+
         internal static ObserverControl open(Tournament tournament)
         {
             ProgramTests.RunProgram(main => { });
@@ -194,10 +206,7 @@ namespace ZENTALIO.Tests
         [Fact]
         public void ClearingAFolderOfItsMembersKeepsItsSubfolders()
         {
-            Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new[] {
-                AddInCheck.Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001") }, null);
-            tournament.Members.ToArray()[0].Callsign = "UA3AA";
-            folder(tournament, "Single");
+            Tournament tournament = ua3aaAndAFolder();
             ObserverControl observer = open(tournament);
             command<ClearMembersForm>(observer, "Members", CommandKind.Delete, form =>
             {
@@ -212,10 +221,7 @@ namespace ZENTALIO.Tests
         [Fact]
         public void AMemberMovedToAFolderIsSavedThere()
         {
-            Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new[] {
-                AddInCheck.Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001") }, null);
-            tournament.Members.ToArray()[0].Callsign = "UA3AA";
-            folder(tournament, "Single");
+            Tournament tournament = ua3aaAndAFolder();
             ObserverControl observer = open(tournament);
             menu<GroupSelectorForm>(observer, "UA3AA", "Move To", form =>
             {
@@ -316,10 +322,7 @@ namespace ZENTALIO.Tests
         [Fact]
         public void EditsInTheNodesPropertiesAreSaved()
         {
-            Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.Default", new[] {
-                AddInCheck.Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001") }, null);
-            tournament.Members.ToArray()[0].Callsign = "UA3AA";
-            folder(tournament, "Single");
+            Tournament tournament = ua3aaAndAFolder();
             ObserverControl observer = open(tournament);
             edit(observer, "UA3AA", "EMail", "ua3aa@example.org");
             edit(observer, "UA3AA", "TimeShift", 60);

@@ -626,6 +626,9 @@ namespace Common.SynEdit.Document
     {
         private string text = string.Empty;
         private bool modified;
+        private SynEditorControl editor;
+        private int maxUndoBufferSize;
+        private int undoStep;
 
         public event EventHandler ModifiedChanged;
 
@@ -636,9 +639,23 @@ namespace Common.SynEdit.Document
             container.Add(this);
         }
 
-        internal SynEditorControl Editor { get; set; }
-        public int MaxUndoBufferSize { get; set; }
-        public int UndoStep { get; set; }
+        internal SynEditorControl Editor
+        {
+            get { return editor; }
+            set { editor = value; }
+        }
+
+        public int MaxUndoBufferSize
+        {
+            get { return maxUndoBufferSize; }
+            set { maxUndoBufferSize = value; }
+        }
+
+        public int UndoStep
+        {
+            get { return undoStep; }
+            set { undoStep = value; }
+        }
 
         internal string StoredText
         {
@@ -691,7 +708,13 @@ namespace Common.SynEdit.Editor
     /// </summary>
     public class LineMarginRender
     {
-        public Rectangle Bounds { get; set; }
+        private Rectangle bounds;
+
+        public Rectangle Bounds
+        {
+            get { return bounds; }
+            set { bounds = value; }
+        }
     }
 }
 
