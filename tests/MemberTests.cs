@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Xunit;
 using ZENTALIO.Commands;
 using ZENTALIO.Core.Project;
+using ZENTALIO.Core.Storage;
 using ZENTALIO.TournamentTree;
 using ZENTALIO.Views;
 
@@ -171,6 +172,35 @@ namespace ZENTALIO.Tests
                 act(view);
                 view.Close();
             });
+        }
+
+        [Fact]
+        public void AfterTheTreeHadTheFocusTheToolBarsSaveWritesTheEditedLog()
+        {
+            Tournament tournament = twoLogs();
+            TournamentStorage.SaveTournamentToFile(tournament, tournament.FileName);
+            string project = File.ReadAllText(tournament.FileName);
+            string log = TournamentStorage.GetPath(tournament.Members.ToArray()[0]);
+            ProgramTests.RunProgram(main =>
+            {
+                Dispatcher.ProcessBroadcast(new CommandOpenFile(CommandOpenFileAsKind.Tournament) { FileName = tournament.FileName });
+                TreeView tree = ProjectTests.find<TreeView>(main, "treeView");
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(TreeTests.all).First(n => n.Text.StartsWith("UA3AA"));
+                Dispatcher.ProcessBroadcast(new CommandOpenTournamentItem((ITournamentItem)((CustomNode)tree.SelectedNode).Target));
+                MemberView view = main.MdiChildren.OfType<MemberView>().Single();
+                tree.Focus();
+                Application.DoEvents();
+                RichTextBox box = editor(ProjectTests.find<FileViewControl>(view, "fileViewControl"));
+                box.Focus();
+                Application.DoEvents();
+                box.Select(0, 0);
+                box.SelectedText = ";";
+                ((DevExpress.XtraBars.BarItem)typeof(Forms.MainForm).GetField("barButtonSave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(main)).PerformClick();
+                // A log left unsaved asks on closing; it is not saved then.
+                answered<Form>(view.Close, dialog => dialog.DialogResult = DialogResult.No);
+            });
+            Assert.StartsWith(";START-OF-LOG", File.ReadAllText(log));
+            Assert.Equal(project, File.ReadAllText(tournament.FileName));
         }
 
         /// <summary>

@@ -16,9 +16,9 @@ namespace ZENTALIO.Tests
     {
         const string D = "2026-05-09";
 
-        private static Report build(Tournament tournament, ReportKind kind, ITournamentItem item = null)
+        private static Report build(Tournament tournament, ReportKind kind, ITournamentItem item = null, string customId = null)
         {
-            Report report = (Report)ReportFactory.CreateReport(new ReportDescriptor { Kind = kind, TournamentItem = item ?? tournament.Members });
+            Report report = (Report)ReportFactory.CreateReport(new ReportDescriptor { Kind = kind, CustomId = customId, TournamentItem = item ?? tournament.Members });
             report.PerformInitialization();
             report.PerformBuild();
             report.PerformFinalization();
@@ -49,6 +49,9 @@ namespace ZENTALIO.Tests
                 new[] { AddInCheck.Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 UN7AA 599 K") });
             string text = build(tournament, ReportKind.Scores, tournament.SWLMembers).GetText();
             Assert.Matches(@"R3SWL\t\t1/1\t\t3/0/3", text);
+            // A custom report comes from the operator factory that lists it, on SWL folders too.
+            tournament = AddInCheck.Create("ZENTALIO.AddIn.UNDXContest", new[] { a, b }, new[] { AddInCheck.Log("R3SWL", "14000 CW " + D + " 1200 UN7AA 599 A01 UA3AA 599 001") });
+            Assert.Matches(@"KDA: A01\s+.*\s+1\.\tR3SWL", build(tournament, ReportKind.Custom, tournament.SWLMembers, "6b15b07a-7da7-4e82-b5ca-6541a3f9eff4").GetText());
         }
 
         /// <summary>
@@ -63,10 +66,16 @@ namespace ZENTALIO.Tests
             }
         }
 
+        /// <summary>
+        /// FirstSalute writes its own scores text from the totals of the scored items.
+        /// </summary>
         [Fact]
-        public void AScoresReportCancelledAfterItsFirstLogSaysSo()
+        public void AScoresReportCancelledAfterItsFirstLogShowsNoUntotalledScore()
         {
-            IReport report = ReportFactory.CreateReport(new ReportDescriptor { Kind = ReportKind.Scores, TournamentItem = twoLogsAndAMissingOne().Members });
+            Tournament tournament = AddInCheck.Create("ZENTALIO.AddIn.FirstSalute", new[] {
+                AddInCheck.Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3EA 599 001"),
+                AddInCheck.Log("UA3EA", "14000 CW " + D + " 1200 UA3EA 599 001 UA3AA 599 001") }, null);
+            IReport report = ReportFactory.CreateReport(new ReportDescriptor { Kind = ReportKind.Scores, TournamentItem = tournament.Members });
             ManualResetEvent completed = new ManualResetEvent(false);
             int progress = 0;
             // The first progress is the initialization's, the second comes after the first log.
@@ -78,7 +87,7 @@ namespace ZENTALIO.Tests
             SynchronizationContext.SetSynchronizationContext(context);
             Assert.True(completed.WaitOne(10000));
             Assert.True(report.IsCancelled);
-            Assert.EndsWith("Cancelled", report.GetText().TrimEnd());
+            Assert.DoesNotContain("1.\t", report.GetText());
         }
 
         [Fact]

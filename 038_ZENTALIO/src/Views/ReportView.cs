@@ -1,4 +1,4 @@
-﻿using System;
+using System;
 using System.Diagnostics;
 using System.Text;
 using System.Windows.Forms;
@@ -206,7 +206,7 @@ namespace ZENTALIO.Views {
         //---------------------------------------------------------------
 
         private void logActionEnvironment(IActionSite site) { // +
-            ICustomActionFactory actionFactory = ReportFactory.GetActionFactory(site, this.Descriptor.TournamentItem);
+            ICustomActionFactory actionFactory = ReportFactory.GetActionFactory(site, this.Descriptor);
             if(actionFactory != null) {
                 Log.WriteInfo(string.Format("{0}: {1} ({2})", Module.GetRoleName(ModuleRoleEnum.ActionFactory), actionFactory.GetType().ToString(), actionFactory.Version));
             } // if

@@ -39,6 +39,7 @@ namespace DevExpress.XtraTabbedMdi
     {
         private readonly List<XtraMdiTabPage> pages = new List<XtraMdiTabPage>();
         private readonly TabControl tabs = new TabControl();
+        private readonly HashSet<Form> away = new HashSet<Form>();
         private Form mdiParent;
 
         public event MdiTabPageEventHandler PageAdded;
@@ -93,10 +94,12 @@ namespace DevExpress.XtraTabbedMdi
                 child.FormBorderStyle = FormBorderStyle.None;
                 child.WindowState = FormWindowState.Maximized;
                 child.TextChanged += delegate { tab.Text = child.Text; };
+                watchFocus(child, child);
                 child.FormClosed += delegate
                 {
                     tabs.TabPages.Remove(tab);
                     pages.Remove(page);
+                    away.Remove(child);
                     tabs.Visible = pages.Count > 0;
                     if (PageRemoved != null)
                         PageRemoved(this, new MdiTabPageEventArgs(page));
@@ -108,7 +111,36 @@ namespace DevExpress.XtraTabbedMdi
             }
             tabs.SelectedIndex = index;
             // Windows raises Enter on the MDI child that becomes active; Mono raises only Activated.
+            away.Remove(child);
+            raiseEnter(child);
+        }
+
+        private static void raiseEnter(Form child)
+        {
             typeof(Control).GetMethod("OnEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(child, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Windows also raises Enter on the active child each time the focus comes back into it
+        /// from elsewhere (a panel of the parent); Mono does not, so the focus of its controls is
+        /// watched: once it has left the child, the next control of the child that gets it raises
+        /// Enter.
+        /// </summary>
+        private void watchFocus(Control control, Form child)
+        {
+            control.GotFocus += delegate
+            {
+                if (away.Remove(child))
+                    raiseEnter(child);
+            };
+            control.LostFocus += delegate
+            {
+                if (mdiParent.IsHandleCreated && !mdiParent.Disposing)
+                    mdiParent.BeginInvoke((MethodInvoker)delegate { if (!child.IsDisposed && !child.ContainsFocus) away.Add(child); });
+            };
+            control.ControlAdded += delegate (object sender, ControlEventArgs e) { watchFocus(e.Control, child); };
+            foreach (Control inner in control.Controls)
+                watchFocus(inner, child);
         }
 
         public void BeginInit() { }

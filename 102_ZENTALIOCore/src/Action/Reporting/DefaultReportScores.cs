@@ -14,6 +14,7 @@ namespace ZENTALIO.Core.Action.Reporting
     public class CustomReportScores : Report
     {
         private List<IReportScoreItem> scores = new List<IReportScoreItem>();
+        private List<ReportScoreItem> checkedItems = new List<ReportScoreItem>();
         private string[] customGroupValues;
 
         /// <summary>
@@ -54,11 +55,13 @@ namespace ZENTALIO.Core.Action.Reporting
 
         /// <summary>
         /// Every log is checked here; the totals are taken in Finalization, after the AfterBuild
-        /// handlers (the licence restriction) have had their say on the checked logs.
+        /// handlers (the licence restriction) have had their say on the checked logs. Scores
+        /// holds only totalled items, so it stays empty after a cancelled or failed run.
         /// </summary>
         protected override void Build()
         {
             scores.Clear();
+            checkedItems.Clear();
             ICustomActionEngine actionEngine = GetActionEngine();
             if (actionEngine == null)
             {
@@ -71,7 +74,7 @@ namespace ZENTALIO.Core.Action.Reporting
                 actionEngine.Fight(box, DefaultActionContext.Create(ActionPrecisionEnum.Exact, GetCategoryFilter(box)));
                 ReportScoreItem item = new ReportScoreItem();
                 item.ActionBox = box;
-                scores.Add(item);
+                checkedItems.Add(item);
                 pm.Update(i);
                 if (IsCancelationEnsure())
                 {
@@ -83,10 +86,11 @@ namespace ZENTALIO.Core.Action.Reporting
         protected override void Finalization()
         {
             ICustomActionEngine actionEngine = GetActionEngine();
-            foreach (ReportScoreItem item in scores)
+            foreach (ReportScoreItem item in checkedItems)
             {
                 item.Total = actionEngine.GetTotal(item.ActionBox);
             }
+            scores.AddRange(checkedItems);
             scores.Sort(Comparison);
             customGroupValues = null;
             if (Site.Settings.ReportScores.ShowCustomDetail && Options.ShowCustomDetail)
@@ -183,7 +187,7 @@ namespace ZENTALIO.Core.Action.Reporting
         {
             StringBuilder sb = new StringBuilder();
             sb.AppendLine(string.Format("{0}: \"{1}\"", GetKindName(ReportKind.Scores), GetFolderNamePath()));
-            // A cancelled or failed run skipped Finalization, so its items have no totals.
+            // A cancelled or failed run skipped Finalization, so it has no scores to show.
             if (IsCancelled || IsError)
             {
                 sb.AppendLine(IsError ? Resources.Report_Txt_Error : Resources.Report_Txt_Cancelled);
