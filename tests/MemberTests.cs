@@ -62,6 +62,10 @@ namespace ZENTALIO.Tests
                 Assert.Equal(loaded, view.Text);
                 view.ProcessCommand(Command.GetCommand(CommandKind.Redo));
                 Assert.Equal(replaced, view.Text);
+                // A replace that finds nothing is no step to undo.
+                prompt(view, CommandKind.FindReplace, "UA3ZZ", "UA3BB");
+                view.ProcessCommand(Command.GetCommand(CommandKind.Undo));
+                Assert.Equal(loaded, view.Text);
                 prompt(view, CommandKind.GoToLine, "4");
                 RichTextBox box = editor(view);
                 Assert.Equal(3, box.GetLineFromCharIndex(box.SelectionStart));

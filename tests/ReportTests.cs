@@ -111,7 +111,8 @@ namespace ZENTALIO.Tests
                 Form view = (Form)ViewFactory.OpenReportView(new ReportDescriptor { Kind = ReportKind.Scores, TournamentItem = tournament.Members }, main);
                 TextViewControl textView = ProjectTests.find<TextViewControl>(view, "textViewControl");
                 // The view marks its text modified once the report has completed, then warns.
-                MemberTests.answered<Common.XForms.MessageDialogForm>(() => { while (!textView.Modified) Application.DoEvents(); }, dialog => { warned = true; dialog.Close(); });
+                System.DateTime end = System.DateTime.Now.AddSeconds(60);
+                MemberTests.answered<Common.XForms.MessageDialogForm>(() => { while (!textView.Modified && System.DateTime.Now < end) Application.DoEvents(); }, dialog => { warned = true; dialog.Close(); });
                 text = textView.Text;
             });
             Assert.True(warned);

@@ -40,13 +40,18 @@ namespace Common.SynEdit
     /// </summary>
     public class SynEditorControl : UserControl
     {
-        /// <summary>The text box; after it paints, the editor draws its marks over it.</summary>
+        /// <summary>
+        /// The text box; after it paints, the editor draws its marks over it. It always paints
+        /// whole, so the marks are never drawn over marks already on the screen.
+        /// </summary>
         private class EditorBox : RichTextBox
         {
             internal EventHandler Painted;
 
             protected override void WndProc(ref Message m)
             {
+                if (m.Msg == 0x000F && Painted != null)
+                    Invalidate();
                 base.WndProc(ref m);
                 if (m.Msg == 0x000F && Painted != null)
                     Painted(this, EventArgs.Empty);
@@ -105,7 +110,7 @@ namespace Common.SynEdit
             box.Font = new Font(FontFamily.GenericMonospace, 9f);
             box.TextChanged += delegate
             {
-                if (updating || document == null)
+                if (updating || document == null || box.Text == shownText)
                     return;
                 record();
                 document.Modified = true;

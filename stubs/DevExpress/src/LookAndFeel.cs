@@ -1,6 +1,6 @@
 // Stand-in for DevExpress's WinForms suite (DevExpress.LookAndFeel, DevExpress.Skins,
-// DevExpress.UserSkins): keeps the registered skin names and the chosen style, raises the change
-// event and paints with the colours of the chosen skin.
+// DevExpress.UserSkins): keeps the registered skin names and the chosen style and paints with the
+// colours of the chosen skin.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -33,8 +33,6 @@ namespace DevExpress.LookAndFeel
             get { return defaultLookAndFeel; }
         }
 
-        public event EventHandler StyleChanged;
-
         public bool UseDefaultLookAndFeel
         {
             get { return parent != null && useDefaultLookAndFeel; }
@@ -49,19 +47,19 @@ namespace DevExpress.LookAndFeel
         public LookAndFeelStyle Style
         {
             get { return active == this ? style ?? LookAndFeelStyle.Skin : active.Style; }
-            set { style = value; useDefaultLookAndFeel = false; OnStyleChanged(); }
+            set { style = value; useDefaultLookAndFeel = false; }
         }
 
         public string SkinName
         {
             get { return active == this ? skinName ?? "Caramel" : active.SkinName; }
-            set { skinName = value; useDefaultLookAndFeel = false; OnStyleChanged(); }
+            set { skinName = value; useDefaultLookAndFeel = false; }
         }
 
         public bool UseWindowsXPTheme
         {
             get { return active == this ? useWindowsXPTheme ?? false : active.UseWindowsXPTheme; }
-            set { useWindowsXPTheme = value; useDefaultLookAndFeel = false; OnStyleChanged(); }
+            set { useWindowsXPTheme = value; useDefaultLookAndFeel = false; }
         }
 
         public void SetSkinStyle(string skinName)
@@ -69,7 +67,6 @@ namespace DevExpress.LookAndFeel
             this.style = LookAndFeelStyle.Skin;
             this.skinName = skinName;
             useDefaultLookAndFeel = false;
-            OnStyleChanged();
         }
 
         public LookAndFeelPainters Painter
@@ -84,12 +81,6 @@ namespace DevExpress.LookAndFeel
                 return SystemColors.Control;
             SkinContainer skin = SkinManager.Default.Skins[SkinName];
             return skin != null ? skin.BackColor : SystemColors.Control;
-        }
-
-        protected internal void OnStyleChanged()
-        {
-            if (StyleChanged != null)
-                StyleChanged(this, EventArgs.Empty);
         }
     }
 
@@ -109,9 +100,11 @@ namespace DevExpress.LookAndFeel
 
     public static class LookAndFeelHelper
     {
+        /// <summary>The open forms paint again, with the colours of the skin now chosen.</summary>
         public static void ForceDefaultLookAndFeelChanged()
         {
-            UserLookAndFeel.Default.OnStyleChanged();
+            foreach (Form form in Application.OpenForms)
+                form.Invalidate(true);
         }
     }
 }

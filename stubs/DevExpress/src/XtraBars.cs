@@ -413,9 +413,7 @@ namespace DevExpress.XtraBars
             get { return strings; }
         }
 
-        public bool ShowChecks { get; set; }
         public bool ShowNumbers { get; set; }
-        public int DataIndex { get; set; }
 
         internal override IEnumerable<ToolStripItem> CreateItems(BarItemLink link, bool inMenu)
         {
@@ -424,11 +422,9 @@ namespace DevExpress.XtraBars
             {
                 int index = i;
                 ToolStripMenuItem item = new ToolStripMenuItem(ShowNumbers ? (i + 1) + " " + strings[i] : strings[i]);
-                item.Checked = ShowChecks && i == DataIndex;
                 item.Enabled = Enabled;
                 item.Click += delegate
                 {
-                    DataIndex = index;
                     if (ListItemClick != null)
                         ListItemClick(this, new ListItemClickEventArgs(index));
                 };
@@ -617,7 +613,6 @@ namespace DevExpress.XtraBars
 
         public event CancelEventHandler BeforePopup;
         public event EventHandler Popup;
-        public event EventHandler CloseUp;
 
         public PopupMenu() { }
 
@@ -653,11 +648,6 @@ namespace DevExpress.XtraBars
                 e.Cancel = strip.Items.Count == 0;
                 if (!e.Cancel && Popup != null)
                     Popup(this, EventArgs.Empty);
-            };
-            strip.Closed += delegate
-            {
-                if (CloseUp != null)
-                    CloseUp(this, EventArgs.Empty);
             };
             return strip;
         }

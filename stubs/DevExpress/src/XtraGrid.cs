@@ -23,14 +23,12 @@ namespace DevExpress.Data
 
     public class SelectionChangedEventArgs : EventArgs
     {
-        public SelectionChangedEventArgs(CollectionChangeAction action, int controllerRow)
+        public SelectionChangedEventArgs(CollectionChangeAction action)
         {
             Action = action;
-            ControllerRow = controllerRow;
         }
 
         public CollectionChangeAction Action { get; private set; }
-        public int ControllerRow { get; private set; }
     }
 
     public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
@@ -514,7 +512,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void RaiseSelectionChanged()
         {
             if (SelectionChanged != null)
-                SelectionChanged(this, new Data.SelectionChangedEventArgs(CollectionChangeAction.Refresh, FocusedRowHandle));
+                SelectionChanged(this, new Data.SelectionChangedEventArgs(CollectionChangeAction.Refresh));
         }
     }
 }

@@ -6,13 +6,11 @@ namespace DevExpress.XtraTab
 {
     public class TabPageChangedEventArgs : System.EventArgs
     {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page)
+        public TabPageChangedEventArgs(XtraTabPage page)
         {
-            PrevPage = prevPage;
             Page = page;
         }
 
-        public XtraTabPage PrevPage { get; private set; }
         public XtraTabPage Page { get; private set; }
     }
 
@@ -20,17 +18,13 @@ namespace DevExpress.XtraTab
 
     public class XtraTabControl : TabControl, ISupportInitialize
     {
-        private XtraTabPage shownPage;
-
         public event TabPageChangedEventHandler SelectedPageChanged;
 
         protected override void OnSelectedIndexChanged(System.EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            XtraTabPage previous = shownPage;
-            shownPage = SelectedTabPage;
             if (SelectedPageChanged != null)
-                SelectedPageChanged(this, new TabPageChangedEventArgs(previous, shownPage));
+                SelectedPageChanged(this, new TabPageChangedEventArgs(SelectedTabPage));
         }
 
         public void BeginInit() { }

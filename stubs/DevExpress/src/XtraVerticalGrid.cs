@@ -26,11 +26,9 @@ namespace DevExpress.XtraVerticalGrid
     {
         public DefaultEditor(Type editingType, RepositoryItem edit)
         {
-            EditingType = editingType;
             Edit = edit;
         }
 
-        public Type EditingType { get; private set; }
         public RepositoryItem Edit { get; private set; }
     }
 
