@@ -14,7 +14,7 @@ namespace Common.Win32
 
         public CustomRegistry()
         {
-            this.assembly = Assembly.GetExecutingAssembly();
+            this.assembly = Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly();
         }
 
         public CustomRegistry(Assembly assembly)
