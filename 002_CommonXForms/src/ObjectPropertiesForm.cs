@@ -76,7 +76,7 @@ namespace Common.XForms
 					contentChanged = value;
 					setCanApply((contentChanged||contentAltered)&&!readOnly);
 					// Any change clears the cached acceptance, so OK and Apply validate again.
-					valuesAccepted = !contentChanged;
+					valuesAccepted = valuesAccepted && !contentChanged;
 				}
 			}
 		}
