@@ -85,7 +85,8 @@ namespace ZENTALIO.AddIn.DRADAVO
             if(!int.TryParse(fighter.Fields.RcvdExch, out exchangeScore) || exchangeScore > 99)
             {
                 // A bad exchange is only reported; the contact still stands, and the score is
-                // whatever TryParse left: 0 on a parse failure, or the parsed value above 99.
+                // 0, whether parsing failed or the parsed value was above 99.
+                exchangeScore = 0;
                 fighter.Diagnosis.Add(ActionDiagnose.Create($"Error exchange '{fighter.Fields.RcvdExch}'"));
             }
 
