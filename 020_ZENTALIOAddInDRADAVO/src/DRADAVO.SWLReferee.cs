@@ -37,6 +37,7 @@ namespace ZENTALIO.AddIn.DRADAVO
             if(!int.TryParse(observer.Fields.SentExch, out exchangeScore) || exchangeScore > 99)
             {
                 observer.Diagnosis.Add(ActionDiagnose.Create($"Error exchange '{observer.Fields.SentExch}'"));
+                exchangeScore = 0;
             }
 
             //mult
@@ -53,7 +54,7 @@ namespace ZENTALIO.AddIn.DRADAVO
                 //review exchange
                 {
                     int reviewExchangeScore = 0;
-                    // Unlike the first side, a bad second exchange adds nothing, so the score
+                    // As with the first side, a bad second exchange adds nothing, so the score
                     // stays at one side's value.
                     if(!int.TryParse(observer.Fields.RcvdExch, out reviewExchangeScore) || reviewExchangeScore > 99)
                     {
