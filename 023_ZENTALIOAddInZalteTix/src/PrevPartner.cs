@@ -58,9 +58,9 @@ namespace ZENTALIO.AddIn.ZalteTix
             if (string.Equals(this.mode, fighter.Fields.Mode))
                 return false;
 
-            // This is the stored time minus the current time. For example, 12:00 stored and 12:03
-            // current gives -3 minutes.
-            System.TimeSpan span = this.dateTime - fighter.Fields.DateTime;
+            // This is the current time minus the stored time. For example, 12:00 stored and 12:03
+            // current gives 3 minutes.
+            System.TimeSpan span = fighter.Fields.DateTime - this.dateTime;
             return span.TotalMinutes < MinutesBetweenDuplicate;
         }
 
