@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Net;
 using System.Text;
 using ZENTALIO.Core.Action.Reporting;
 using ZENTALIO.Core.Action;
@@ -76,10 +77,10 @@ namespace ZENTALIO.AddIn.RUChampInt
                     int n = 0;
                     foreach (ScoreEntry entry in scoreEntries.GetValues())
                     {
-                        var callsigns=string.Join("; ", entry.GelCallsigns());
+                        var callsigns=WebUtility.HtmlEncode(string.Join("; ", entry.GelCallsigns()));
 
                         html.AppendLine(string.Format(@"<tr><td>{0}.</td><td>{1}</td><td class=value>{2}</td><td class=value>{3}</td><td class=value>{4}</td><td class=value>{5}</td><td class=value>{6}</td><td class=value>{7:F1}%</td></td><td>{8}</td>", 
-                            ++n, entry.Key, entry.QsoCountTotal, entry.QsoCountApproved, 
+                            ++n, WebUtility.HtmlEncode(entry.Key), entry.QsoCountTotal, entry.QsoCountApproved, 
                             entry.ScorePoints, entry.ScoreExtra, entry.ScoreTotal, entry.QsoPercent,callsigns
                             ));
 
