@@ -470,6 +470,7 @@ namespace ZENTALIO.Forms
 					}
 					else
 					{
+						node = this.treeViewInfo.Nodes.Add(Properties.Resources.CallsignInfoForm_WAE);
 						node.Nodes.Add(Properties.Resources.CallsignInfoForm_UnknownWAEentry);
 					}
 				}
