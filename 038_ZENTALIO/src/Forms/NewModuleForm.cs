@@ -65,6 +65,7 @@ namespace ZENTALIO.Forms {
 		protected override void doLoadControls()
 		{		
 			createRoleCombo(this.descriptor.Role);
+			this.buttonEditFileName.Text = this.descriptor.FileName;
 			// The setter ignores the assigned value and reads descriptor.Kind directly, so this
 			// line only works because both hold the same kind.
 			formKind = this.descriptor.Kind;
