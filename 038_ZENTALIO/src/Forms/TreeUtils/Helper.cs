@@ -101,7 +101,7 @@ namespace ZENTALIO.Forms.TreeUtils
 
             nint lParam = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(TVITEMEX)));
 
-            Marshal.StructureToPtr(tvItem, lParam, true);
+            Marshal.StructureToPtr(tvItem, lParam, false);
 
             NativeUser32Api.SendMessage(treeView.Handle, 0x113F, 0, lParam); // TVM_SETITEMW
 
