@@ -100,7 +100,7 @@ namespace ZENTALIO.Forms {
                     restartFrom = Convert.ToInt32(new FileInfo(tempFileName).Length);
                 }
                 long total = getRemoteFileSize(UpdateInfo.UpdateUrl);
-                if (restartFrom < total) {
+                if (total < 0 || restartFrom < total) {
                     HttpWebRequest request = (HttpWebRequest)WebRequest.Create(UpdateInfo.UpdateUrl);
                     request.AddRange(restartFrom);
                     request.Credentials = CredentialCache.DefaultCredentials;
@@ -169,6 +169,11 @@ namespace ZENTALIO.Forms {
             acceptThreadState();
             if (e.Cancelled) {
                 lblProgress.Text = Resources.UpdateDownloadForm_DownloadStopped;
+                downloadComplete = false;
+                return;
+            }
+            if (e.Error != null) {
+                lblProgress.Text = e.Error.Message;
                 downloadComplete = false;
                 return;
             }
