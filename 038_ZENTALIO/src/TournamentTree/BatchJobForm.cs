@@ -46,6 +46,7 @@ namespace ZENTALIO.TournamentTree
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+			this.FormClosing += new FormClosingEventHandler(this.UpdateDownloadForm_FormClosing);
 			if (!isDesignMode)
 			{
 				// backJob is still null here, so this sets the idle state: Start and Close on,
@@ -319,7 +320,13 @@ namespace ZENTALIO.TournamentTree
            // are enabled again.
            backJob = null;
            acceptThreadState();
-           if (e.Cancelled)
+           if (e.Error != null)
+           {
+               lblProgress.Text = e.Error.Message;
+               jobComplete = false;
+               Dialog.WarningDlg(e.Error.Message);
+           }
+           else if (e.Cancelled)
            {
                lblProgress.Text = Properties.Resources.BatchJobForm_BatchJobStopped;
 
