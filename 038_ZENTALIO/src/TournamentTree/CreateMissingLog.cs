@@ -309,10 +309,10 @@ namespace ZENTALIO.TournamentTree
 			// Dropping the worker makes isBusy false and turns a late stop click into a no-op,
 			// before the controls are re-enabled.
 			this.bw = null;
-			if(e.Cancelled == false)
+			if(e.Cancelled == false && e.Error == null)
 			{
-				// Result is read only on the non-cancelled path, because reading
-				// RunWorkerCompletedEventArgs.Result after a cancelled run throws.
+				// Result is read only when the run was neither cancelled nor failed, because reading
+				// RunWorkerCompletedEventArgs.Result after such a run throws.
 				CreateMissingFileEnvironment env = e.Result as CreateMissingFileEnvironment;
 				if(env != null && env.FileCreator != null)
 				{
