@@ -174,9 +174,9 @@ namespace ZENTALIO.TournamentTree
             // Cleared first so isBusy turns false before setControlsState below re-enables the
             // controls and lets the form close.
             bw = null;
-            // Result is null when the worker returned early; if the worker threw, reading e.Result
-            // rethrows that error here.
-            MissingFileSelectorEnvironment data = e.Result as MissingFileSelectorEnvironment;
+            // Result is null when the worker returned early; if the worker threw, e.Result is not
+            // read, since that would rethrow the error here, and the grid stays empty.
+            MissingFileSelectorEnvironment data = (e.Error == null) ? e.Result as MissingFileSelectorEnvironment : null;
             if (data != null)
             {
                 data.Stop();
