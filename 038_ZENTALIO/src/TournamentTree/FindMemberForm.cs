@@ -381,7 +381,7 @@ namespace ZENTALIO.TournamentTree
 
 		private void textEditCallsign_KeyDown(object sender, KeyEventArgs e)
 		{
-			if(e.KeyCode == Keys.Return)
+			if(e.KeyCode == Keys.Return && !this.isBusy)
 			{
 				performSearch();
 			}
