@@ -378,7 +378,7 @@ namespace ZENTALIO.TournamentTree {
 			// This is cleared first so that isBusy turns false before setControlsState runs below.
 			// That re-enables Search and Cancel, and lets the form close.
 			bw = null;
-			if(!e.Cancelled) {
+			if(!e.Cancelled && e.Error==null) {
 				FindMentionsEnvironment env = e.Result as FindMentionsEnvironment;
 				if(env!=null) {
 					env.Stop();
@@ -394,6 +394,9 @@ namespace ZENTALIO.TournamentTree {
 					}
 				}
 			}else {
+				if(!e.Cancelled && e.Error!=null) {
+					Dialog.WarningDlg(e.Error.Message);
+				}
 				textEditCallsign.Focus();
 			}
 			setControlsState();
@@ -464,7 +467,7 @@ namespace ZENTALIO.TournamentTree {
 		}
 
 		private void textEditCallsign_KeyDown(object sender, KeyEventArgs e) {
-			if(e.KeyCode==Keys.Return) {
+			if(e.KeyCode==Keys.Return && !isBusy) {
 				performSearch();
 			}
 		}
