@@ -25,9 +25,13 @@ namespace ZENTALIO.TournamentTree
         {
             get
             {
-                // Throws DivideByZeroException while Total is 0, which is its initial value.
+                // Returns 0 while Total is 0, which is its initial value.
                 // Integer division truncates, so 1 of 3 gives 33. The multiplication by 100 can
                 // overflow int when Processed is very large.
+                if (this.Total == 0)
+                {
+                    return 0;
+                }
                 int result = Convert.ToInt32(this.Processed * 100 / this.Total);
                 // Capped at 100 because Processed may exceed the Total estimate.
                 return result > 100 ? 100 : result;
