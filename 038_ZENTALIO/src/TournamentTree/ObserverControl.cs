@@ -31,6 +31,7 @@ namespace ZENTALIO.TournamentTree
 		private Tournament tournament;
 		private FindMemberForm findMemberForm;
 		private FindMentionsForm findMentionsForm;
+		private bool memberFileCopied;
 
 		public ObserverControl()
 		{
@@ -686,6 +687,7 @@ namespace ZENTALIO.TournamentTree
 
 		private void addMemberFiles(CustomNode node, string[] fileNames)
 		{
+			memberFileCopied = false;
 			CustomMembers members = getNodeMembers(node);
 
 			if (members != null)
@@ -726,7 +728,10 @@ namespace ZENTALIO.TournamentTree
 						// CopyItemFile copies into the folder of the target container and returns
 						// the key used for the invalidate broadcast below.
 						if (copyItem)
+						{
 							invalidateKey = TournamentStorage.CopyItemFile(it, node.Target as ITournamentItem);
+							memberFileCopied = true;
+						}
 
 						if (updateItem)
 						{
@@ -1917,9 +1922,9 @@ namespace ZENTALIO.TournamentTree
                         if (!string.IsNullOrEmpty(path))
                             addMemberFiles(newNode, new string[] { path });
 
-                        // For a move, the original is removed only after the copy step, through
-                        // removeCustomNode. That deletes its files and saves.
-                        if (isMove)
+                        // For a move, the original is removed only when the copy step copied its
+                        // file, through removeCustomNode. That deletes its files and saves.
+                        if (isMove && !string.IsNullOrEmpty(path) && memberFileCopied)
                             removeCustomNode(node);
                     }
                 }
