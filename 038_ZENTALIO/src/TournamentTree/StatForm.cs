@@ -342,7 +342,12 @@ namespace ZENTALIO.TournamentTree
       // Cleared first so that isBusy reads false when setControlsState runs at the end of this
       // handler.
       bw = null;
-      if (!e.Cancelled)
+      if (e.Error != null)
+      {
+        clearView();
+        treeView.Nodes.Add(e.Error.Message);
+      }
+      else if (!e.Cancelled)
       {
         FolderStatEnvironment environment = e.Result as FolderStatEnvironment;
         if (environment != null)
