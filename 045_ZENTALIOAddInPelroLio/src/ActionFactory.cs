@@ -89,8 +89,8 @@ namespace ZENTALIO.AddIn.PelroLio
                 if (fighter_membership.IsSameContinent(remote_membership)) { score = 3; }
                 else { score = 6; }
             }
-            // Zone and club each count once across the whole log. A contact that brings in a new
-            // one of either gets Mult set to 1.
+            // Zone and club each count once across the whole log. A contact gets Mult increased by
+            // 1 for each new one it brings in.
             if (remote_membership.HasZone)
             {
                 DefaultMultEntry me_zone = new DefaultMultEntry(remote_membership.Zone.ToString());
@@ -106,7 +106,7 @@ namespace ZENTALIO.AddIn.PelroLio
                 DefaultMultEntry me_club = new DefaultMultEntry(remote_membership.Club);
                 if (DiscoverMult(me_club))
                 {
-                    mult = 1;
+                    mult += 1;
                     fighter.Diagnosis.Add(ActionDiagnose.Create(
                         string.Format("Club '{0}' (mult +1)", me_club.Name)));
                 }
