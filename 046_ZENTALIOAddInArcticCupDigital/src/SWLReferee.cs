@@ -79,7 +79,7 @@ namespace ZENTALIO.AddIn.ArcticCupDigital
       #endregion
 
       #region mult DXCC
-      NameBandMultEntry multEntryDxcc = new NameBandMultEntry(ctyRcvdCall.Country, observer.Fields.Band);
+      NameBandMultEntry multEntryDxcc = new NameBandMultEntry(ctySentCall.Country, observer.Fields.Band);
       if (DiscoverMult(multEntryDxcc))
       {
         mults++;
