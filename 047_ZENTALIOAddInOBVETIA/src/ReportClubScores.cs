@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Text;
 
 using ZENTALIO.Core.Action;
@@ -148,18 +149,18 @@ namespace ZENTALIO.AddIn.OBVETIA
             int i = 0;
             foreach (var member in items)
             {
-                // Callsign, name and club are inserted without HTML escaping.
+                // Callsign, name and club are HTML-encoded before insertion.
                 sb.AppendLine(string.Format("<tr><td>{0}.</td><td>{1}</td><td>{2}</td><td>{3}</td><td>{4}</td><td>{5}</td><td>{6}</td><td>{7:F1}%</td><td>{8}</td><td>{9}</td></tr>",
                     ++i,
-                    member.Callsign,
+                    WebUtility.HtmlEncode(member.Callsign),
                     member.Total.QsoCountTotal,
                     member.Total.QsoCountApproved,
                     member.Total.ScorePoints,
                     member.Total.ScoreExtra,
                     member.Total.ScoreTotal,
                     member.Total.QsoPercent,
-                    member.Name,
-                    member.Club));
+                    WebUtility.HtmlEncode(member.Name),
+                    WebUtility.HtmlEncode(member.Club)));
             }
 
             IReportScoreSummary total = ReportScoreSummary.Create(items);
