@@ -32,10 +32,10 @@ namespace ZENTALIO.AddIn.BSCI
                         if (member.IsBSCountry)
                             group1 = "BlackSea";
 
-                        // Checked after the country test, so a club member in a Black Sea country
-                        // ends up in "BSCC" only.
+                        // Kept in its own slot, so a club member in a Black Sea country
+                        // ends up in both "BlackSea" and "BSCC".
                         if (member.IsBSCC)
-                            group1 = "BSCC";
+                            group2 = "BSCC";
 
 
                         if (!string.IsNullOrEmpty(group1) || !string.IsNullOrEmpty(group2))
