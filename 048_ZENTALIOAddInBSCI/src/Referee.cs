@@ -45,6 +45,7 @@ namespace ZENTALIO.AddIn.BSCI
 
             fighter_cty = CTY.GetEntity(actionBox.Callsign);
             fighterIsMultiOp = string.Equals(actionBox.Environment.GroupTag, "MultiOp", StringComparison.OrdinalIgnoreCase);
+            multiOpBandChanger = null;
         }
 
         public override void BeforeProcessingFighter(IQSO fighter)
