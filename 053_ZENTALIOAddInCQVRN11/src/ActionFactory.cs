@@ -100,8 +100,8 @@ namespace ZENTALIO.AddIn.CQVRN11 {
             if (ReferenceEquals(fighter, null)) {
                 return;
             }
-            // The counter only moves when the band differs from the previous contact; consecutive
-            // contacts on one band leave count and hour untouched.
+            // The counter only moves up when the band differs from the previous contact; consecutive
+            // contacts on one band leave the count untouched until a new hour clears it.
             if (ReferenceEquals(lastBand, null) || !lastBand.Equals(fighter.Fields.Band)) {
                 lastBand = fighter.Fields.Band;
                 DateTime dt = fighter.Fields.DateTime;
@@ -112,6 +112,9 @@ namespace ZENTALIO.AddIn.CQVRN11 {
                     return;
                 }
                 this.count = 1;
+                lastHour = fighter.Fields.DateTime.Hour;
+            } else if (fighter.Fields.DateTime.Hour != this.lastHour) {
+                this.count = 0;
                 lastHour = fighter.Fields.DateTime.Hour;
             }
         } // Update
