@@ -34,7 +34,7 @@ namespace ZENTALIO.AddIn.SelmeRio
     internal static string GetNormalizeExch(string exch)
     {
       if (isMIDEVIO(exch))
-        return exch.Substring(0, 3) + StrUtils.TrimLeadingZeros(exch.Substring(3));
+        return exch.Substring(0, 7) + StrUtils.TrimLeadingZeros(exch.Substring(7));
       return exch;
     }
 
