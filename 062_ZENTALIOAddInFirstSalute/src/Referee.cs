@@ -11,7 +11,7 @@ public class Referee : DefaultReferee
 	/// </summary>
 	private bool isOrel(string callsign)
 	{
-		return callsign.Substring(2).Contains("3E");
+		return callsign.Length > 2 && callsign.Substring(2).Contains("3E");
 	}
 
 	public override void Evaluate(IQSO fighter, IQSO partner)
