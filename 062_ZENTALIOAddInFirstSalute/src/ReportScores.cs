@@ -39,8 +39,8 @@ public class ReportScores : DefaultReportScores
 		if (Scores.Count > 0)
 		{
 			html.AppendLine("<table cellspacing=0 border=1>");
-			html.AppendLine(@"<tr><th rowspan=2>#</th><th rowspan=2>Call</th><th colspan=2>QSO</th><th colspan=3>Score</th><th rowspan=2>Conf. (%)</th><th rowspan=2>Name</th><th rowspan=2>Club</th></tr>");
-			html.AppendLine("<tr><th>total</th><th>conf.</th><th>points</th><th>mult</th><th>total</th></tr>");
+			html.AppendLine(@"<tr><th rowspan=2>#</th><th rowspan=2>Call</th><th colspan=2>QSO</th><th colspan=1>Score</th><th rowspan=2>Conf. (%)</th><th rowspan=2>Name</th><th rowspan=2>Club</th></tr>");
+			html.AppendLine("<tr><th>total</th><th>conf.</th><th>points</th></tr>");
 			int n = 0;
 			foreach (IReportScoreItem item in Scores)
 			{
