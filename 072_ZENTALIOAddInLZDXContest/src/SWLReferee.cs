@@ -103,9 +103,9 @@ namespace ZENTALIO.AddIn.LZDXContest
 
         public override int GetHashCode()
         {
-            // The case-sensitive string hash lets entries that Equals treats as equal land in
-            // different hash buckets, so case variants of a call can get past the duplicate check.
-            return this.Callsign.GetHashCode() ^ this.Mode.GetHashCode() ^ this.Band.GetHashCode();
+            // The case-insensitive string hash keeps entries that Equals treats as equal in the
+            // same hash bucket, so case variants of a call are caught by the duplicate check.
+            return StringComparer.OrdinalIgnoreCase.GetHashCode(this.Callsign) ^ StringComparer.OrdinalIgnoreCase.GetHashCode(this.Mode) ^ this.Band.GetHashCode();
         }
     }
 }
