@@ -33,7 +33,7 @@ namespace ZENTALIO.AddIn.CyraVo
             // point.
             if (!string.IsNullOrEmpty(fighter.Fields.RcvdExch2))
             {
-                NameRoundMultEntry nameRoundEntry = new NameRoundMultEntry(fighter.Fields.RcvdCall, round);
+                NameRoundMultEntry nameRoundEntry = new NameRoundMultEntry(fighter.Fields.RcvdExch2, round);
 
                 if (this.DiscoverMult(nameRoundEntry))
                 {
