@@ -119,9 +119,9 @@ namespace ZENTALIO.AddIn.RTTYCup
 
 		public override int GetHashCode()
 		{
-			// The default string hash is case-sensitive while Equals ignores case, so callsigns
-			// differing only in case can hash apart and escape duplicate detection.
-			return Callsign.GetHashCode() ^ Round.GetHashCode() ^ Band.GetHashCode();
+			// The callsign hash ignores case, matching Equals, so callsigns differing only in
+			// case hash together.
+			return StringComparer.OrdinalIgnoreCase.GetHashCode(Callsign) ^ Round.GetHashCode() ^ Band.GetHashCode();
 		}
 	}
 }
