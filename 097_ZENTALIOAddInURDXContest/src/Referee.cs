@@ -50,8 +50,8 @@ namespace ZENTALIO.AddIn.URDXContest
             // Region is set only for Ukrainian partners, upper-cased so region multipliers match
             // whatever the case of the received exchange.
             partnerUkrRegion = isPartnerUkr ? getRegion(fighter).ToUpper() : string.Empty;
-            // Must run before the band check below, because a contact that would be a multiplier
-            // does not move the current band.
+            // Must run before the band check below, because when the setting allows it a contact
+            // that would be a multiplier does not move the current band.
             isMult = isHasMult(fighter);
 
             if (currentBand == null)
@@ -59,7 +59,7 @@ namespace ZENTALIO.AddIn.URDXContest
                 currentBand = new CurrentBand(CHANGE_BAND_INTERVAL_MINUTES);
                 currentBand.AssignFrom(fighter);
             }
-            else if (!currentBand.SameBand(fighter.Fields.Band) && !isMult)
+            else if (!currentBand.SameBand(fighter.Fields.Band) && !(APPROVE_MULT_QSO && isMult))
                 currentBand.Change(fighter);
 
             fighter.Diagnosis.Add(ActionDiagnose.Create(string.Format("<{0}>", currentBand.ToString()), ActionDiagnoseVisibility.All));
