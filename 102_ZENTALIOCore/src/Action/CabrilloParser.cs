@@ -271,7 +271,7 @@ namespace ZENTALIO.Core.Action
 			// The shift is in minutes and is applied after parsing. Sorting passes null because a
 			// constant shift cannot change the order.
 			if (environment != null)
-				if (environment.TimeShift != 0)
+				if (environment.TimeShift != 0 && fields.DateTime != DateTime.MinValue)
 					fields.DateTime = fields.DateTime.AddMinutes(environment.TimeShift);
 			fields.SentCall = GetQsoSentCall(qso);
 			fields.SentRst = GetQsoSentRst(qso);
@@ -441,9 +441,15 @@ namespace ZENTALIO.Core.Action
 				}
 			}
 
-			// List.Sort is not stable, so QSOs with the same time may swap places. Lines whose
-			// time did not parse carry MinValue and go first.
-			qso.Sort(sortByTimeAsc);
+			// QSOs with the same time keep their order. Lines whose time did not parse carry
+			// MinValue and go first.
+			Dictionary<QsoSortByTimeLineWrapper, int> order = new Dictionary<QsoSortByTimeLineWrapper, int>();
+			for (int i = 0; i < qso.Count; i++) { order[qso[i]] = i; }
+			qso.Sort(delegate(QsoSortByTimeLineWrapper x, QsoSortByTimeLineWrapper y)
+			{
+				int c = sortByTimeAsc(x, y);
+				return c != 0 ? c : order[x].CompareTo(order[y]);
+			});
 
 			StringBuilder sb = new StringBuilder();
 
