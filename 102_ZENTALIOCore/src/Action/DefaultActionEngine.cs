@@ -84,10 +84,11 @@ namespace ZENTALIO.Core.Action
                 if( String.IsNullOrEmpty( fighter.Fields.RcvdCall ) )
                 {
                     // With no partner callsign there is nothing to look up. This path continues
-                    // without calling AfterProcessingQSO.
+                    // after calling AfterProcessingQSO.
                     fighter.Diagnosis.Add( ActionDiagnose.Create( ActionDiagnoseKind.Engine,
                                                                   Resources.
                                                                       ActionDiagnose_UndefinedPartnerCallsign ) );
+                    referee.AfterProcessingQSO( fighter );
                     continue;
                 }
 
