@@ -57,7 +57,7 @@ namespace ZENTALIO.Core.Action
             {
                 return true;
             }
-            if (this.Modes.Contains(CategoryModeEnum.DIGI) && qso.Fields.Mode.Equals("RY", StringComparison.OrdinalIgnoreCase))
+            if (this.Modes.Contains(CategoryModeEnum.DIGI) && qso.Fields.Mode.Equals("DG", StringComparison.OrdinalIgnoreCase))
             {
                 return true;
             }
