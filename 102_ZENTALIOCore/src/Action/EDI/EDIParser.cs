@@ -220,9 +220,9 @@ namespace ZENTALIO.Core.Action.EDI
 			fields.Mode = GetQsoMode(qso);
 			fields.DateTime = GetQsoDateTime(qso);
 			// TimeShift is in minutes and is applied after parsing, so a date that fails to parse
-			// stays MinValue when the shift is negative; AddMinutes throws if the result falls
+			// is left at MinValue without a shift; AddMinutes throws if the result falls
 			// outside the DateTime range.
-			if (environment != null && environment.TimeShift != 0)
+			if (environment != null && environment.TimeShift != 0 && fields.DateTime != DateTime.MinValue)
 			{
 				fields.DateTime = fields.DateTime.AddMinutes(environment.TimeShift);
 			}
@@ -411,7 +411,13 @@ namespace ZENTALIO.Core.Action.EDI
             }
 
 			// Sort qso-lines.
-			qsoLines.Sort(sortByTimeAsc);
+			Dictionary<QsoSortByTimeLineWrapper, int> order = new Dictionary<QsoSortByTimeLineWrapper, int>();
+			for (int i = 0; i < qsoLines.Count; i++) { order[qsoLines[i]] = i; }
+			qsoLines.Sort(delegate(QsoSortByTimeLineWrapper x, QsoSortByTimeLineWrapper y)
+			{
+				int c = sortByTimeAsc(x, y);
+				return c != 0 ? c : order[x].CompareTo(order[y]);
+			});
 
 			//
 			StringBuilder sb = new StringBuilder();
