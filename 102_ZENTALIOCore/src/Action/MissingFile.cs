@@ -65,7 +65,7 @@ namespace ZENTALIO.Core.Action {
 		}
 
 		public override int GetHashCode() {
-			return this.Callsign.GetHashCode();
+			return StringComparer.OrdinalIgnoreCase.GetHashCode(this.Callsign);
 		}
 		#endregion
 
