@@ -108,7 +108,7 @@ namespace ZENTALIO.Core.Action
         public override int GetHashCode()
         {
 
-            return this.BoxCallsign.GetHashCode() ^ this.QsoCallsign.GetHashCode();
+            return StringComparer.OrdinalIgnoreCase.GetHashCode(this.BoxCallsign) ^ StringComparer.OrdinalIgnoreCase.GetHashCode(this.QsoCallsign);
         }
     }
 }
