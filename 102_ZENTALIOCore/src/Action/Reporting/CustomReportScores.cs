@@ -86,7 +86,7 @@ namespace ZENTALIO.Core.Action.Reporting
                     {
                         string callsigns = string.Join("; ", entry.GelCallsigns());
                         str.AppendLine(string.Format("<tr><td>{0}.</td><td>{1}</td><td class=value>{2}</td><td class=value>{3}</td><td class=value>{4}</td><td class=value>{5}</td><td class=value>{6}</td><td class=value>{7:F1}%</td></td><td>{8}</td>",
-                            ++num, entry.Key, entry.QsoCountTotal, entry.QsoCountApproved, entry.ScorePoints, entry.ScoreExtra, entry.ScoreTotal, entry.QsoPercent, callsigns));
+                            ++num, System.Net.WebUtility.HtmlEncode(entry.Key), entry.QsoCountTotal, entry.QsoCountApproved, entry.ScorePoints, entry.ScoreExtra, entry.ScoreTotal, entry.QsoPercent, System.Net.WebUtility.HtmlEncode(callsigns)));
                         str.AppendLine("</tr>");
                     }
                     str.AppendLine("</table>");
