@@ -59,7 +59,7 @@ namespace ZENTALIO.Core.Diagnostics
         ///<summary>
         ///Returns the defect message
         ///</summary>
-        public string ToString()
+        public override string ToString()
         {
             return Text;
         }
