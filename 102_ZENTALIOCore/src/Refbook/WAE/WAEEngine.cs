@@ -132,6 +132,7 @@ namespace ZENTALIO.Core.Refbook.WAE
                     if (xr.IsStartElement("WAE"))
                     {
                         Entities.Clear();
+                        htEntities.Clear();
 
                         WAEEntity entity = null;
 
