@@ -72,8 +72,7 @@ namespace ZENTALIO.AddIn.SELMEZO
 			this.Band = band;
 		}
 		/// <summary>
-		/// Call and mode compare ignoring case, so the hash codes below are built from
-		/// case-sensitive values.
+		/// Call and mode compare ignoring case, and so do their hash codes below.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
@@ -86,8 +85,8 @@ namespace ZENTALIO.AddIn.SELMEZO
 
 		public override int GetHashCode()
 		{
-			return (this.Callsign.GetHashCode() ^
-				this.Mode.GetHashCode() ^
+			return (StringComparer.OrdinalIgnoreCase.GetHashCode(this.Callsign) ^
+				StringComparer.OrdinalIgnoreCase.GetHashCode(this.Mode) ^
 				this.Band.GetHashCode()
 				);
 		}
