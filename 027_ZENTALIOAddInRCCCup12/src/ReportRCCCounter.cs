@@ -141,7 +141,7 @@ namespace ZENTALIO.AddIn.RCCCup12
 			{
 				sb.AppendLine(string.Format(
 				"<tr><td>{0}.</td><td>{1}</td><td>{2}</td><td>{3}</td><td>{4}</td></tr>",
-				  ++i, value.ScoreItem.Callsign, value.Value, value.ScoreItem.Name, Referee.IsRCC(value.ScoreItem.ActionBox) ? "*" : ""));
+				  ++i, System.Net.WebUtility.HtmlEncode(value.ScoreItem.Callsign), value.Value, System.Net.WebUtility.HtmlEncode(value.ScoreItem.Name), Referee.IsRCC(value.ScoreItem.ActionBox) ? "*" : ""));
 
 				total += value.Value;
 			}

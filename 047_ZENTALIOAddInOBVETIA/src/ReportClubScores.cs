@@ -123,7 +123,7 @@ namespace ZENTALIO.AddIn.OBVETIA
                     foreach (var club in CustomGroupValues)
                     {
                         IReportScoreItem[] items = AsScoreItems(GetGroupItems(Scores, condition, club));
-                        sb.AppendLine(string.Format("<h1>{0}</h1><br>", condition.GetGroupCaption(club)));
+                        sb.AppendLine(string.Format("<h1>{0}</h1><br>", WebUtility.HtmlEncode(condition.GetGroupCaption(club))));
                         writeHtmlScores(sb, items);
                     }
                 }

@@ -58,7 +58,7 @@ namespace ZENTALIO.AddIn.JRInternal
                     string[] operators = getOperators(scoreItem);
                     // Same columns as the text report, but operators are separated by line breaks
                     // inside one cell.
-                    sb.AppendLine(string.Format("<tr><td>{0}.</td><td>{1}</td><td>{2}</td><td>{3}</td><td>{4}</td><td>{5:F1}%</td><td>{6}</td></tr>", ++num, scoreItem.Callsign, scoreItem.Total.QsoCountTotal, scoreItem.Total.QsoCountApproved, scoreItem.Total.ScorePoints, scoreItem.Total.QsoPercent, string.Join("<br>", operators)));
+                    sb.AppendLine(string.Format("<tr><td>{0}.</td><td>{1}</td><td>{2}</td><td>{3}</td><td>{4}</td><td>{5:F1}%</td><td>{6}</td></tr>", ++num, System.Net.WebUtility.HtmlEncode(scoreItem.Callsign), scoreItem.Total.QsoCountTotal, scoreItem.Total.QsoCountApproved, scoreItem.Total.ScorePoints, scoreItem.Total.QsoPercent, string.Join("<br>", Array.ConvertAll(operators, System.Net.WebUtility.HtmlEncode))));
                 }
 
                 sb.AppendLine("</table>");

@@ -137,7 +137,7 @@ namespace ZENTALIO.AddIn.KhabarovskOpenChamp
         // Заголовок
         sb.Append("<tr><th>#</th>");
         foreach (string callsign in callsigns)
-          sb.AppendFormat("<th>{0}</th>", callsign);
+          sb.AppendFormat("<th>{0}</th>", System.Net.WebUtility.HtmlEncode(callsign));
         sb.AppendLine("</tr>");
         // Контент
         DistanceEntry de;
@@ -146,7 +146,7 @@ namespace ZENTALIO.AddIn.KhabarovskOpenChamp
         {
           sb.Append("<tr>");
           // Первый позывной в строку
-          sb.AppendFormat("<th>{0}</th>", cs_left);
+          sb.AppendFormat("<th>{0}</th>", System.Net.WebUtility.HtmlEncode(cs_left));
 
           // Остальные в столбцы
           foreach (string cs_right in callsigns)
@@ -159,7 +159,6 @@ namespace ZENTALIO.AddIn.KhabarovskOpenChamp
               text = "N/A";
             else
               text = de.DistanceKm.ToString();
-            // Callsigns and text go into the HTML unescaped.
             sb.AppendFormat("<td>{0}</td>", text);
           }
           sb.AppendLine("</tr>");

@@ -173,7 +173,7 @@ namespace ZENTALIO.Core.Action.Reporting
 
                 foreach (IReportBugreportItem item in bugs)
                 {
-                    sb.AppendLine(string.Format("<tr><td>{0}.</td><td>{1}</td><td>{2}</td></tr>", ++i, getCallSign(item), item.Defectoscope.DefectsCount));
+                    sb.AppendLine(string.Format("<tr><td>{0}.</td><td>{1}</td><td>{2}</td></tr>", ++i, System.Net.WebUtility.HtmlEncode(getCallSign(item)), item.Defectoscope.DefectsCount));
                 }
                 
                 sb.AppendLine("</table>");
