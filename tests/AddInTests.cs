@@ -152,6 +152,9 @@ namespace ZENTALIO.Tests
             string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 59 05 UA3BB 59 12");
             string b = Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 59 12 UA3AA 59 05");
             Assert.Equal(12, Score("ZENTALIO.AddIn.DRADAVO", a, b).ScoreTotal);
+            // A number above 99 is an error and scores nothing.
+            Assert.Equal(0, Score("ZENTALIO.AddIn.DRADAVO", Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 59 05 UA3BB 59 120"),
+                Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 59 120 UA3AA 59 05")).ScoreTotal);
             // Heard both sides: 5 + 12 points, two calls as mults.
             Assert.Equal(34, SWLScore("ZENTALIO.AddIn.DRADAVO", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 59 05 UA3BB 59 12"), a, b).ScoreTotal);
         }
@@ -369,6 +372,9 @@ namespace ZENTALIO.Tests
             string a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 5 UA3BB 599 7");
             string b = Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 7 UA3AA 599 5");
             Assert.Equal(2, Score("ZENTALIO.AddIn.PelroLio", a, b).ScoreTotal);
+            // A new zone and a new club in one exchange are two mults.
+            Assert.Equal(4, Score("ZENTALIO.AddIn.PelroLio", Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 5 UA3BB 599 7ABC"),
+                Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 7ABC UA3AA 599 5")).ScoreTotal);
             Assert.Equal(3, SWLScore("ZENTALIO.AddIn.PelroLio", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 5 UA3BB 599 7"), a, b).ScoreTotal);
         }
 

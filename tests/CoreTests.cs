@@ -124,9 +124,14 @@ namespace ZENTALIO.Tests
         [Fact]
         public void LogWithoutCallsignHasCriticalDefectsAndParserDiagnoses()
         {
-            Tournament tournament = CreateTournament("START-OF-LOG: 3.0\r\nQSO: 14000 CW 2026-05-09 1200 UA3AA 599 001 UA3BB 599\r\nEND-OF-LOG:\r\n");
+            Tournament tournament = CreateTournament("START-OF-LOG: 3.0\r\nQSO: 14000 CW 2026-05-09 1200 UA3AA 599 001 UA3BB 599\r\n"
+                + "QSO: 14000 CW 2026-05-09 12:01 UA3AA 599 002 UA3BB 599 002\r\nEND-OF-LOG:\r\n");
+            // A time shift back leaves the line whose time did not parse as it is.
+            tournament.Members.ToArray()[0].TimeShift = -60;
             IActionSite site = tournament.GetActionSite();
             IActionBox box = site.ActionFactory.CreateActionBox(tournament.Members.ToArray()[0]);
+            Assert.Equal(new DateTime(2026, 5, 9, 11, 0, 0), box.QSO[0].Fields.DateTime);
+            Assert.Equal(DateTime.MinValue, box.QSO[1].Fields.DateTime);
 
             Assert.Contains("CALLSIGN", box.Header.Diagnosis.ToString());
             Assert.False(box.QSO[0].Diagnosis.IsEmpty);

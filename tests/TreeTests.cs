@@ -26,9 +26,10 @@ namespace ZENTALIO.Tests
         }
 
         /// <summary>
-        /// Clicks the item of the tree's context menu that has the caption.
+        /// Clicks the item of the tree's context menu that has the caption; a confirmation that
+        /// follows gets the reply.
         /// </summary>
-        internal static void menu<T>(ObserverControl observer, string node, string caption, Action<T> answer, bool thenConfirm = false) where T : Form
+        internal static void menu<T>(ObserverControl observer, string node, string caption, Action<T> answer, bool thenConfirm = false, DialogResult reply = DialogResult.Yes) where T : Form
         {
             TreeView tree = ProjectTests.find<TreeView>(observer, "treeView");
             run(observer, node, () =>
@@ -37,7 +38,7 @@ namespace ZENTALIO.Tests
                 ToolStripItem item = find(tree.ContextMenuStrip.Items, caption);
                 tree.ContextMenuStrip.Close();
                 item.PerformClick();
-            }, answer, thenConfirm);
+            }, answer, thenConfirm, reply);
         }
 
         /// <summary>
@@ -62,7 +63,7 @@ namespace ZENTALIO.Tests
             return null;
         }
 
-        private static void run<T>(ObserverControl observer, string node, Action act, Action<T> answer, bool thenConfirm) where T : Form
+        private static void run<T>(ObserverControl observer, string node, Action act, Action<T> answer, bool thenConfirm, DialogResult reply = DialogResult.Yes) where T : Form
         {
             TreeView tree = ProjectTests.find<TreeView>(observer, "treeView");
             tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(all).First(n => n.Text == node);
@@ -78,7 +79,7 @@ namespace ZENTALIO.Tests
                     answer(form);
                 }
                 else if (answered && thenConfirm && confirmation != null && confirmation.Visible)
-                    confirmation.DialogResult = DialogResult.Yes;
+                    confirmation.DialogResult = reply;
             };
             timer.Start();
             act();
@@ -235,6 +236,26 @@ namespace ZENTALIO.Tests
             Assert.Empty(opened.Members.ToArray().Where(m => m.Parent == opened.Members));
         }
     
+        [Fact]
+        public void AMemberNotMovedOverItsCopyKeepsItsLog()
+        {
+            Tournament tournament = ua3aaAndAFolder();
+            string log = TournamentStorage.GetPath(tournament.Members.ToArray()[0]);
+            ObserverControl observer = open(tournament);
+            Action<GroupSelectorForm> single = form =>
+            {
+                TreeView groups = ProjectTests.find<TreeView>(form, "treeView");
+                groups.SelectedNode = groups.Nodes.Cast<TreeNode>().SelectMany(all).First(n => n.Text == "Single");
+                ProjectTests.find<Button>(form, "simpleButtonOk").PerformClick();
+            };
+            menu(observer, "UA3AA", "Copy To", single);
+            // The copy is there already; the user declines to overwrite it.
+            menu(observer, "UA3AA", "Move To", single, true, DialogResult.No);
+            Tournament opened = TournamentStorage.CreateTournamentFromFile(tournament.FileName);
+            Assert.Equal(new[] { "UA3AA" }, opened.Members.ToArray().Where(m => m.Parent == opened.Members).Select(m => m.Callsign).ToArray());
+            Assert.True(System.IO.File.Exists(log));
+        }
+
         [Fact]
         public void ACategoryFilterSetOnAFolderIsSaved()
         {
