@@ -46,7 +46,7 @@ namespace ZENTALIO.TournamentTree
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			this.FormClosing += new FormClosingEventHandler(this.UpdateDownloadForm_FormClosing);
+			this.FormClosing += new FormClosingEventHandler(this.BatchJobForm_FormClosing);
 			if (!isDesignMode)
 			{
 				// backJob is still null here, so this sets the idle state: Start and Close on,
@@ -316,7 +316,7 @@ namespace ZENTALIO.TournamentTree
 
         private void runWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {             
-           // Cleared before acceptThreadState so isDownloading reports false and Start and Close
+           // Cleared before acceptThreadState so isRunning reports false and Start and Close
            // are enabled again.
            backJob = null;
            acceptThreadState();
@@ -355,7 +355,7 @@ namespace ZENTALIO.TournamentTree
 
         private void performStop()
         {
-            if (isDownloading())
+            if (isRunning())
             {
                 // CancelAsync only sets CancellationPending; doWorkJob stops at its next check.
                 backJob.CancelAsync();
@@ -364,7 +364,7 @@ namespace ZENTALIO.TournamentTree
 
         private void acceptThreadState()
         {
-            if (isDownloading())
+            if (isRunning())
             {
                 btnStart.Enabled = false;
                 btnStop.Enabled = true;
@@ -379,15 +379,15 @@ namespace ZENTALIO.TournamentTree
             }
         }
 
-        private bool isDownloading()
+        private bool isRunning()
         {
             return backJob != null && backJob.IsBusy;
         }
 
-        private void UpdateDownloadForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void BatchJobForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Blocks closing while the worker runs, since it still uses this form's fields.
-            e.Cancel = isDownloading();
+            e.Cancel = isRunning();
         }
 
         private void btnHelp_Click(object sender, EventArgs e)
