@@ -45,7 +45,7 @@ namespace ZENTALIO.AddIn.RUChampInt
                 foreach (ScoreEntry entry in scoreEntries.GetValues())
                 {
                     // One club may list several member callsigns; each appears once.
-                    var callsigns = string.Join("; ", entry.GelCallsigns());
+                    var callsigns = string.Join("; ", entry.GetCallsigns());
 
                     // Example row: 1.  ClubA  120/100  120/30/150  83.3%  CALL1; CALL2.
                     txt.AppendLine(string.Format("{0}.\t{1}\t\t{2}/{3}\t\t{4}/{5}/{6}\t\t{7:F1}%\t\t{8}",
@@ -77,7 +77,7 @@ namespace ZENTALIO.AddIn.RUChampInt
                     int n = 0;
                     foreach (ScoreEntry entry in scoreEntries.GetValues())
                     {
-                        var callsigns=WebUtility.HtmlEncode(string.Join("; ", entry.GelCallsigns()));
+                        var callsigns=WebUtility.HtmlEncode(string.Join("; ", entry.GetCallsigns()));
 
                         html.AppendLine(string.Format(@"<tr><td>{0}.</td><td>{1}</td><td class=value>{2}</td><td class=value>{3}</td><td class=value>{4}</td><td class=value>{5}</td><td class=value>{6}</td><td class=value>{7:F1}%</td></td><td>{8}</td>", 
                             ++n, WebUtility.HtmlEncode(entry.Key), entry.QsoCountTotal, entry.QsoCountApproved, 

@@ -64,7 +64,7 @@ namespace ZENTALIO.AddIn.RUChampInt
         /// <summary>
         /// Returns a copy in insertion order, so callers cannot change the stored list.
         /// </summary>
-        public string[] GelCallsigns()
+        public string[] GetCallsigns()
         {
             return callsigns.ToArray();
         }

@@ -46,7 +46,7 @@ namespace ZENTALIO.Core.Action.Reporting
                 ScoreEntry[] values = scoreEntries.GetValues();
                 foreach (ScoreEntry entry in values)
                 {
-                    string callsigns = string.Join("; ", entry.GelCallsigns());
+                    string callsigns = string.Join("; ", entry.GetCallsigns());
                     // QsoPercent is shown with one decimal, e.g. 37 confirmed of 40 total prints
                     // 92.5%.
                     str.AppendLine(string.Format("{0}.\t{1}\t\t{2}/{3}\t\t{4}/{5}/{6}\t\t{7:F1}%\t\t{8}",
@@ -84,7 +84,7 @@ namespace ZENTALIO.Core.Action.Reporting
                     ScoreEntry[] values = scoreEntries.GetValues();
                     foreach (ScoreEntry entry in values)
                     {
-                        string callsigns = string.Join("; ", entry.GelCallsigns());
+                        string callsigns = string.Join("; ", entry.GetCallsigns());
                         str.AppendLine(string.Format("<tr><td>{0}.</td><td>{1}</td><td class=value>{2}</td><td class=value>{3}</td><td class=value>{4}</td><td class=value>{5}</td><td class=value>{6}</td><td class=value>{7:F1}%</td></td><td>{8}</td>",
                             ++num, System.Net.WebUtility.HtmlEncode(entry.Key), entry.QsoCountTotal, entry.QsoCountApproved, entry.ScorePoints, entry.ScoreExtra, entry.ScoreTotal, entry.QsoPercent, System.Net.WebUtility.HtmlEncode(callsigns)));
                         str.AppendLine("</tr>");
@@ -227,7 +227,7 @@ namespace ZENTALIO.Core.Action.Reporting
             // Callsigns are appended without de-duplication. An item passed in twice lists its
             // callsign twice.
             callsigns.Add(item.Callsign);
-            // Marks the list dirty so the next GelCallsigns call sorts it again.
+            // Marks the list dirty so the next GetCallsigns call sorts it again.
             this.isSorted = false;
         }
 
@@ -278,7 +278,7 @@ namespace ZENTALIO.Core.Action.Reporting
         /// Sorts in place, lazily, only after a change. It returns a copy, so callers cannot
         /// reorder the internal list.
         /// </summary>
-        public string[] GelCallsigns()
+        public string[] GetCallsigns()
         {
             if (!this.isSorted)
             {
