@@ -103,7 +103,7 @@ namespace ZENTALIO.Forms.TreeUtils
 
             Marshal.StructureToPtr(tvItem, lParam, false);
 
-            NativeUser32Api.SendMessage(treeView.Handle, 0x113F, 0, lParam); // TVM_SETITEMW
+            NativeUser32Api.SendMessage(treeView.Handle, (int)Messages.TVM_SETITEMW, 0, lParam);
 
             Marshal.FreeHGlobal(lParam);
         }
