@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Globalization;
 using System.IO;
@@ -441,15 +442,9 @@ namespace ZENTALIO.Core.Action
 				}
 			}
 
-			// QSOs with the same time keep their order. Lines whose time did not parse carry
-			// MinValue and go first.
-			Dictionary<QsoSortByTimeLineWrapper, int> order = new Dictionary<QsoSortByTimeLineWrapper, int>();
-			for (int i = 0; i < qso.Count; i++) { order[qso[i]] = i; }
-			qso.Sort(delegate(QsoSortByTimeLineWrapper x, QsoSortByTimeLineWrapper y)
-			{
-				int c = sortByTimeAsc(x, y);
-				return c != 0 ? c : order[x].CompareTo(order[y]);
-			});
+			// OrderBy is stable, so QSOs with the same time keep their order. Lines whose time did
+			// not parse carry MinValue and go first.
+			qso = qso.OrderBy(entry => entry, Comparer<QsoSortByTimeLineWrapper>.Create(sortByTimeAsc)).ToList();
 
 			StringBuilder sb = new StringBuilder();
 

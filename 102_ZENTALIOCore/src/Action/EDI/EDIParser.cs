@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.IO;
 using System.Globalization;
@@ -411,13 +412,8 @@ namespace ZENTALIO.Core.Action.EDI
             }
 
 			// Sort qso-lines.
-			Dictionary<QsoSortByTimeLineWrapper, int> order = new Dictionary<QsoSortByTimeLineWrapper, int>();
-			for (int i = 0; i < qsoLines.Count; i++) { order[qsoLines[i]] = i; }
-			qsoLines.Sort(delegate(QsoSortByTimeLineWrapper x, QsoSortByTimeLineWrapper y)
-			{
-				int c = sortByTimeAsc(x, y);
-				return c != 0 ? c : order[x].CompareTo(order[y]);
-			});
+			// OrderBy is a stable sort.
+			qsoLines = qsoLines.OrderBy(entry => entry, Comparer<QsoSortByTimeLineWrapper>.Create(sortByTimeAsc)).ToList();
 
 			//
 			StringBuilder sb = new StringBuilder();
