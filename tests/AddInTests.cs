@@ -111,6 +111,10 @@ namespace ZENTALIO.Tests
             string b = Log("UN7AA", "14000 CW " + D + " 1200 UN7AA 599 KA UA3AA 599 001");
             Assert.Equal(2, Score("ZENTALIO.AddIn.Nauryz", a, b).ScoreTotal);
             Assert.Equal(2, SWLScore("ZENTALIO.AddIn.Nauryz", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 UN7AA 599 KA"), a, b).ScoreTotal);
+            // UA3AA worked UN7AA twice in the round: the listener's repeat of it scores nothing.
+            a = Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UN7AA 599 KA", "14000 CW " + D + " 1201 UA3AA 599 002 UN7AA 599 KA");
+            b = Log("UN7AA", "14000 CW " + D + " 1200 UN7AA 599 KA UA3AA 599 001", "14000 CW " + D + " 1201 UN7AA 599 KA UA3AA 599 002");
+            Assert.Equal(2, SWLScore("ZENTALIO.AddIn.Nauryz", Log("R3SWL", "14000 CW " + D + " 1200 UA3AA 599 001 UN7AA 599 KA", "14000 CW " + D + " 1201 UA3AA 599 002 UN7AA 599 KA"), a, b).ScoreTotal);
         }
 
         [Fact]
@@ -186,6 +190,11 @@ namespace ZENTALIO.Tests
                 Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 001 UA3AA 599 001"),
                 Log("UA3CC", "14000 CW " + D + " 1210 UA3CC 599 001 UA3AA 599 002"));
             Assert.Equal(2, total.ScoreTotal);
+            // The same station again two minutes later on the same band in SSB: an illegal mode change.
+            total = Score("ZENTALIO.AddIn.ZalteTix",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001", "14000 PH " + D + " 1202 UA3AA 59 002 UA3BB 59 002"),
+                Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 001 UA3AA 599 001", "14000 PH " + D + " 1202 UA3BB 59 002 UA3AA 59 002"));
+            Assert.Equal(1, total.ScoreTotal);
         }
 
         [Fact]
@@ -216,6 +225,11 @@ namespace ZENTALIO.Tests
                 Log("UA3AA", "432 FM " + D + " 1200 UA3AA 59 001 KO85 UA3BB 59 001 KO86"),
                 Log("UA3BB", "432 FM " + D + " 1200 UA3BB 59 001 KO86 UA3AA 59 001 KO85"));
             Assert.Equal(121, total.ScoreTotal);
+            // Both in KO85: 0 km still scores the minimum of 1, plus 10 for the square.
+            total = Score("ZENTALIO.AddIn.ZenbeDor",
+                Log("UA3AA", "432 FM " + D + " 1200 UA3AA 59 001 KO85 UA3BB 59 001 KO85"),
+                Log("UA3BB", "432 FM " + D + " 1200 UA3BB 59 001 KO85 UA3AA 59 001 KO85"));
+            Assert.Equal(11, total.ScoreTotal);
         }
 
         [Fact]
@@ -336,6 +350,11 @@ namespace ZENTALIO.Tests
                 Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UE0ZZZ 599 001"),
                 Log("UE0ZZZ", "14000 CW " + D + " 1200 UE0ZZZ 599 001 UA3AA 599 001"));
             Assert.Equal(26, total.ScoreTotal);
+            // The same station again two minutes later on the same band in SSB: an illegal mode change.
+            total = Score("ZENTALIO.AddIn.TeltarioChamp",
+                Log("UA3AA", "14000 CW " + D + " 1200 UA3AA 599 001 UA3BB 599 001", "14000 PH " + D + " 1202 UA3AA 59 002 UA3BB 59 002"),
+                Log("UA3BB", "14000 CW " + D + " 1200 UA3BB 599 001 UA3AA 599 001", "14000 PH " + D + " 1202 UA3BB 59 002 UA3AA 59 002"));
+            Assert.Equal(1, total.QsoCountApproved);
         }
 
         [Fact]
@@ -963,6 +982,11 @@ namespace ZENTALIO.Tests
             Assert.Equal(2, total.QsoCountApproved);
             Assert.Equal(3, total.ScorePoints);
             Assert.Equal(6, total.ScoreTotal);
+            // DL1AA worked twice on 20 m: the repeat is a duplicate.
+            total = Score("ZENTALIO.AddIn.JTDX",
+                Log("UA3AA", "14000 CW 2026-05-09 1200 UA3AA 599 001 DL1AA 599 001", "14000 CW 2026-05-09 1210 UA3AA 599 002 DL1AA 599 002"),
+                Log("DL1AA", "14000 CW 2026-05-09 1200 DL1AA 599 001 UA3AA 599 001", "14000 CW 2026-05-09 1210 DL1AA 599 002 UA3AA 599 002"));
+            Assert.Equal(2, total.ScoreTotal);
         }
     }
 }

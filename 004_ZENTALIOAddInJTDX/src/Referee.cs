@@ -28,6 +28,7 @@ namespace ZENTALIO.AddIn.JTDX
         {
             if (DiscoverRoundViolation(fighter)) return;
             if (DiscoverBandViolation(fighter)) return;
+            if (DiscoverDuplicate(fighter, new CallBandSingularityEntry(fighter.Fields.RcvdCall, fighter.Fields.Band))) return;
 
             if (this.fighter_cty == null)
             {

@@ -21,9 +21,15 @@ namespace ZENTALIO.AddIn.Nauryz
                 return;
             }
 
-            // Unlike the participant referee, there is no duplicate check here; a band check takes
-            // its place.
             if (this.DiscoverBandViolation(observer))
+            {
+                return;
+            }
+
+            // Duplicates are keyed by the heard station, band, mode and round, as in the
+            // participant referee.
+            if (this.DiscoverDuplicate(observer, new CallBandModeRoundSingularityEntry(observer.Fields.SentCall,
+                observer.Fields.Band, observer.Fields.Mode, round)))
             {
                 return;
             }

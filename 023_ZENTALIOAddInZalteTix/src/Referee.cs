@@ -42,9 +42,6 @@ namespace ZENTALIO.AddIn.ZalteTix
         public override void BeforeProcessingFighter(ZENTALIO.Core.Action.IQSO fighter)
         {
             base.BeforeProcessingFighter(fighter);
-            // Whatever this holds when Evaluate runs is the contact that IsModeJump compares
-            // against.
-            this.prevPartner.AssignFrom(fighter);
             return;
         }
 

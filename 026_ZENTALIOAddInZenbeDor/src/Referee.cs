@@ -82,7 +82,6 @@ namespace ZENTALIO.AddIn.ZenbeDor
             // Rounded to whole kilometres: 149.6 km becomes 150.
             int distance = (int) Math.Round(kmd);
 
-            if (distance <= 0) score = 1;
             if (U.Bands.IsBand(fighter.Fields.Band, CategoryFreqEnum.MHz430))
             {
                 score = distance;
@@ -96,6 +95,7 @@ namespace ZENTALIO.AddIn.ZenbeDor
             {
                 score = distance*10;
             }
+            if (distance <= 0) score = 1;
 
             fighter.Diagnosis.Add(ActionDiagnose.Create(string.Format(
                     "~{0}km", distance)));

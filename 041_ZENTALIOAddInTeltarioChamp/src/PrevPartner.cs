@@ -26,15 +26,11 @@ namespace ZENTALIO.AddIn.TeltarioChamp
 
 		public void AssignFrom(IQSO fighter)
 		{
-			// Mode, band and time are refreshed only on a repeat contact with the same call, so
-			// they describe the last contact made with that station.
-			if (callsign.Equals(fighter.Fields.RcvdCall, StringComparison.OrdinalIgnoreCase))
-			{
-				mode = fighter.Fields.Mode;
-				band = Bands.GetBand(fighter.Fields.FreqKHz);
+			// Call, mode, band and time of the last contact, for the next one to be checked against.
+			mode = fighter.Fields.Mode;
+			band = Bands.GetBand(fighter.Fields.FreqKHz);
 
-				dateTime = fighter.Fields.DateTime;
-			}
+			dateTime = fighter.Fields.DateTime;
 
 			callsign = fighter.Fields.RcvdCall;
 		}
